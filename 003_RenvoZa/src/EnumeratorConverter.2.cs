@@ -1,0 +1,39 @@
+using System.Collections;
+using System.Collections.Generic;
+
+namespace RenvoZa {
+	/// <summary>
+	/// Enumerator変換器
+	/// </summary>
+	public class EnumeratorConverter<T, BaseT> : EnumeratorConverterBase<T, BaseT> where T : BaseT {
+		/// <summary>
+		/// Enumerator変換器
+		/// </summary>
+		/// <param name="enameratable">列挙可能</param>
+		public EnumeratorConverter(IEnumerable<T> enameratable) : base(enameratable) { }
+
+		/// <summary>
+		/// Enumerator変換器
+		/// </summary>
+		/// <param name="enumerator">列挙子</param>
+		public EnumeratorConverter(IEnumerator<T> enumerator) : base(enumerator) { }
+
+
+
+		#region IEnumerator<BaseT> メンバ
+
+		public override BaseT Current {
+			get {
+				// Upcast from T to BaseT; it cannot fail because of the T : BaseT constraint.
+				return (BaseT)enumerator.Current;
+			}
+		}
+
+		#endregion
+
+		public override IEnumerator<BaseT> GetEnumerator() {
+			// Shares the current enumerator, so the result continues from the present position.
+			return new EnumeratorConverter<T, BaseT>(enumerator);
+		}
+	}
+}
