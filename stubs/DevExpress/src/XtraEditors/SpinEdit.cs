@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+
+// Stand-in for DevExpress.XtraEditors.SpinEdit: a NumericUpDown whose EditValue is Value (EditValueChanged
+// follows ValueChanged); Properties holds the bounds, see RepositoryItemSpinEdit.
+namespace DevExpress.XtraEditors {
+	public class SpinEdit : NumericUpDown {
+		readonly ToolTipInfo tip;
+
+		public SpinEdit() {
+			Properties = new RepositoryItemSpinEdit(this);
+			tip = new ToolTipInfo(this);
+		}
+
+		public RepositoryItemSpinEdit Properties { get; }
+
+		public object EditValue { get { return Value; } set { Value = Convert.ToDecimal(value); } }
+
+		public event EventHandler EditValueChanged;
+
+		public string ToolTip { get { return tip.Text; } set { tip.Text = value; } }
+
+		protected override void OnValueChanged(EventArgs e) {
+			base.OnValueChanged(e);
+			EditValueChanged?.Invoke(this, e);
+		}
+	}
+}
