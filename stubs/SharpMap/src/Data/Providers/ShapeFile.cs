@@ -2,16 +2,18 @@
 // NetTopologySuite.IO.Esri.Shapefile.
 using System;
 using System.Collections.ObjectModel;
+using System.IO;
 using System.Linq;
+using System.Text;
 using NetTopologySuite.IO.Esri;
+using NetTopologySuite.IO.Esri.Shapefiles.Readers;
 using SharpMap.Converters.NTS;
 using SharpMap.Geometries;
 
 namespace SharpMap.Data.Providers
 {
 	/// <summary>
-	/// A shapefile: one column per DBF field in DBF order (no object id column); the DBF text encoding is
-	/// the one the .cpg file or the DBF header names.
+	/// A shapefile: one column per DBF field in DBF order (no object id column).
 	/// </summary>
 	public class ShapeFile : IProvider
 	{
@@ -38,7 +40,7 @@ namespace SharpMap.Data.Providers
 				if (_features == null)
 				{
 					var table = new FeatureDataTable();
-					using (var reader = Shapefile.OpenRead(_filename))
+					using (var reader = Shapefile.OpenRead(_filename, new ShapefileReaderOptions { Encoding = DbfEncoding() }))
 					{
 						foreach (var dbfField in reader.Fields)
 							table.Columns.Add(dbfField.Name, typeof(object));
@@ -55,6 +57,22 @@ namespace SharpMap.Data.Providers
 					_features = new GeometryFeatureProvider(table);
 				}
 				return _features;
+			}
+		}
+
+		/// <summary>
+		/// The DBF text encoding when the file names none (no .cpg file, no language driver in the DBF header):
+		/// Japanese (code page 932), that of the program's data; else null, the file's own.
+		/// </summary>
+		private Encoding DbfEncoding()
+		{
+			string dbf = Path.ChangeExtension(_filename, ".dbf");
+			if (File.Exists(Path.ChangeExtension(_filename, ".cpg")) || !File.Exists(dbf))
+				return null;
+			using (FileStream stream = File.OpenRead(dbf))
+			{
+				stream.Position = 29;
+				return stream.ReadByte() == 0 ? Encoding.GetEncoding(932) : null;
 			}
 		}
 
