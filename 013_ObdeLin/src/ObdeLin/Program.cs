@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DevExpress.UserSkins;
-using frmMain = ObdeLin.FloodAnalyze.frmMain;
 using ObdeLin.Data;
 using System.Text;
 

@@ -4,15 +4,11 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using SharpMap;
-using SharpMap.UI;
-using SharpMap.UI.Tools;
-using SharpMap.UI.Forms;
 using SharpMap.Data;
 using SharpMap.Data.Providers;
 using SharpMap.Layers;
 using SharpMap.Rendering;
 using SharpMap.Rendering.Thematics;
-using GeoAPI;
 using SharpMap.Styles;
 using SourceGrid;
 using SourceGrid.Cells;
@@ -28,33 +24,6 @@ namespace ObdeLin
     /// </summary>
     public partial class frmMain : Form
     {
-        private Class.LayerMaker.WaterWayMaker _waterWayMaker;
-        private Class.LayerMaker.EmbankmentMaker _embankMaker;
-        private Class.LayerMaker.CurrentVelocityMaker _currentVelocityMaker;
-
-        private Data.DataManager _editManager;
-        private FormManagerTable _formManager;
-        private Class.LayerManager _layerManager;
-
-        private EditMode _editState = EditMode.Pointer;
-        private RenvoZa.Forms.FileHistoryManager _fileHistoryManager;
-
-        /// <summary>
-        /// 上流-下流ラインデータから水位を指定する機能を持った、
-        /// 地盤標高の色付け機能クラス
-        /// </summary>
-        private Class.LayerMaker.DepthPondingMaker _depthLayerMkr;
-
-        public Class.LayerMaker.CurrentVelocityMaker CurrentVelocityMaker { get { return _currentVelocityMaker; } }
-        public Class.LayerMaker.WaterWayMaker WaterWayMaker { get { return _waterWayMaker; } }
-
-        public Class.MapManager MapMgr { get; set; }
-
-        public FormManagerTable FormManager
-        {
-            get { return this._formManager; }
-            set { this._formManager = value; }
-        }
 
         private void ProjectLoad()
         {
@@ -106,10 +75,6 @@ namespace ObdeLin
                     var bf2 = new BinaryFormatter();
                     var dataMgr = bf2.Deserialize(datSt) as Data.DataManager;
 
-                    SetNewDataManagerRef(dataMgr);
-                    
-                    this.MapMgr.MapViewCtrl = MapView;
-
                     if (dataMgr.EngineClass == Class.AnalyzeEngine.XIxravio)
                     {
                         string msg = "Ver3.x では X-Ixravio Ver2 形式のファイルは読み込むことが出来ません。 " + System.Environment.NewLine +
@@ -117,6 +82,10 @@ namespace ObdeLin
                         MessageBox.Show(msg, "バージョンチェック", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
+
+                    SetNewDataManagerRef(dataMgr);
+                    
+                    this.MapMgr.MapViewCtrl = MapView;
 
                     // Ver 2.21 -> Ver 3.0
                     #region "不要データを削除する"
@@ -133,7 +102,7 @@ namespace ObdeLin
                     var curProj = _editManager.ProjectStat;
 
                     // ver 2.18 -> ver 2.19
-                    if (_editManager.EngineClass == Class.AnalyzeEngine.非表示)
+                    if (_editManager.EngineClass == Class.AnalyzeEngine.None)
                     {
                         _editManager.EngineClass = Class.AnalyzeEngine.Obnodor2;
                     }
@@ -235,6 +204,9 @@ namespace ObdeLin
                             break;
                     }
 
+                    // 読み込んだデータで地図のレイヤを作り直す
+                    CreateMapLayers(_editManager.EngineClass);
+                    InitMapView();
                     this.InitLayersFromAnalyzeClass();
 
                     // マップのレイヤーを更新
@@ -303,24 +275,24 @@ namespace ObdeLin
             int i = 0;
 
             // フェーズボタンのクリックイベントを登録し直す
-            this.psdFlowChart.BtnPhaseClassArray[index].Click -= new EventHandler(Events.FlowChartEvents.ClickToPhaseUsually);
-            this.psdFlowChart.BtnPhaseClassArray[index].Click += new EventHandler(Events.FlowChartEvents.ClickToPhaseUsually);
+            this.psdFlowChart.BtnPhaseClassArray[index].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToPhaseUsually);
+            this.psdFlowChart.BtnPhaseClassArray[index].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToPhaseUsually);
 
             index++;
-            this.psdFlowChart.BtnPhaseClassArray[index].Click -= new EventHandler(Events.FlowChartEvents.ClickToPhaseRiver);
-            this.psdFlowChart.BtnPhaseClassArray[index].Click += new EventHandler(Events.FlowChartEvents.ClickToPhaseRiver);
+            this.psdFlowChart.BtnPhaseClassArray[index].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToPhaseRiver);
+            this.psdFlowChart.BtnPhaseClassArray[index].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToPhaseRiver);
 
             index++;
-            this.psdFlowChart.BtnPhaseClassArray[index].Click -= new EventHandler(Events.FlowChartEvents.ClickToPhaseUsually);
-            this.psdFlowChart.BtnPhaseClassArray[index].Click += new EventHandler(Events.FlowChartEvents.ClickToPhaseUsually);
+            this.psdFlowChart.BtnPhaseClassArray[index].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToPhaseUsually);
+            this.psdFlowChart.BtnPhaseClassArray[index].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToPhaseUsually);
 
             index++;
-            this.psdFlowChart.BtnPhaseClassArray[index].Click -= new EventHandler(Events.FlowChartEvents.ClickToPhaseUsually);
-            this.psdFlowChart.BtnPhaseClassArray[index].Click += new EventHandler(Events.FlowChartEvents.ClickToPhaseUsually);
+            this.psdFlowChart.BtnPhaseClassArray[index].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToPhaseUsually);
+            this.psdFlowChart.BtnPhaseClassArray[index].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToPhaseUsually);
 
             index++;
-            this.psdFlowChart.BtnPhaseClassArray[index].Click -= new EventHandler(Events.FlowChartEvents.ClickToPhaseUsually);
-            this.psdFlowChart.BtnPhaseClassArray[index].Click += new EventHandler(Events.FlowChartEvents.ClickToPhaseUsually);
+            this.psdFlowChart.BtnPhaseClassArray[index].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToPhaseUsually);
+            this.psdFlowChart.BtnPhaseClassArray[index].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToPhaseUsually);
 
 
             // フローチャートの項目のクリックイベントを登録
@@ -330,120 +302,120 @@ namespace ObdeLin
 
             //河川の解析方法選択
             i++;
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemAnalyzeCls);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemAnalyzeCls);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemAnalyzeCls);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemAnalyzeCls);
 
             i++; // 地図
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemMap);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemMap);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemMap);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemMap);
 
             i++; // 格子範囲
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemMeshRange);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemMeshRange);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemMeshRange);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemMeshRange);
 
             i++; // 計算領域
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemCalcArea);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemCalcArea);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemCalcArea);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemCalcArea);
 
             i++; // 時系列
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemChronologicalOrder);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemChronologicalOrder);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemChronologicalOrder);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemChronologicalOrder);
 
             i++; // 河川の横断形状
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemRiverChEdit);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemRiverChEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemRiverChEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemRiverChEdit);
 
             i++; // 折れ点
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemBrokenPointEdit);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemBrokenPointEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemBrokenPointEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemBrokenPointEdit);
 
             i++; // 調整池
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemRegulatingReservoirEdit);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemRegulatingReservoirEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemRegulatingReservoirEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemRegulatingReservoirEdit);
 
             i++; // 地盤標高
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemGroundHeight);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemGroundHeight);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemGroundHeight);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemGroundHeight);
 
             i++; // 粗度係数
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemRoughRate);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemRoughRate);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemRoughRate);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemRoughRate);
 
             i++; // 建物占有率
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemBuildingRate);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemBuildingRate);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemBuildingRate);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemBuildingRate);
 
             i++; // 不浸透面積占有率
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemNoPenetrationAreaRate);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemNoPenetrationAreaRate);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemNoPenetrationAreaRate);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemNoPenetrationAreaRate);
 
             i++; // 降雨
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemRainEdit);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemRainEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemRainEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemRainEdit);
 
             i++; // 堤内地・堤外地
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemEmbankEdit);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemEmbankEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemEmbankEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemEmbankEdit);
 
             i++; // 流水流路
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemWaterWay);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemWaterWay);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemWaterWay);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemWaterWay);
 
             i++; // 内外水接合施設
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemPumpEdit);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemPumpEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemPumpEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemPumpEdit);
 
             i++; // 海水接合
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemSeaTide);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemSeaTide);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemSeaTide);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemSeaTide);
 
             i++; // ダミー格子
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemDummyMesh);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemDummyMesh);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemDummyMesh);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemDummyMesh);
 
             i++; // マンホール
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemManholeEdit);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemManholeEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemManholeEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemManholeEdit);
 
             i++; // メッシュ排水区域
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemMeshDrainageWard);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemMeshDrainageWard);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemMeshDrainageWard);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemMeshDrainageWard);
 
             i++; // 管路
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemDuctLine);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemDuctLine);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemDuctLine);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemDuctLine);
 
             i++; // 排水区画
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemDrainageWard);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemDrainageWard);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemDrainageWard);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemDrainageWard);
 
             i++; // 処理場・ポンプ場
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemDuctLinePump);
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemPumpEdit);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemDuctLinePump);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemPumpEdit);
             if (EditManager.EngineClass == Class.AnalyzeEngine.Obnodor2)
             {
-                this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemDuctLinePump);
+                this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemDuctLinePump);
             }
             else
             {
-                this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemPumpEdit);
+                this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemPumpEdit);
             }
 
             i++; // 境界条件
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemOutflowBorderConditions);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemOutflowBorderConditions);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemOutflowBorderConditions);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemOutflowBorderConditions);
 
             i++; // 時間条件
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemDateTimeDef);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemDateTimeDef);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemDateTimeDef);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemDateTimeDef);
 
             i++; // 解析開始
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemAnalyzeStart);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemAnalyzeStart);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemAnalyzeStart);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemAnalyzeStart);
 
             i++; // 解析結果
-            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Events.FlowChartEvents.ClickToItemDisplayResult);
-            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Events.FlowChartEvents.ClickToItemDisplayResult);
+            this.psdFlowChart.BtnPahseItemArray[i].Click -= new EventHandler(Class.Events.FlowChartEvents.ClickToItemDisplayResult);
+            this.psdFlowChart.BtnPahseItemArray[i].Click += new EventHandler(Class.Events.FlowChartEvents.ClickToItemDisplayResult);
 
             if (!setEditonState)
             {

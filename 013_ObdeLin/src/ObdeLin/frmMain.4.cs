@@ -13,7 +13,7 @@ using ObdeLin.ExControl;
 using ObdeLin.Properties;
 using ObdeLin.SubForm;
 using SharpMap.Data.Providers;
-using SharpMap.Forms.MapImage;
+using Tools = SharpMap.Forms.MapImage.Tools;
 using SharpMap.Geometries;
 using SharpMap.Layers;
 using Point = SharpMap.Geometries.Point;

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using SharpMap.Layers;
 using ObdeLin.Data;
-using ObdeLin.Forms.Edit;
 using RenvoZa;
 using RenvoZa.Forms;
 using RenvoZa.Drawing;

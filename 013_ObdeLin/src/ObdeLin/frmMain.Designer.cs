@@ -1370,7 +1370,7 @@ namespace ObdeLin
             // 
             this.Menu_Flow_Basic_Analyze_InlandWaters.Name = "Menu_Flow_Basic_Analyze_InlandWaters";
             this.Menu_Flow_Basic_Analyze_InlandWaters.Size = new System.Drawing.Size(118, 22);
-            this.Menu_Flow_Basic_Analyze_InlandWaters.Tag = "0";
+            this.Menu_Flow_Basic_Analyze_InlandWaters.Tag = "2";
             this.Menu_Flow_Basic_Analyze_InlandWaters.Text = "内水";
             this.Menu_Flow_Basic_Analyze_InlandWaters.Click += new System.EventHandler(this.Menu_Flow_Basic_Analyze_ClassClick);
             // 
@@ -1386,7 +1386,7 @@ namespace ObdeLin
             // 
             this.Menu_Flow_Basic_Analyze_InOutsideWater.Name = "Menu_Flow_Basic_Analyze_InOutsideWater";
             this.Menu_Flow_Basic_Analyze_InOutsideWater.Size = new System.Drawing.Size(118, 22);
-            this.Menu_Flow_Basic_Analyze_InOutsideWater.Tag = "2";
+            this.Menu_Flow_Basic_Analyze_InOutsideWater.Tag = "0";
             this.Menu_Flow_Basic_Analyze_InOutsideWater.Text = "内外水";
             this.Menu_Flow_Basic_Analyze_InOutsideWater.Click += new System.EventHandler(this.Menu_Flow_Basic_Analyze_ClassClick);
             // 

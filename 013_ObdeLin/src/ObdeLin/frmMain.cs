@@ -799,7 +799,7 @@ namespace ObdeLin
         /// <summary>
         /// 現在の編集ステート
         /// </summary>
-        private EditMode _editState;
+        private EditMode _editState = EditMode.Pointer;
 
         #endregion
 

@@ -4,7 +4,6 @@ using SharpMap.Data;
 using SharpMap.Data.Providers;
 using SharpMap.Geometries;
 using SharpMap.Rendering;
-using SharpMap.Rendering.Symbolizer;
 using SharpMap.Styles;
 using ObdeLin.Class;
 using ObdeLin.Data;

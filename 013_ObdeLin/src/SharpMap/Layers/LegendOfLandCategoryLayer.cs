@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ObdeLin;
 using SharpMap.Extensions.DRAMEFEN;
-using SharpMap.Extensions.DRAMEFEN.MapDesigner;
 using SharpMap.Rendering;
 using System.Linq;
 

@@ -64,7 +64,7 @@ namespace ObdeLin.Class.ToolBarAssist
                     break;
 
                 //ポンプ排水機場
-                case "MapSelectItemOfEditPumpBase":
+                case "MapSelectItemOfEditObnodorPumpBase":
                     _myInstance.EditState = frmMain.EditMode.PointerObnodorPumpBase;
                     _myInstance.ChangeDisplayGuide(DisplayGuideType.SelectObnodorPumpAndSluice);
                     break;
