@@ -15,6 +15,19 @@ namespace g_cr5gen4Lib
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _Dg_cr5gen4
 	{
+		[DispId(1)]
+		System.Int16 ClientBorder { get; set; }
+
+		[DispId(2)]
+		System.Int16 StaticBorder { get; set; }
+
+		/// <summary>
+		/// OLE_COLOR, the standard back colour property.
+		/// </summary>
+		[DispId(-501)]
+		[ComAliasName("stdole.OLE_COLOR")]
+		System.UInt32 BackColor { get; set; }
+
 		/// <summary>
 		/// -552 is the standard ActiveX DispId for an about box, which containers can invoke
 		/// without knowing this interface.

@@ -16,6 +16,34 @@ namespace g_cr5gen4Lib
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	public class g_cr5gen4Class : _Dg_cr5gen4, g_cr5gen4, _Dg_cr5gen4Events_Event
 	{
+		[DispId(1)]
+		public virtual extern short ClientBorder
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(2)]
+		public virtual extern short StaticBorder
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
+		[DispId(-501)]
+		[ComAliasName("stdole.OLE_COLOR")]
+		public virtual extern uint BackColor
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+			set;
+		}
+
 		/// <summary>
 		/// DispId -552 is the standard OLE DISPID_ABOUTBOX, so this maps to the control's stock
 		/// About box rather than a numbered custom method.
