@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 
 namespace RenvoZa.Drawing {
 	/// <summary>
@@ -69,6 +70,10 @@ namespace RenvoZa.Drawing {
 
 		public static bool operator !=(PointD a, PointD b) {
 			return !(a == b);
+		}
+
+		public static explicit operator PointF(PointD p) {
+			return new PointF((float)p.x, (float)p.y);
 		}
 
 		public override bool Equals(object obj) {
