@@ -13,8 +13,6 @@ namespace RenvoZa.Cache {
 		/// コンストラクタ
 		/// </summary>
 		public FifoCacheSystem() {
-			// Only this constructor sets the eviction delegate; the limit-size constructor leaves
-			// it unset.
 			getRemoveObjectKeyValueDelegate = GetRemoveObjectKeyValue_;
 		}
 
@@ -22,7 +20,9 @@ namespace RenvoZa.Cache {
 		/// コンストラクタ
 		/// </summary>
 		/// <param name="limitSize">キャッシュシステムの総合サイズ</param>
-		public FifoCacheSystem(int limitSize) : base(limitSize) { }
+		public FifoCacheSystem(int limitSize) : base(limitSize) {
+			getRemoveObjectKeyValueDelegate = GetRemoveObjectKeyValue_;
+		}
 
 
 
