@@ -180,7 +180,7 @@ namespace Dorlevel.ShortestRouteNavi
 
                         writeColIndex++;
                     }
-                    catch( ArgumentOutOfRangeException )
+                    catch( IndexOutOfRangeException )
                     {
                         // Rebuild the error with the array size and the write position to help
                         // locate the bad row or column.
