@@ -12,6 +12,11 @@ namespace ObdeLin
     public delegate void AddBrokenPointEventHandler(RiverSection riverSection, bool isLeft);
 
     /// <summary>
+    /// ポンプが選択された時のイベントハンドラ
+    /// </summary>
+    public delegate void SelectedPumpEventHandler(PumpDataRecord pump, bool isForceEvents = false);
+
+    /// <summary>
     /// 新しい川が追加された時のイベントハンドラ
     /// </summary>
     public delegate void AddNewRiverEventHandler(IList<SharpMap.Geometries.Point> points);

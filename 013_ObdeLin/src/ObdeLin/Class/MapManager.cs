@@ -1,4 +1,3 @@
-using CButtonLib;
 using ObdeLin.Data;
 using ObdeLin.Data.Map;
 using SharpMap.Forms;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using ObdeLin.MeshMaker;
 using ObdeLin.Data.Map;
 using System.Runtime.Serialization;
 using SharpMap.Rendering.Thematics;

@@ -10,7 +10,6 @@ using SharpMap.Layers;
 using SharpMap.Rendering;
 using SharpMap.Rendering.Symbolizer;
 using ObdeLin.Data.Map;
-using ObdeLin.MeshMaker;
 using System.Runtime.InteropServices;
 using RenvoZa.Drawing.Geo;
 

@@ -13,6 +13,15 @@ namespace ObdeLin.Data
         private static FunctionsTable instance = null ;
 
         /// <summary>
+        /// 画面が使う版の呼び名。どちらも河川を扱わない内水編で、排出先は域外に固定される。
+        /// </summary>
+        public static class AppEdition
+        {
+            public const ApplicationEditon Normal = ApplicationEditon.内水編;
+            public const ApplicationEditon VersionLite = ApplicationEditon.内水編;
+        }
+
+        /// <summary>
         /// 静的初期化
         /// </summary>
         static FunctionsTable()

@@ -3,8 +3,6 @@ using System.Linq;
 using RenvoZa;
 using RenvoZa.Drawing;
 using RenvoZa.Drawing.Geo;
-using RenvoZa.Drawing.Geo.Projection;
-using RenvoZa.Forms.Controls;
 using RenvoZa.Gis;
 using RenvoZa.MathLib;
 using SharpMap.Data;

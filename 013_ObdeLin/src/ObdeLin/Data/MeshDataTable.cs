@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ObdeLin.Class.Obnodor;
 using ObdeLin.Class.Ixravio;
 using SharpMap.Data;
 using SharpMap.Data.Providers;
@@ -265,6 +264,7 @@ namespace ObdeLin.Data
                     omx++;
                     //岡部縦番号
                     meshRecords[xMeshNumber, yMeshNumber].IxravioMeshRowIndex = omy;
+                    SetConnectMesh(meshRecords[xMeshNumber, yMeshNumber], x, y);
                     // Yields to the UI every 200 cells so large grids do not freeze the form. Any
                     // code called here must tolerate re-entrant UI events.
                     if (meshNumber%200 == 0)
@@ -311,6 +311,7 @@ namespace ObdeLin.Data
                     omx++;
                     //岡部縦番号
                     meshRecords[xMeshNumber, yMeshNumber].IxravioMeshRowIndex = omy;
+                    SetConnectMesh(meshRecords[xMeshNumber, yMeshNumber], x, y);
                     //
                     if (meshNumber%200 == 0)
                     {
@@ -319,6 +320,19 @@ namespace ObdeLin.Data
                 }
                 omy--; //岡部用 行indexは (y - 現在行index)
             }
+        }
+
+        /// <summary>
+        /// 上下左右の接続メッシュ番号を設定する。行 0 が北端、列 0 が西端で、格子の外は -1。
+        /// </summary>
+        private static void SetConnectMesh(MeshRecord record, int x, int y)
+        {
+            var xIndex = record.MeshRealXIndex;
+            var yIndex = record.MeshRealYIndex;
+            record.ConnectMeshNorth = yIndex > 0 ? record.MeshNumber - x : -1;
+            record.ConnectMeshSouth = yIndex < y - 1 ? record.MeshNumber + x : -1;
+            record.ConnectMeshWest = xIndex > 0 ? record.MeshNumber - 1 : -1;
+            record.ConnectMeshEast = xIndex < x - 1 ? record.MeshNumber + 1 : -1;
         }
 
         /// <summary>
@@ -742,6 +756,18 @@ namespace ObdeLin.Data
             UnCalculationMesh = 0,
             CalculationMesh = 1,
             Empty = 2
+        }
+
+        /// <summary>
+        /// ファイルに書く接続メッシュ位置の番号
+        /// </summary>
+        public enum ConnectingFileMeshPosition
+        {
+            なし = 0,
+            東側 = 1,
+            南側 = 2,
+            西側 = 3,
+            北側 = 4
         }
 
         /// <summary>
@@ -1181,7 +1207,7 @@ namespace ObdeLin.Data
                 }
                 // Counts every cell, Empty included, so this always equals MeshSum.
                 omValidCount++;
-                if (record.IxravioMeshAttribute == IxravioMeshClass.UnCalcMesh)
+                if (record.IxravioMeshAttribute == IxravioMeshClass.UnCalculationMesh)
                 {
                     omUnCalcCount++;
                 }

@@ -1,5 +1,3 @@
-using Commonly;
-using Commonly.Extensions;
 using SharpMap.Geometries;
 using System;
 using System.Collections.Generic;
@@ -319,7 +317,7 @@ namespace ObdeLin.Data
                 // caller.
                 result.IsSuccess = false;
                 result.ExceptionObject = e;
-                result.FailReason = Commonly.MethodResult.FailResultEnum.IOException;
+                result.FailReason = MethodResult.FailResultEnum.IOException;
                 result.Message = Constant.Message.MSG_054;
                 result.Message = Constant.Message.MSG_055;
             }
@@ -327,21 +325,21 @@ namespace ObdeLin.Data
             {
                 result.IsSuccess = false;
                 result.ExceptionObject = e;
-                result.FailReason = Commonly.MethodResult.FailResultEnum.ArgumentNullException;
+                result.FailReason = MethodResult.FailResultEnum.ArgumentNullException;
                 result.Message = Constant.Message.MSG_057;
             }
             catch (System.ArgumentOutOfRangeException e)
             {
                 result.IsSuccess = false;
                 result.ExceptionObject = e;
-                result.FailReason = Commonly.MethodResult.FailResultEnum.ArgumentOutOfRangeException;
+                result.FailReason = MethodResult.FailResultEnum.ArgumentOutOfRangeException;
                 result.Message = Constant.Message.MSG_058;
             }
             catch (System.Security.SecurityException e)
             {
                 result.IsSuccess = false;
                 result.ExceptionObject = e;
-                result.FailReason = Commonly.MethodResult.FailResultEnum.SecurityException;
+                result.FailReason = MethodResult.FailResultEnum.SecurityException;
                 result.Message = "セキュリティにより禁止されました。";
             }
 

@@ -86,7 +86,7 @@ namespace ObdeLin.Layers
                 // A cell with no secondary category is drawn whole. Otherwise it is split along
                 // its diagonal into two triangles, the main colour top-left and the sub colour
                 // bottom-right.
-                if (record.IxravioLandCategorySub == IxravioLandCategory.None)
+                if (record.IxravioLandCategorySub == IxravioLandCategory.Unestablished)
                 {
                     lineString = new SharpMap.Geometries.LineString(CreateMainPolygon(record));
                     row = tileDataTable.NewTileDataRow(lineString, mainFillColor);

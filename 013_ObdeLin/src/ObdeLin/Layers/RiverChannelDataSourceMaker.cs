@@ -49,7 +49,7 @@ namespace ObdeLin.Layers
             // carries across the join.
             if (view.Index == prev.Parent.Index)
             {
-                AddGrid(prev, prev.Location, riverChannelGridDataTable, gridCnt % 2 == 1 ? RiverChannelGridType.Triangle : RiverChannelGridType.Square);
+                AddGrid(prev, prev.Location, riverChannelGridDataTable, gridCnt % 2 == 1 ? RiverChannelGridType.WaterLewvel : RiverChannelGridType.Discharge);
             }
             else
             {
@@ -78,18 +78,18 @@ namespace ObdeLin.Layers
                         p0 += direction;
                         tempList[i].Location = p0;
 
-                        AddGrid(tempList[i], p0, riverChannelGridDataTable, gridCnt++ % 2 == 1 ? RiverChannelGridType.Triangle : RiverChannelGridType.Square);
+                        AddGrid(tempList[i], p0, riverChannelGridDataTable, gridCnt++ % 2 == 1 ? RiverChannelGridType.WaterLewvel : RiverChannelGridType.Discharge);
                     }
 
                     // An anchor in the middle always gets a grid point. The final anchor gets one
                     // only when this channel owns it, so a shared end section is not drawn twice.
                     if (!ReferenceEquals(sectionEnum.Current.Item, view.Sections.Last()))
                     {
-                        AddGrid(tempList.Last(), tempList.Last().Location, riverChannelGridDataTable, gridCnt++ % 2 == 1 ? RiverChannelGridType.Triangle : RiverChannelGridType.Square);
+                        AddGrid(tempList.Last(), tempList.Last().Location, riverChannelGridDataTable, gridCnt++ % 2 == 1 ? RiverChannelGridType.WaterLewvel : RiverChannelGridType.Discharge);
                     }
                     else if (view.Index == sectionEnum.Current.Item.Parent.Index)
                     {
-                        AddGrid(tempList.Last(), tempList.Last().Location, riverChannelGridDataTable, gridCnt++ % 2 == 1 ? RiverChannelGridType.Triangle : RiverChannelGridType.Square);
+                        AddGrid(tempList.Last(), tempList.Last().Location, riverChannelGridDataTable, gridCnt++ % 2 == 1 ? RiverChannelGridType.WaterLewvel : RiverChannelGridType.Discharge);
                     }
 
                     prev = sectionEnum.Current.Item;

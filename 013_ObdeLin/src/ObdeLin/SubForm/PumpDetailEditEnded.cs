@@ -2,7 +2,6 @@ using System;
 using SourceGrid.Cells.Controllers;
 using ObdeLin.Class.Ixravio;
 using ObdeLin.Data;
-using CtrlEdtr=ObdeLin.Class.ControlEditor;
 
 namespace ObdeLin.SubForm
 {

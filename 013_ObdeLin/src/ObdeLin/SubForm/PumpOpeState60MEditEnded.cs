@@ -3,7 +3,6 @@ using SourceGrid.Cells.Controllers;
 using ObdeLin.Properties;
 using ObdeLin.Class.Ixravio;
 using ObdeLin.Data;
-using CtrlEdtr= ObdeLin.Class.ControlEditor;
 
 namespace ObdeLin.SubForm
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using ObdeLin.AppMgr;
 
 namespace ObdeLin.SubForm
 {

@@ -9,7 +9,6 @@ using ObdeLin.Data;
 using SourceGrid.Cells;
 using SourceGrid.Cells.Views;
 using SourceGrid;
-using ObdeLin.Data.MapData;
 using SourceGrid.Cells.Editors;
 
 namespace ObdeLin.SubForm

@@ -6,6 +6,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using ObdeLin.Class.AssistEdit;
+using ObdeLin.Class;
 
 
 namespace ObdeLin.SubForm

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.Controls;
 using RenvoZa;
 using ObdeLin.Class;
 using ObdeLin.Data;
-using ObdeLin.Extensions;
 using SourceGrid;
 using SourceGrid.Cells;
 using SourceGrid.Cells.Editors;

@@ -6,6 +6,7 @@ using ObdeLin;
 using ObdeLin.Data;
 using SharpMap.Data;
 using SharpMap.Geometries;
+using Point = SharpMap.Geometries.Point;
 using SharpMap.Rendering.Thematics;
 using SharpMap.Styles;
 

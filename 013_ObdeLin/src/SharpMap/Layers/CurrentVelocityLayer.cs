@@ -5,6 +5,7 @@ using SharpMap.Rendering;
 using SharpMap.Styles;
 using SharpMap.CoordinateSystems.Transformations;
 using SharpMap.Geometries;
+using Point = SharpMap.Geometries.Point;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using SharpMap.Data;

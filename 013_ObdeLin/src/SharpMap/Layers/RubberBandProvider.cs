@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using SharpMap.Geometries;
+using Point = SharpMap.Geometries.Point;
 using SharpMap.Data.Providers;
 using SharpMap.Styles;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ObdeLin.Class.Ixravio;
 using ObdeLin.Data;
-using ObdeLin.Forms;
 
 namespace ObdeLin.Class.AssistEdit
 {

@@ -49,8 +49,8 @@ namespace ObdeLin.Class.DataChecker
                 }
 
                 // 土地利用分類（主分類、副分類）
-                if ((meshRec.IxravioLandCategoryMain == IxravioLandCategoryMain.Null && meshRec.IxravioLandCategorySub == IxravioLandCategorySub.Normal) ||
-                    (meshRec.IxravioLandCategoryMain == IxravioLandCategoryMain.Null && meshRec.IxravioLandCategorySub != IxravioLandCategorySub.Normal))
+                if ((meshRec.IxravioLandCategoryMain == IxravioLandCategory.Unestablished && meshRec.IxravioLandCategorySub == IxravioLandCategory.Unestablished) ||
+                    (meshRec.IxravioLandCategoryMain == IxravioLandCategory.Unestablished && meshRec.IxravioLandCategorySub != IxravioLandCategory.Unestablished))
                 {
                     fails.Add(meshRec);
                 }

@@ -179,17 +179,17 @@ namespace ObdeLin.Class.Events
                             // step on the same cell, because each channel piece can only follow
                             // one grid axis. Deep clones are used so clearing a direction never
                             // changes the record in the route.
-                            if (r.VerticalDirection != Dorlevel.RouteCreater.Attr.MoveDirectionAttr.NONE
-                                && r.HorizontalDirection != Dorlevel.RouteCreater.Attr.MoveDirectionAttr.NONE)
+                            if (r.VerticalDirection != Dorlevel.RouteCreater.Attr.MoveDirectionAttr.None
+                                && r.HorizontalDirection != Dorlevel.RouteCreater.Attr.MoveDirectionAttr.None)
                             {
                                 //斜めに移動している時は斜め方向に移動している情報を削除したクローンを作成し、排水路を配置してから
                                 //斜め方向にも排水路を配置している
                                 Dorlevel.RouteCreater.Record.Cell noVerticalDirec =
                                     GlobalMethod.DeepClone(r) as Dorlevel.RouteCreater.Record.Cell;
-                                noVerticalDirec.VerticalDirection = Dorlevel.RouteCreater.Attr.MoveDirectionAttr.NONE;
+                                noVerticalDirec.VerticalDirection = Dorlevel.RouteCreater.Attr.MoveDirectionAttr.None;
                                 Dorlevel.RouteCreater.Record.Cell noHorizontalDirec =
                                     GlobalMethod.DeepClone(r) as Dorlevel.RouteCreater.Record.Cell;
-                                noHorizontalDirec.HorizontalDirection = Dorlevel.RouteCreater.Attr.MoveDirectionAttr.NONE;
+                                noHorizontalDirec.HorizontalDirection = Dorlevel.RouteCreater.Attr.MoveDirectionAttr.None;
 
                                 wwMaker.MakeWaterWayLayer(new Point(r.RelayPoint.X, r.RelayPoint.Y), true, noVerticalDirec,
                                     true);
@@ -290,17 +290,17 @@ namespace ObdeLin.Class.Events
             {
                 // As with channels, a diagonal step is laid as two single-axis pieces made from
                 // deep clones so the route record is left unchanged.
-                if (r.VerticalDirection != Dorlevel.RouteCreater.Attr.MoveDirectionAttr.NONE
-                    && r.HorizontalDirection != Dorlevel.RouteCreater.Attr.MoveDirectionAttr.NONE)
+                if (r.VerticalDirection != Dorlevel.RouteCreater.Attr.MoveDirectionAttr.None
+                    && r.HorizontalDirection != Dorlevel.RouteCreater.Attr.MoveDirectionAttr.None)
                 {
                     //斜めに移動している時は斜め方向に移動している情報を削除したクローンを作成し、盛土を配置してから
                     //斜め方向にも盛土を配置している
                     Dorlevel.RouteCreater.Record.Cell noVerticalDirec =
                         GlobalMethod.DeepClone(r) as Dorlevel.RouteCreater.Record.Cell;
-                    noVerticalDirec.VerticalDirection = Dorlevel.RouteCreater.Attr.MoveDirectionAttr.NONE;
+                    noVerticalDirec.VerticalDirection = Dorlevel.RouteCreater.Attr.MoveDirectionAttr.None;
                     Dorlevel.RouteCreater.Record.Cell noHorizontalDirec =
                         GlobalMethod.DeepClone(r) as Dorlevel.RouteCreater.Record.Cell;
-                    noHorizontalDirec.HorizontalDirection = Dorlevel.RouteCreater.Attr.MoveDirectionAttr.NONE;
+                    noHorizontalDirec.HorizontalDirection = Dorlevel.RouteCreater.Attr.MoveDirectionAttr.None;
 
                     embankMaker.MakeEmbankmentLayer(new Point(r.RelayPoint.X, r.RelayPoint.Y), true, noVerticalDirec,
                         true);

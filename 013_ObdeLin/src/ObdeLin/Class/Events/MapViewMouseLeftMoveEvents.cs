@@ -3,12 +3,12 @@ using System;
 using System.Drawing;
 
 using ObdeLin.Data;
-using ObdeLin.Classes;
 using ObdeLin.Class;
 using SharpMap.Layers;
 using SharpMap.Forms;
 using System.Windows.Forms;
 using SharpMap.Geometries;
+using Point = System.Drawing.Point;
 
 namespace ObdeLin.Class.Events
 {

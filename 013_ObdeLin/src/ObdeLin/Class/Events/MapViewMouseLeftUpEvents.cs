@@ -1,12 +1,12 @@
 using System.Drawing;
 
 using ObdeLin.Data;
-using ObdeLin.Classes;
 using ObdeLin.Class;
 using SharpMap.Layers;
 using SharpMap.Forms;
 using System.Windows.Forms;
 using SharpMap.Geometries;
+using Point = System.Drawing.Point;
 
 namespace ObdeLin.Class.Events
 {

@@ -15,7 +15,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using AxG_cr5gen4Lib;
+using Axg_cr5gen4Lib;
 using ObdeLin.Data;
 using Point = SharpMap.Geometries.Point;
 
@@ -133,7 +133,7 @@ namespace ObdeLin.Class.Export
 
                 //用紙のサイズと方向を設定する
                 if (isDirectionHorizontral)
-                    co.SetPaperInfo(Craft5PaperSize.A3, Craft5PaperDirection.Horizontral, 10);
+                    co.SetPaperInfo(Craft5PaperSize.A3, Craft5PaperDirection.Horizontal, 10);
                 else
                     co.SetPaperInfo(Craft5PaperSize.A3, Craft5PaperDirection.Vertical, 10);
 
@@ -164,7 +164,7 @@ namespace ObdeLin.Class.Export
 
                 // Only the extent centre is used as the reference for converting map coordinates
                 // to CAD units. Each point is passed as (Y, X), here and below.
-                co.SetCoordSpacifyRealscale(Craft5ScaleUnit.Centimeter, new PointD(0, 0), new PointD(centerY, centerX));
+                co.SetCoordSpacifyRealscale(Craft5ScaleUnit.MilliMeter, new PointD(0, 0), new PointD(centerY, centerX));
 
                 // Tracks the next free CAD layer number; each exported group advances it so later
                 // groups do not overwrite earlier layers.
@@ -261,7 +261,7 @@ namespace ObdeLin.Class.Export
                     co.SetPropLayer(layerCounter);
                     // Each base map layer gets its own line type so its outline colour is kept in
                     // the drawing.
-                    var ln = co.AddLineType(mapLayer.LayerName, Craft5LineStyle.Solid, 1,
+                    var ln = co.AddLineType(mapLayer.LayerName, Craft5LineStyle.Solod, 1,
                                             vctMapLayer0.Style.Line.Color, vctMapLayer0.Style.Line.Color);
                     //図形情報を格納
                     ExportMapLayer(co, filDst.Tables[0].Rows, ln);
@@ -308,7 +308,7 @@ namespace ObdeLin.Class.Export
                 co.SetPropLayer(layerCounter);
                 
                 //枠情報の追加(選択の数値は任意)
-                var boundaryColor = co.AddLineType("Frame", Craft5LineStyle.Solid, 5,
+                var boundaryColor = co.AddLineType("Frame", Craft5LineStyle.Solod, 5,
                                                    Color.Red, Color.White);
                 co.SetPropLineType(boundaryColor);
 

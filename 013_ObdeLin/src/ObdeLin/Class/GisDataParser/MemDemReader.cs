@@ -157,7 +157,7 @@ namespace ObdeLin.Class.GisDataParser
                     recordColumnNumber++;
 
                     RenvoZa.Gis.BLPoint t;
-                    CreateAltiCenterBl(baseBreit, baseLange, recordLineNumber, recordColumnNumber, RenvoZa.Gis.GeoditicSystemType.Wgs84, out t);
+                    CreateAltiCenterBl(baseBreit, baseLange, recordLineNumber, recordColumnNumber, RenvoZa.Gis.GeoditicSystemType.World, out t);
 
                     string outStr;
                     outStr = AnsiMidB(str, dataPosition, FileRecordLengthAltitude);
@@ -203,7 +203,7 @@ namespace ObdeLin.Class.GisDataParser
             decimal breitTemp = baseBreit + Convert.ToDecimal(1.5) * iLineTemp / 3600;
             decimal langeTemp = baseLange + Convert.ToDecimal(2.25) * recordColumnNumber / 3600;
 
-            if (blType == RenvoZa.Gis.GeoditicSystemType.Wgs84)
+            if (blType == RenvoZa.Gis.GeoditicSystemType.World)
             {
                 // ''世界座標変換
 

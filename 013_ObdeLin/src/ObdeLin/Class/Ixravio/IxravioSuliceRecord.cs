@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ObdeLin.Data.MeshBase;
+using static ObdeLin.Data.MeshBase;
 
 namespace ObdeLin.Class.Ixravio
 {

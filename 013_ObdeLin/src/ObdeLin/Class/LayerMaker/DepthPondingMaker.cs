@@ -1148,7 +1148,7 @@ namespace ObdeLin.Class.LayerMaker
 
             //描画インスタンス作成
             depthLayer.DataSource = new GeometryFeatureProvider(newGeomCollect.Collection);
-            depthLayer.DisplayState = isMaxDepthPonding == true ? DepthPandingDisplayState.DisplayMaxPondingDepth : DepthPandingDisplayState.Displaytimeorderpondingdepth;
+            depthLayer.DisplayState = isMaxDepthPonding == true ? DepthPandingDisplayState.MaxDepthPonding : DepthPandingDisplayState.TimeSeries;
 
         }
 
@@ -1225,7 +1225,7 @@ namespace ObdeLin.Class.LayerMaker
 
             //描画インスタンス作成
             depthLayer.DataSource = new GeometryFeatureProvider(newGeomCollect.Collection);
-            depthLayer.DisplayState = isMaxDepthPonding == true ? DepthPandingDisplayState.DisplayMaxPondingDepth : DepthPandingDisplayState.Displaytimeorderpondingdepth;
+            depthLayer.DisplayState = isMaxDepthPonding == true ? DepthPandingDisplayState.MaxDepthPonding : DepthPandingDisplayState.TimeSeries;
 
         }
 

@@ -58,11 +58,11 @@ namespace ObdeLin.Class.LayerMaker
                     {
                         if (route.VerticalDirection != 0)
                         {
-                            loc = route.VerticalPosition == Dorlevel.RouteCreater.Attr.VerticalPositionAttr.東側 ? MeshBase.MeshDirection.東側 : MeshBase.MeshDirection.西側;
+                            loc = route.VerticalPosition == Dorlevel.RouteCreater.Attr.VerticalPositionAttr.Right ? MeshBase.MeshDirection.東側 : MeshBase.MeshDirection.西側;
                         }
                         else if (route.HorizontalDirection != 0)
                         {
-                            loc = route.HorizontalPosition == Dorlevel.RouteCreater.Attr.HorizontalPositionAttr.北側 ? MeshBase.MeshDirection.北側 : MeshBase.MeshDirection.南側;
+                            loc = route.HorizontalPosition == Dorlevel.RouteCreater.Attr.HorizontalPositionAttr.Top ? MeshBase.MeshDirection.北側 : MeshBase.MeshDirection.南側;
                         }
                         else
                         {

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using RenvoZa.Drawing;
 using RenvoZa.Drawing.Geo;
 using RenvoZa.MathLib;
-using MultiSelectFileTreeView;
 
 using ObdeLin.Class.Ixravio;
 using ObdeLin.Data;

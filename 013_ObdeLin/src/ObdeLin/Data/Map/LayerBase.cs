@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 
-using ObdeLin.Utility;
 using System.Runtime.Serialization;
 
 

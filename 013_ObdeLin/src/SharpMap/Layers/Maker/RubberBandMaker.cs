@@ -6,7 +6,6 @@ using System.Drawing;
 using ObdeLin;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using ObdeLin.Forms.DialogForm;
 
 namespace SharpMap.Layers.Maker {
     /// <summary>

@@ -455,7 +455,7 @@ namespace ObdeLin.Class.Ixravio.Export
 
                 // Cells outside the analysis area get the fixed elevation 9999.000 rather than
                 // their averaged ground height.
-                if (meshRecord.IxravioMeshAttribute == MeshTypeClassification.Nothing)
+                if (meshRecord.IxravioMeshAttribute == IxravioMeshClass.UnCalculationMesh)
                 {
                     csvTxt.Append("9999.000");
                 }
@@ -524,7 +524,7 @@ namespace ObdeLin.Class.Ixravio.Export
                 value.Remove(0, value.Length);
 
                 // 土地利用
-                if (meshRecord.IxravioMeshAttribute == MeshTypeClassification.Nothing)
+                if (meshRecord.IxravioMeshAttribute == IxravioMeshClass.UnCalculationMesh)
                 {
                     value.Append("0");
                 }
@@ -609,7 +609,7 @@ namespace ObdeLin.Class.Ixravio.Export
                     csvTxt.Append(",");
                 }
 
-                if (meshRecord.IxravioMeshAttribute == MeshTypeClassification.Nothing)
+                if (meshRecord.IxravioMeshAttribute == IxravioMeshClass.UnCalculationMesh)
                 {
                     csvTxt.Append("0");
                 }
@@ -692,7 +692,7 @@ namespace ObdeLin.Class.Ixravio.Export
                     // of EmbankmentRecords.
                     foreach (EmbankmentRecord record in ebRecord.EmbankmentRecords)
                     {
-                        IxravioDirection direction = record.IxravioDirection;
+                        MeshBase.IxravioMeshDirection direction = record.IxravioDirection;
                         int intValue = Convert.ToInt32(direction);
                         value.Append(Convert.ToString(intValue));
                     }
@@ -1340,7 +1340,7 @@ namespace ObdeLin.Class.Ixravio.Export
             DateTime start = new DateTime(1, 1, 1, 0, 0, 0);
             DateTime worker = new DateTime(1, 1, 1, 0, 0, 0);
             // At 60-minute steps the labels start at 1, for example "1,2,3" for three states.
-            if (ixravioTimeScale.IntervalPumpAndSluice == IxravioTimeSpan.Interval60M)
+            if (ixravioTimeScale.IntervalPumpAndSluice == IxravioPumpBaseInterval.Interval60M)
             {
                 for (int i = 0; i < calcTime; i++)
                 {
@@ -2298,7 +2298,7 @@ namespace ObdeLin.Class.Ixravio.Export
             DateTime work = new DateTime(1, 1, 1, 0, 0, 0);
             // 60-minute labels start at 1. The 10-minute labels start at 00:10, and zero hours or
             // minutes print as "00", for example "00:10,00:20,...,1:00".
-            if (ixravioTimeScale.IntervalPumpAndSluice == IxravioTimeSpan.Interval60M)
+            if (ixravioTimeScale.IntervalPumpAndSluice == IxravioPumpBaseInterval.Interval60M)
             {
                 for (int i = 0; i < statusCount; i++)
                 {
@@ -2523,7 +2523,7 @@ namespace ObdeLin.Class.Ixravio.Export
             // 出力間隔
             int span = IxravioRainFallIntervalClassification.ToIntValue(ixravioTimeScale.IntervalRain);
 
-            if (ixravioTimeScale.IntervalRain == IxravioTimeSpan.Interval60M)
+            if (ixravioTimeScale.IntervalRain == IxravioRainFallInterval.Interval60M)
             {
                 minute = minute/60;
                 span = span/60;
