@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using RenvoZa;
 using SharpMap.Data.Providers;
 using System.Reactive.Linq;
-using GeoAPI.Geometries;
 using FileHelpers;
 namespace ObdeLin.Data {
   [Serializable]

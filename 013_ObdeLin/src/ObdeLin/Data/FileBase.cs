@@ -8,7 +8,6 @@ using SharpMap;
 using SharpMap.Geometries;
 using SharpMap.Layers;
 using SharpMap.Rendering;
-using SharpMap.Rendering.Symbolizer;
 using ObdeLin.Data.Map;
 using System.Runtime.InteropServices;
 using RenvoZa.Drawing.Geo;
