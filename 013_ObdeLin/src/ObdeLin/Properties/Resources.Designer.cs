@@ -276,5 +276,75 @@ namespace ObdeLin.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   座標1_2 型の System.Drawing.Bitmap に類似しているローカライズされたリソースを検索します。
+        /// </summary>
+        public static System.Drawing.Bitmap 座標1_2 {
+            get {
+                object obj = ResourceManager.GetObject("座標1_2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   座標12_13 型の System.Drawing.Bitmap に類似しているローカライズされたリソースを検索します。
+        /// </summary>
+        public static System.Drawing.Bitmap 座標12_13 {
+            get {
+                object obj = ResourceManager.GetObject("座標12_13", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   座標3_7 型の System.Drawing.Bitmap に類似しているローカライズされたリソースを検索します。
+        /// </summary>
+        public static System.Drawing.Bitmap 座標3_7 {
+            get {
+                object obj = ResourceManager.GetObject("座標3_7", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   座標14_18_19 型の System.Drawing.Bitmap に類似しているローカライズされたリソースを検索します。
+        /// </summary>
+        public static System.Drawing.Bitmap 座標14_18_19 {
+            get {
+                object obj = ResourceManager.GetObject("座標14_18_19", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   座標8_9 型の System.Drawing.Bitmap に類似しているローカライズされたリソースを検索します。
+        /// </summary>
+        public static System.Drawing.Bitmap 座標8_9 {
+            get {
+                object obj = ResourceManager.GetObject("座標8_9", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   座標15_17 型の System.Drawing.Bitmap に類似しているローカライズされたリソースを検索します。
+        /// </summary>
+        public static System.Drawing.Bitmap 座標15_17 {
+            get {
+                object obj = ResourceManager.GetObject("座標15_17", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   座標10_11 型の System.Drawing.Bitmap に類似しているローカライズされたリソースを検索します。
+        /// </summary>
+        public static System.Drawing.Bitmap 座標10_11 {
+            get {
+                object obj = ResourceManager.GetObject("座標10_11", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }
