@@ -164,7 +164,7 @@ namespace ObdeLin.Class.Export
 
                 // Only the extent centre is used as the reference for converting map coordinates
                 // to CAD units. Each point is passed as (Y, X), here and below.
-                co.SetCoordSpacifyRealscale(Craft5ScaleUnit.MilliMeter, new PointD(0, 0), new PointD(centerY, centerX));
+                co.SetCoordSpacifyRealscale(Craft5ScaleUnit.Meter, new PointD(0, 0), new PointD(centerY, centerX));
 
                 // Tracks the next free CAD layer number; each exported group advances it so later
                 // groups do not overwrite earlier layers.
