@@ -8,9 +8,7 @@ using SharpMap;
 using SharpMap.Geometries;
 using SharpMap.Layers;
 using SharpMap.Rendering;
-using SharpMap.Rendering.Symbolizer;
 using ObdeLin.Data.Map;
-using ObdeLin.MeshMaker;
 using System.Runtime.InteropServices;
 using RenvoZa.Drawing.Geo;
 
