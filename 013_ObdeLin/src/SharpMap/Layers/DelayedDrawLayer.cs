@@ -15,7 +15,7 @@ namespace SharpMap.Layers
     /// Collects draw callbacks during other layers' rendering and runs them when this layer
     /// renders, so they appear above layers drawn before it.
     /// </summary>
-    public class DelayedDrawLayer : VectorLayer
+    public class DelayedDrawLayer : VectorLayer, IBufferedLayer
     {
         private List<Action<Graphics, Map>> drawActions = new List<Action<Graphics, Map>>();
 
@@ -33,6 +33,14 @@ namespace SharpMap.Layers
         public void AddAction(Action<Graphics, Map> drawAction)
         {
             drawActions.Add(drawAction);
+        }
+
+        /// <summary>
+        /// 図形を後で(他のレイヤの上に)描くように預かる
+        /// </summary>
+        public void AddGeometry(RenderingGeometry geometry)
+        {
+            AddAction(geometry.Render);
         }
 
         public override void Render(Graphics g, Map map)

@@ -1,0 +1,320 @@
+using System;
+using System.Windows.Forms;
+using ObdeLin.Data;
+using ObdeLin.SubForm;
+using PseudoFlow;
+
+namespace ObdeLin.Class.Events
+{
+    /// <summary>
+    /// 解析手順表(フローチャート)のフェーズと項目を押した時の処理。
+    /// 項目ごとにその入力のウインドウを開くか、地図上の編集の道具を選ぶ。
+    /// </summary>
+    public static class FlowChartEvents
+    {
+        private static frmMain Main
+        {
+            get { return frmMain.Instance; }
+        }
+
+        private static DataManager Data
+        {
+            get { return Main.EditManager; }
+        }
+
+        private static bool IsIxravio
+        {
+            get { return Data.EngineClass == AnalyzeEngine.XIxravio; }
+        }
+
+        /// <summary>
+        /// 編集用ツールバーを出し、そのボタンを押す
+        /// </summary>
+        private static void StartTool(string toolBarName, string buttonName)
+        {
+            Main.ClearAllToolBar();
+            Main.ToolBarDict[toolBarName].Visible = true;
+            Main.ToolMenuItemDict[buttonName].PerformClick();
+        }
+
+        /// <summary>
+        /// 入力ウインドウにデータを表示して開く
+        /// </summary>
+        private static void ShowForm(frmBaseSuccession form, PhaseItem phase)
+        {
+            Main.FlowChartInstance.ChangeFlowPhase(phase);
+            form.DisplayData(Data);
+            form.Show();
+            form.Activate();
+        }
+
+        #region フェーズ
+
+        public static void ClickToPhaseUsually(object sender, EventArgs e)
+        {
+            Main.FormManager.AllFormHide();
+            Main.ClearMapPointer();
+            Main.SetPointerEditMode();
+        }
+
+        public static void ClickToPhaseRiver(object sender, EventArgs e)
+        {
+            Main.FlowChartInstance.ChangeFlowPhase(PhaseItem.河道河道網);
+            StartTool("EditObnodorRiver", "RiverChannelOfEditObnodorRiver");
+        }
+
+        #endregion
+
+        #region 基本データ
+
+        public static void ClickToItemAnalyzeCls(object sender, EventArgs e)
+        {
+            ShowForm(Main.FormManager.FrmAnalyzeCls, PhaseItem.基本データ解析種別);
+        }
+
+        public static void ClickToItemMap(object sender, EventArgs e)
+        {
+            Main.FlowChartInstance.ChangeFlowPhase(PhaseItem.基本データ背景地図);
+            Main.FormManager.ShowMapManager(true);
+        }
+
+        public static void ClickToItemMeshRange(object sender, EventArgs e)
+        {
+            StartTool("EditMeshArea", "EditMeshRectOfEditMeshArea");
+        }
+
+        public static void ClickToItemCalcArea(object sender, EventArgs e)
+        {
+            Main.PushOnMapToolBar(frmMain.EditMode.UnCalculateAreaCreating);
+        }
+
+        /// <summary>
+        /// 時系列データの個数と間隔(X-Ixravioは解析期間)
+        /// </summary>
+        public static void ClickToItemChronologicalOrder(object sender, EventArgs e)
+        {
+            Main.FlowChartInstance.ChangeFlowPhase(PhaseItem.基本データ時系列データ);
+            int value;
+            if (IsIxravio)
+            {
+                if (AskNumber("解析期間(時間)", Data.IxravioDataInterval.AnalyzePeriodHour, out value))
+                {
+                    Data.IxravioDataInterval.AnalyzePeriodHour = value;
+                }
+                return;
+            }
+            var order = Data.InputOrderCount;
+            if (AskNumber("入力時系列データ個数", order.InputCount, out value))
+            {
+                order.InputCount = value;
+                Data.UpdateDataCount(value);
+            }
+            if (AskNumber("入力時系列データの間隔(分)", order.TimeDistance, out value))
+            {
+                order.TimeDistance = value;
+            }
+            Data.InitOrderTimeArray();
+        }
+
+        private static bool AskNumber(string title, double current, out int value)
+        {
+            var input = Microsoft.VisualBasic.Interaction.InputBox(title + "を入力してください。", title, current.ToString());
+            return int.TryParse(input, out value) && value >= 0;
+        }
+
+        #endregion
+
+        #region 河道
+
+        public static void ClickToItemRiverChEdit(object sender, EventArgs e)
+        {
+            ShowForm(Main.FormManager.FrmRiverChEdit, PhaseItem.河道河道網);
+        }
+
+        public static void ClickToItemBrokenPointEdit(object sender, EventArgs e)
+        {
+            ShowForm(Main.FormManager.FrmBrokenPointEdit, PhaseItem.河道破堤地点);
+        }
+
+        public static void ClickToItemRegulatingReservoirEdit(object sender, EventArgs e)
+        {
+            Main.FlowChartInstance.ChangeFlowPhase(PhaseItem.河道調節池);
+            var form = Main.FormManager.FrmReservoirEdit;
+            form.DisplayRegulatingReservoir(Data.RiverChannelTbl);
+            form.Show();
+            form.Activate();
+        }
+
+        #endregion
+
+        #region 氾濫原
+
+        public static void ClickToItemGroundHeight(object sender, EventArgs e)
+        {
+            StartTool("EditMeshOfRegion", "EditMeshAltitudeOfRegion");
+        }
+
+        public static void ClickToItemRoughRate(object sender, EventArgs e)
+        {
+            StartTool("EditMeshOfRegion", "EditMeshLandCategoryOfRegion");
+        }
+
+        public static void ClickToItemBuildingRate(object sender, EventArgs e)
+        {
+            StartTool("EditMeshOfRegion", "EditMeshBuildingRateOfRegion");
+        }
+
+        /// <summary>
+        /// 不浸透面積率をメッシュに色分けして表示する
+        /// </summary>
+        public static void ClickToItemNoPenetrationAreaRate(object sender, EventArgs e)
+        {
+            Main.FlowChartInstance.ChangeFlowPhase(PhaseItem.氾濫原不浸透面積率);
+            Main.MapLayerManager.DisplayImperviousAreaRateLayer(Data);
+            Main.MapLayerManager.SetLayerViewState("LegendOfImperviousAreaRate", true);
+            Main.ReDrawMap(false);
+        }
+
+        public static void ClickToItemRainEdit(object sender, EventArgs e)
+        {
+            if (IsIxravio)
+            {
+                Main.ClearAllToolBar();
+                Main.ToolMenuItemDict["tsbToolItems_RainObservation"].PerformClick();
+                return;
+            }
+            StartTool("EditWeatherStation", "EditObnodorWeatherStation");
+        }
+
+        public static void ClickToItemEmbankEdit(object sender, EventArgs e)
+        {
+            StartTool("EditEmBank", "EditSingleLineOfEditEmBank");
+        }
+
+        public static void ClickToItemWaterWay(object sender, EventArgs e)
+        {
+            if (IsIxravio)
+            {
+                StartTool("EditIxravioWaterWay", "EditWaterWayOfEditIxravioWaterWay");
+                return;
+            }
+            StartTool("EditObnodorWaterWay", "EditWaterWayOfEditObnodorWaterWay");
+        }
+
+        /// <summary>
+        /// 内外水接合施設(ポンプ)。X-Ixravioの処理場・ポンプ場の項目からは下水路の排水機場。
+        /// </summary>
+        public static void ClickToItemPumpEdit(object sender, EventArgs e)
+        {
+            if (!IsIxravio)
+            {
+                StartTool("EditObnodorPumpBase", "EditObnodorPumpBaseOfEditObnodorPumpBase");
+                return;
+            }
+            if (sender == Main.FlowChartInstance.BtnPahseItemArray[23])
+            {
+                StartTool("EditIxraVioSgPumpBase", "EditPumpBaseOfEditIxravioSgPumpBase");
+                return;
+            }
+            StartTool("EditIxraVioWwPumpBase", "EditPumpBaseOfEditIxraVioWwPumpBase");
+        }
+
+        public static void ClickToItemSeaTide(object sender, EventArgs e)
+        {
+            StartTool("EditIxravioSeaTideMesh", "SeaTideOfEditIxravioSeaTideMesh");
+        }
+
+        public static void ClickToItemDummyMesh(object sender, EventArgs e)
+        {
+            StartTool("EditObnodorAntiBorderLine", "EditAntiLineOfEditObnodorAntiBorderLine");
+        }
+
+        #endregion
+
+        #region 下水道
+
+        public static void ClickToItemManholeEdit(object sender, EventArgs e)
+        {
+            StartTool("EditDrainManHole", "EditManHoleOfEditDrainManHole");
+        }
+
+        /// <summary>
+        /// メッシュの排水区・集水先人孔の設定
+        /// </summary>
+        public static void ClickToItemMeshDrainageWard(object sender, EventArgs e)
+        {
+            Main.FlowChartInstance.ChangeFlowPhase(PhaseItem.下水道メッシュ排水区);
+            var form = Main.FormManager.FrmMeshDrainSet;
+            if (Main.MeshDrainEnv == null || Main.MeshDrainEnv.ChildCallBack != form)
+            {
+                Main.MeshDrainEnv = new MeshDrainInfo(Main, form);
+            }
+            form.Show();
+            form.Activate();
+        }
+
+        public static void ClickToItemDuctLine(object sender, EventArgs e)
+        {
+            if (IsIxravio)
+            {
+                StartTool("EditIxravioSewage", "EditSewageOfEditIxravioSewage");
+                return;
+            }
+            StartTool("EditObnodorSewage", "LinkDuctLineOfEditObnodorSewage");
+        }
+
+        public static void ClickToItemDrainageWard(object sender, EventArgs e)
+        {
+            ShowForm(Main.FormManager.FrmSewerCalcParam, PhaseItem.下水道排水区詳細);
+        }
+
+        public static void ClickToItemDuctLinePump(object sender, EventArgs e)
+        {
+            ShowForm(Main.FormManager.FrmDuctPumpEdit, PhaseItem.下水道排水ポンプ場);
+        }
+
+        #endregion
+
+        #region 計算
+
+        public static void ClickToItemOutflowBorderConditions(object sender, EventArgs e)
+        {
+            Main.FlowChartInstance.ChangeFlowPhase(PhaseItem.計算流出境界条件);
+            Main.ClearAllToolBar();
+            Main.ToolBarDict["EditOutflowBorder"].Visible = true;
+        }
+
+        /// <summary>
+        /// 計算時間: 計算開始日時と出力間隔
+        /// </summary>
+        public static void ClickToItemDateTimeDef(object sender, EventArgs e)
+        {
+            Main.FlowChartInstance.ChangeFlowPhase(PhaseItem.計算時間定義);
+            var definition = Data.TimeDefinition;
+            var input = Microsoft.VisualBasic.Interaction.InputBox("計算開始日時を入力してください。", "時間条件", definition.DataStartTime.ToString("yyyy/MM/dd HH:mm"));
+            DateTime start;
+            if (DateTime.TryParse(input, out start))
+            {
+                definition.DataStartTime = start;
+            }
+            int value;
+            if (AskNumber("出力間隔(分)", definition.OutputTimeDistance, out value))
+            {
+                definition.OutputTimeDistance = value;
+            }
+        }
+
+        public static void ClickToItemAnalyzeStart(object sender, EventArgs e)
+        {
+            ShowForm(Main.FormManager.FrmAnalyzeStart, PhaseItem.計算解析実行);
+        }
+
+        public static void ClickToItemDisplayResult(object sender, EventArgs e)
+        {
+            Main.FlowChartInstance.ChangeFlowPhase(PhaseItem.計算結果表示);
+            Main.MenuIndicationObj.DropDownItems["ViewShowDepthPond"].PerformClick();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,1275 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ObdeLin.Class;
+using ObdeLin.Data;
+using ObdeLin.SubForm;
+using SharpMap.Layers;
+
+namespace ObdeLin
+{
+    /// <summary>
+    /// メインフォーム: メニュー、ツールバー、結果表示バー、コンテキストメニューのイベント
+    /// </summary>
+    public partial class frmMain
+    {
+        /// <summary>メッシュ数入力で指定されたメッシュ数</summary>
+        private int _meshAreaCountX;
+        private int _meshAreaCountY;
+
+        #region フォーム・地図ビュー
+
+        private void frmMain_KeyDown(object sender, KeyEventArgs e)
+        {
+            _pushedKeyCode = e.Modifiers;
+            _formKeyDownEvents.Execute(e);
+        }
+
+        private void frmMain_KeyUp(object sender, KeyEventArgs e)
+        {
+            _pushedKeyCode = e.Modifiers;
+        }
+
+        /// <summary>
+        /// メイン画面が表示されたらスプラッシュ画面を閉じる
+        /// </summary>
+        private void frmMain_VisibleChanged(object sender, EventArgs e)
+        {
+            if (Visible && SplashForm != null && !SplashForm.IsDisposed)
+            {
+                SplashForm.Close();
+            }
+        }
+
+        private void MapView_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            _mapViewKeyPreviewEvents.Execute(e);
+        }
+
+        /// <summary>
+        /// 地図を描き直すと反転表示の枠は消える
+        /// </summary>
+        private void MapView_Paint(object sender, PaintEventArgs e)
+        {
+            _drawedReversibleRect = Rectangle.Empty;
+        }
+
+        /// <summary>
+        /// ドラッグ中の範囲を反転表示の枠で示す
+        /// </summary>
+        public void DrawReverseFrame(ref PosTable posInfo)
+        {
+            var start = posInfo.DragStartScreenPos;
+            var end = Cursor.Position;
+            var frame = new Rectangle(Math.Min(start.X, end.X), Math.Min(start.Y, end.Y), Math.Abs(end.X - start.X), Math.Abs(end.Y - start.Y));
+            ControlPaint.DrawReversibleFrame(frame, Color.Black, FrameStyle.Dashed);
+            _drawedReversibleRect = frame;
+            posInfo.DragMoveImagePos = MapView.PointToClient(end);
+        }
+
+        /// <summary>
+        /// 中ボタンのドラッグで地図を動かす(画像座標)
+        /// </summary>
+        public void SetMapMoveOfDragMove(Point start, Point end)
+        {
+            var map = MapView.Map;
+            var from = map.ImageToWorld(start);
+            var to = map.ImageToWorld(end);
+            map.Center = new SharpMap.Geometries.Point(map.Center.X + from.X - to.X, map.Center.Y + from.Y - to.Y);
+            ReDrawMap(false);
+        }
+
+        /// <summary>
+        /// ホイールは地図の上にある時だけ地図の拡大縮小に回す
+        /// </summary>
+        public void ParentForm_Wheel(object sender, MouseEventArgs e)
+        {
+            var pos = MapView.PointToClient(PointToScreen(e.Location));
+            if (MapView.ClientRectangle.Contains(pos))
+            {
+                MapView.MouseWheelEvenus(new MouseEventArgs(e.Button, e.Clicks, pos.X, pos.Y, e.Delta));
+            }
+        }
+
+        /// <summary>
+        /// ツールバーに入ったらメイン画面をアクティブにし、最初のクリックが効くようにする
+        /// </summary>
+        private void ToolBarMouseEnter(object sender, EventArgs e)
+        {
+            if (ActiveForm != this && Visible)
+            {
+                Activate();
+            }
+        }
+
+        /// <summary>
+        /// ツールバーからはキー操作を地図に返す
+        /// </summary>
+        private void ToolbarEnter(object sender, EventArgs e)
+        {
+            MapView.Focus();
+        }
+
+        #endregion
+
+        #region ファイルメニュー
+
+        private void MenuFileClickOpenDemoFileOfObnodorInFlood(object sender, EventArgs e)
+        {
+            OpenDemoFile("Obnodor2InFlood");
+        }
+
+        private void MenuFileClickOpenDemoFileOfObnodorOutFlood(object sender, EventArgs e)
+        {
+            OpenDemoFile("Obnodor2OutFlood");
+        }
+
+        private void MenuFileClickOpenDemoFileOfIxravioInFlood(object sender, EventArgs e)
+        {
+            OpenDemoFile("XIxravioInFlood");
+        }
+
+        private void MenuFileClickOpenDemoFileOfIxravioOutFlood(object sender, EventArgs e)
+        {
+            OpenDemoFile("XIxravioOutFlood");
+        }
+
+        /// <summary>
+        /// 実行ファイルのDemoフォルダにあるデモデータを開く
+        /// </summary>
+        private void OpenDemoFile(string name)
+        {
+            var path = Path.Combine(Application.StartupPath, "Demo", name + ".cfp3");
+            if (!File.Exists(path))
+            {
+                MessageBox.Show("デモデータがありません。" + Environment.NewLine + path, "ファイルエラー", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
+            OpenFile(path);
+        }
+
+        private void Menu_File_PageSetting_Click(object sender, EventArgs e)
+        {
+            psdPageSetup.Document = pdPrintDocument;
+            psdPageSetup.ShowDialog(this);
+        }
+
+        private void Menu_File_Print_Click(object sender, EventArgs e)
+        {
+            ppdPrintPreview.Document = pdPrintDocument;
+            ppdPrintPreview.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// 表示中の地図を用紙に合わせて印刷する
+        /// </summary>
+        private void pdPrintDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        {
+            using (var image = MapView.Map.GetMap())
+            {
+                var area = e.MarginBounds;
+                var scale = Math.Min((double)area.Width / image.Width, (double)area.Height / image.Height);
+                var size = new Size((int)(image.Width * scale), (int)(image.Height * scale));
+                e.Graphics.DrawImage(image, new Rectangle(area.Location, size));
+            }
+            e.HasMorePages = false;
+        }
+
+        private void MenuFileExportCad_Click(object sender, EventArgs e)
+        {
+            ExportCad();
+        }
+
+        private void ExportCadFile_Click(object sender, EventArgs e)
+        {
+            ExportCad();
+        }
+
+        /// <summary>
+        /// 背景地図、湛水深等をCADファイルに出力する(A3横、1/2500)
+        /// </summary>
+        private void ExportCad()
+        {
+            using (var dialog = new SaveFileDialog())
+            {
+                dialog.Filter = "SXF(*.p21)|*.p21|SXF(*.sfc)|*.sfc|DWG(*.dwg)|*.dwg|DXF(*.dxf)|*.dxf|Craft5(*.cfv)|*.cfv";
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                var craft5 = new Axg_cr5gen4Lib.Axg_cr5gen4();
+                try
+                {
+                    ((System.ComponentModel.ISupportInitialize)craft5).BeginInit();
+                    craft5.Visible = false;
+                    Controls.Add(craft5);
+                    ((System.ComponentModel.ISupportInitialize)craft5).EndInit();
+                    using (var writer = new Class.Export.CadWriter(this, craft5))
+                    {
+                        writer.ExportData(dialog.FileName, (Dorlevel.Craft5.Wrapper.Config.CadFileExtension)(dialog.FilterIndex - 1), true, 2500);
+                    }
+                    MessageBox.Show("CADファイルを出力しました。", "CAD出力", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("CADファイルを出力できません。" + Environment.NewLine + ex.Message, "CAD出力", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                }
+                finally
+                {
+                    Controls.Remove(craft5);
+                    craft5.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// OBNODORの管路・人孔データ、またはダミーメッシュデータを取り込む
+        /// </summary>
+        private void Menu_File_Import_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "OBNODOR 管路データ(*.dat)|*.dat|OBNODOR ダミーメッシュデータ(*.dat)|*.dat";
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                var converter = new Data.Converter.ConvertObnodorData();
+                var dataManager = _editManager;
+                string errMessage;
+                var isSuccess = dialog.FilterIndex == 2
+                    ? converter.ImportObnodorDumyMeshData(dialog.FileName, ref dataManager, out errMessage)
+                    : converter.ImportObnodorDuctLineData(dialog.FileName, ref dataManager, out errMessage);
+                if (!isSuccess)
+                {
+                    MessageBox.Show(errMessage, "ファイルエラー", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    return;
+                }
+                InitMapView();
+                ReDrawRectMap();
+            }
+        }
+
+        private void Menu_Option_IniFileHistory_Click(object sender, EventArgs e)
+        {
+            InitFileHistory();
+            SaveFileHistory();
+        }
+
+        /// <summary>
+        /// 湛水深図の透過度を設定する
+        /// </summary>
+        private void Menu_Option_DepthPondingDisplaySetting_Click(object sender, EventArgs e)
+        {
+            var options = _editManager.ProjectStat.DepthPondingDisplayOptions;
+            var input = Microsoft.VisualBasic.Interaction.InputBox("湛水深図の不透明度(0～255)を入力してください。", "湛水深表示設定", options.Alpha.ToString());
+            int alpha;
+            if (!int.TryParse(input, out alpha) || alpha < 0 || alpha > 255)
+            {
+                return;
+            }
+            options.Alpha = alpha;
+            DepthLayerMkr.InitDefaultColors();
+            if (_depthIsVisible)
+            {
+                ChangeTimeOrderIndex();
+            }
+        }
+
+        #endregion
+
+        #region ヘルプメニュー
+
+        private void Menu_Help_Splash_Click(object sender, EventArgs e)
+        {
+            using (var splash = new frmSplash())
+            {
+                splash.ShowDialog(this);
+            }
+        }
+
+        private void Menu_Help_Manual_Click(object sender, EventArgs e)
+        {
+            OpenHelp(Path.Combine(Application.StartupPath, "Manual.pdf"));
+        }
+
+        private void Menu_Help_Portal_Click(object sender, EventArgs e)
+        {
+            OpenHelp(AppConfig.HelpHomePage);
+        }
+
+        private void Menu_Help_Support_Click(object sender, EventArgs e)
+        {
+            OpenHelp(ConfigurationManager.AppSettings["SupportPage"]);
+        }
+
+        private void Menu_Help_Tech_Click(object sender, EventArgs e)
+        {
+            OpenHelp(ConfigurationManager.AppSettings["TechPage"]);
+        }
+
+        /// <summary>
+        /// 取扱説明書やホームページを開く
+        /// </summary>
+        private void OpenHelp(string target)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(target))
+                {
+                    throw new FileNotFoundException();
+                }
+                Process.Start(target);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("開くことができません。" + Environment.NewLine + target, "ヘルプ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// 新しいバージョンがあるか確認する
+        /// </summary>
+        private void CheckNewUpdateExists_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var keyCode = new Dorlevel.Protect.Protect().GetKeySerialCode();
+                var info = new ProcessStartInfo(Path.Combine(Application.StartupPath, "UpdateChecker.exe"), " FloodAnalyze " + keyCode)
+                {
+                    UseShellExecute = false,
+                    WorkingDirectory = Application.StartupPath
+                };
+                Process.Start(info);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("アップデートを確認できません。", "アップデート確認", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        #endregion
+
+        #region 表示メニュー
+
+        private void Menu_Indication_ShowMeshGrid_Click(object sender, EventArgs e)
+        {
+            Menu_Indication_ShowMeshGrid.Checked = !Menu_Indication_ShowMeshGrid.Checked;
+            _layerManager.SetViewStateOnMeshLayer(Menu_Indication_ShowMeshGrid.Checked);
+            ReDrawMap(false);
+        }
+
+        private void Menu_Indication_ShowOnMapItems_Click(object sender, EventArgs e)
+        {
+            Menu_Indication_ShowOnMapItems.Checked = !Menu_Indication_ShowOnMapItems.Checked;
+            _layerManager.SetViewStateOnMapItemLayers(Menu_Indication_ShowOnMapItems.Checked);
+            ReDrawMap(false);
+        }
+
+        private void Menu_Indication_ShowBackImage_Click(object sender, EventArgs e)
+        {
+            Menu_Indication_ShowBackImage.Checked = !Menu_Indication_ShowBackImage.Checked;
+            ChangeMapLayerVisible();
+        }
+
+        private void Menu_Indication_ShowDuctLine_CheckedChanged(object sender, EventArgs e)
+        {
+            _layerManager.SetLayerViewState("DuctLine", Menu_Indication_ShowDuctLine.Checked);
+            _layerManager.SetLayerViewState("Manhole", Menu_Indication_ShowDuctLine.Checked);
+            _layerManager.SetLayerViewState("ManholeName", Menu_Indication_ShowDuctLine.Checked);
+        }
+
+        private void Menu_Indication_ShowDuctLine_Click(object sender, EventArgs e)
+        {
+            ReDrawMap(false);
+        }
+
+        private void Menu_Indication_ShowManHoleNumber_CheckedChanged(object sender, EventArgs e)
+        {
+            MakeManHoleLayer(new SharpMap.Geometries.Point(0, 0), false);
+            ReDrawMap(false);
+        }
+
+        /// <summary>
+        /// 管路の排水区番号の表示
+        /// </summary>
+        private void Menu_Indication_ShowDuctlineGroupNo_Click(object sender, EventArgs e)
+        {
+            var names = NewLabelTable();
+            if (Menu_Indication_ShowDuctlineGroupNo.Checked)
+            {
+                foreach (var duct in _editManager.DuctLine.DuctLineRecords)
+                {
+                    AddLabel(names, duct.DrainageWardNumber.ToString(), new SharpMap.Geometries.Point((duct.UpperDuctPos.X + duct.BottomDuctPos.X) / 2, (duct.UpperDuctPos.Y + duct.BottomDuctPos.Y) / 2));
+                }
+            }
+            SetLayerSource("PumpName", names);
+            MakePumpLayer(new SharpMap.Geometries.Point(0, 0), false);
+            ReDrawMap(false);
+        }
+
+        private void Menu_Indication_ShowRainSphere_CheckedChanged(object sender, EventArgs e)
+        {
+            _layerManager.SetLayerViewState("RainSphere", Menu_Indication_ShowRainSphere.Checked);
+            ReDrawMap(false);
+        }
+
+        private void Menu_Indication_ShowManHoleCatchArea_CheckedChanged(object sender, EventArgs e)
+        {
+            _layerManager.SetLayerViewState("IxravioCatchAreaLayer", Menu_Indication_ShowManHoleCatchArea.Checked);
+            if (!_eventStopFlg)
+            {
+                ReDrawMap(false);
+            }
+        }
+
+        private void Menu_Indication_Grid_Click(object sender, EventArgs e)
+        {
+            Menu_Indication_ShowGrid.Checked = !Menu_Indication_ShowGrid.Checked;
+            GridVisible = Menu_Indication_ShowGrid.Checked;
+            ReDrawMap(false);
+        }
+
+        private void Menu_Indication_ShowUnCalcArea_CheckedChanged(object sender, EventArgs e)
+        {
+            var meshLayer = MapView.Map.GetLayerByName("Mesh") as MeshLayer;
+            if (meshLayer != null)
+            {
+                meshLayer.UnCalculationMeshVisible = Menu_Indication_ShowUnCalcArea.Checked;
+            }
+            ReDrawMap(false);
+        }
+
+        private void Menu_Indication_ShowUnCalcArea_Click(object sender, EventArgs e)
+        {
+            Menu_Indication_ShowUnCalcArea.Checked = !Menu_Indication_ShowUnCalcArea.Checked;
+        }
+
+        private void Menu_Indication_ShowLegend_CheckedChanged(object sender, EventArgs e)
+        {
+            var isVisible = Menu_Indication_ShowLegend.Checked;
+            _layerManager.SetLayerViewState("LegendOfRiverObjects", isVisible && _editManager.EngineClass == AnalyzeEngine.Obnodor2);
+            _layerManager.SetLayerViewState("LegendOfDepth", isVisible && (_depthIsVisible || _maxDepthIsVisible));
+            _layerManager.SetLayerViewState("LegendOfCurrentVelocity", isVisible && (_currentVelocityIsVisible || _maxCurrentVelocityIsVisible));
+            ReDrawMap(false);
+        }
+
+        private void Menu_Indication_ShowRainFall_Click(object sender, EventArgs e)
+        {
+            var graph = new frmRainFallGraph();
+            if (!graph.CreateGraphData(_editManager))
+            {
+                graph.Dispose();
+                return;
+            }
+            graph.DrawGraph(0);
+            graph.Show(this);
+        }
+
+        #endregion
+
+        #region 解析結果の表示
+
+        /// <summary>
+        /// 解析結果を読み込み、湛水深図を表示する
+        /// </summary>
+        private void ViewShowDepthPond_Click(object sender, EventArgs e)
+        {
+            var folder = _editManager.ProjectStat.OutputSaveFolderPath;
+            bool isLoaded;
+            if (_editManager.EngineClass == AnalyzeEngine.XIxravio)
+            {
+                isLoaded = DepthLayerMkr.DecodeIxravioData(folder, 0);
+                _currentVelocityMaker.IxravioRootFolder = folder;
+            }
+            else
+            {
+                using (var dialog = new OpenFileDialog { Filter = "解析結果(*.hcl)|*.hcl", InitialDirectory = folder })
+                {
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    isLoaded = DepthLayerMkr.DecodeObnodorData(dialog.FileName);
+                }
+            }
+            if (!isLoaded || DepthLayerMkr.AnalyzeOrderTime.Count == 0)
+            {
+                MessageBox.Show("解析結果を読み込めません。", "ファイルエラー", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
+            _eventStopFlg = true;
+            tscDepthPond_MoveOrder.Items.Clear();
+            tscDepthPond_MoveOrder.Items.AddRange(DepthLayerMkr.AnalyzeOrderTime.Select(t => (object)t.ToString("yyyy/MM/dd HH:mm")).ToArray());
+            tscDepthPond_MoveOrder.SelectedIndex = 0;
+            _eventStopFlg = false;
+            tsDepthPonding.Visible = true;
+            ViewDepthPandOnMap.Checked = true;
+            CreateDepthPondView();
+        }
+
+        private void ViewDepthPandOnMap_Click(object sender, EventArgs e)
+        {
+            CreateDepthPondView();
+        }
+
+        private void ViewFloodingVolumeOnMap_Click(object sender, EventArgs e)
+        {
+            var legend = MapView.Map.GetLayerByName("LegendOfDepth") as LegendOfDepthLayer;
+            if (legend != null)
+            {
+                legend.FloodingVolumeDisplayVisible = ViewFloodingVolumeOnMap.Checked;
+            }
+            ReDrawMap(false);
+        }
+
+        private void ViewCurrentVelocityOnMap_Click(object sender, EventArgs e)
+        {
+            _currentVelocityIsVisible = ViewCurrentVelocityOnMap.Checked;
+            CreateCurrentVelocityView();
+        }
+
+        private void ViewCurrentDirectionOnMap_Click(object sender, EventArgs e)
+        {
+            _currentDirectionIsVisible = ViewCurrentDirectionOnMap.Checked;
+            CreateCurrentDirectionView();
+        }
+
+        private void ViewStateOfDepth_Click(object sender, EventArgs e)
+        {
+            ViewDepthPandOnMap.Checked = ViewStateOfDepth.Checked;
+            CreateDepthPondView();
+        }
+
+        private void ViewStateOfMaxDepth_Click(object sender, EventArgs e)
+        {
+            _maxDepthIsVisible = ViewStateOfMaxDepth.Checked;
+            if (_maxDepthIsVisible)
+            {
+                DepthLayerMkr.DrawMaxDepthPond();
+                ReDrawMap(false);
+            }
+            else
+            {
+                ChangeTimeOrderIndex();
+            }
+        }
+
+        private void tsbDepthPond_MaxDepthPond_Click(object sender, EventArgs e)
+        {
+            DepthLayerMkr.DrawMaxDepthPond();
+            ReDrawMap(false);
+        }
+
+        private void ViewStateOfCurrentVelocity_Click(object sender, EventArgs e)
+        {
+            _currentVelocityIsVisible = ViewStateOfCurrentVelocity.Checked;
+            CreateCurrentVelocityView();
+        }
+
+        private void ViewStateOfCurrentDirection_Click(object sender, EventArgs e)
+        {
+            _currentDirectionIsVisible = ViewStateOfCurrentDirection.Checked;
+            CreateCurrentDirectionView();
+        }
+
+        private void ViewStateOfMaxCurrentVelocity_Click(object sender, EventArgs e)
+        {
+            _maxCurrentVelocityIsVisible = ViewStateOfMaxCurrentVelocity.Checked;
+            CreateCurrentVelocityView(_maxCurrentVelocityIsVisible);
+        }
+
+        private void ViewStateOfMaxCurrentDirection_Click(object sender, EventArgs e)
+        {
+            _maxCurrentDirectionIsVisible = ViewStateOfMaxCurrentDirection.Checked;
+            CreateCurrentDirectionView(_maxCurrentDirectionIsVisible);
+        }
+
+        /// <summary>
+        /// 時刻の選択に合わせて湛水深図と流速・流向を描く
+        /// </summary>
+        private void ChangeTimeOrderIndex()
+        {
+            var index = tscDepthPond_MoveOrder.SelectedIndex;
+            if (index < 0)
+            {
+                return;
+            }
+            if (_depthIsVisible)
+            {
+                DepthLayerMkr.DrawMove(index);
+            }
+            if (_currentVelocityIsVisible)
+            {
+                CreateCurrentVelocityView();
+            }
+            if (_currentDirectionIsVisible)
+            {
+                CreateCurrentDirectionView();
+            }
+            ReDrawMap(false);
+        }
+
+        private void tscDepthPond_MoveOrder_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (_eventStopFlg)
+            {
+                return;
+            }
+            DepthLayerMkr.TimeOrderIndex = tscDepthPond_MoveOrder.SelectedIndex;
+            ChangeTimeOrderIndex();
+        }
+
+        /// <summary>
+        /// 表示する時刻を移動する
+        /// </summary>
+        /// <param name="index">移動先(範囲外は端に寄せる)</param>
+        private void MoveTimeOrder(int index)
+        {
+            var count = tscDepthPond_MoveOrder.Items.Count;
+            if (count == 0)
+            {
+                return;
+            }
+            tscDepthPond_MoveOrder.SelectedIndex = Math.Max(0, Math.Min(count - 1, index));
+        }
+
+        private void tsbDepthPond_MoveFirst_Click(object sender, EventArgs e)
+        {
+            MoveTimeOrder(0);
+        }
+
+        private void tsbDepthPond_MoveLast_Click(object sender, EventArgs e)
+        {
+            MoveTimeOrder(tscDepthPond_MoveOrder.Items.Count - 1);
+        }
+
+        private void tsbDepthPond_MoveNext_MouseDown(object sender, MouseEventArgs e)
+        {
+            hasMouseDownedMoveNextButton = true;
+            StartMoveRepeat();
+        }
+
+        private void tsbDepthPond_MovePrevious_MouseDown(object sender, MouseEventArgs e)
+        {
+            hasMouseDownedMovePrevButton = true;
+            StartMoveRepeat();
+        }
+
+        private void tsbDepthPond_MoveNext_MouseUp(object sender, MouseEventArgs e)
+        {
+            StopMoveRepeat();
+        }
+
+        private void tsbDepthPond_MovePrevious_MouseUp(object sender, MouseEventArgs e)
+        {
+            StopMoveRepeat();
+        }
+
+        private void tsbDepthPond_MoveNext_MouseLeave(object sender, EventArgs e)
+        {
+            StopMoveRepeat();
+        }
+
+        private void tsbDepthPond_MovePrevious_MouseLeave(object sender, EventArgs e)
+        {
+            StopMoveRepeat();
+        }
+
+        /// <summary>
+        /// 前・次ボタンを押した時に1つ動き、押し続けると一定間隔で動き続ける
+        /// </summary>
+        private void StartMoveRepeat()
+        {
+            timer1_Tick(timer1, EventArgs.Empty);
+            timer1.Interval = MoveButtonIntervalAtFirst;
+            timer1.Start();
+        }
+
+        private void StopMoveRepeat()
+        {
+            timer1.Stop();
+            hasMouseDownedMoveNextButton = false;
+            hasMouseDownedMovePrevButton = false;
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            timer1.Interval = MoveButtonInterval;
+            if (hasMouseDownedMoveNextButton)
+            {
+                MoveTimeOrder(tscDepthPond_MoveOrder.SelectedIndex + 1);
+            }
+            else if (hasMouseDownedMovePrevButton)
+            {
+                MoveTimeOrder(tscDepthPond_MoveOrder.SelectedIndex - 1);
+            }
+            else
+            {
+                timer1.Stop();
+            }
+        }
+
+        /// <summary>
+        /// 選択した人孔の時系列水位
+        /// </summary>
+        private void tsbDepthPond_MHWaterLvGraph_Click(object sender, EventArgs e)
+        {
+            var item = _selectedItemsArray.FirstOrDefault(i => i.SelectedItem == SelectedItemInMap.SelectedItemAttr.マンホール);
+            var manhole = item == null ? null : item.MyInstance as ManHoleRecord;
+            if (manhole == null)
+            {
+                MessageBox.Show("人孔を選択してください。", "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            var records = DepthLayerMkr.ManHoleRecords.Where(r => r.ManHoleNumber == manhole.ManHoleNumber && r.DrainWardNumber == manhole.DrainageWardNumber).ToList();
+            var graph = new frmMHWaterLvGraph();
+            graph.DrawGraph(records, DepthLayerMkr.AnalyzeOrderTime.FirstOrDefault(), Math.Max(0, tscDepthPond_MoveOrder.SelectedIndex));
+            graph.Show(this);
+        }
+
+        /// <summary>
+        /// 管路の水位縦断図
+        /// </summary>
+        private void tsbDepthPond_DuctWaterLvGraph_Click(object sender, EventArgs e)
+        {
+            var graph = new frmDuctWaterLvGraph();
+            graph.SetDisplayData(DepthLayerMkr.DuctLineRecords, DepthLayerMkr.AnalyzeOrderTime);
+            graph.DrawGraph(Math.Max(0, tscDepthPond_MoveOrder.SelectedIndex));
+            graph.Show(this);
+        }
+
+        /// <summary>
+        /// 河川の水位縦断図(河川の解析結果を読み込む処理はまだ無い)
+        /// </summary>
+        private void tsbDepthPond_RiverWaterLvGraph_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show("河川水位の解析結果がありません。", "河川水位縦断図", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        #endregion
+
+        #region ツールバー
+
+        private void tsbToolMenu_ImageCapture_Click(object sender, EventArgs e)
+        {
+            GetMapCapture();
+        }
+
+        /// <summary>
+        /// メッシュ数を入力して、左下を地図上で指定するメッシュ範囲
+        /// </summary>
+        private void tsbToolItems_MapDrawMesh2_Click(object sender, EventArgs e)
+        {
+            if (EditManager.MeshDependenceDataInitializeCheck())
+            {
+                var result = MessageBox.Show("入力されているデータの削除や初期化が行われます。" + Environment.NewLine + "続行しますか？", "確認",
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                if (result != DialogResult.Yes)
+                {
+                    return;
+                }
+                IsDataInitAfterMapDrawMesh = true;
+            }
+            using (var frm = new frmMeshArea(this))
+            {
+                if (frm.ShowDialog(this) != DialogResult.OK)
+                {
+                    IsDataInitAfterMapDrawMesh = false;
+                    return;
+                }
+                _meshAreaCountX = frm.XMeshCount;
+                _meshAreaCountY = frm.YMeshCount;
+            }
+            psdFlowChart.ChangeFlowPhase(PseudoFlow.PhaseItem.基本データメッシュ範囲);
+            SetToolButtolCheckState(sender, true);
+            EditState = EditMode.MeshOriginForDesignArea;
+            Activate();
+            ReDrawMap(false);
+        }
+
+        /// <summary>
+        /// X-Ixravioで解析期間(時系列データ)が未入力かを確かめる
+        /// </summary>
+        private bool IsIxravioPeriodUnset()
+        {
+            if (_editManager.EngineClass == AnalyzeEngine.XIxravio && _editManager.IxravioDataInterval.AnalyzePeriodHour < 1)
+            {
+                MessageBox.Show("入力時系列データ個数が未入力です。");
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 地図編集の状態に移る(ボタンをチェックし、解析手順表を合わせる)
+        /// </summary>
+        private void StartMapEdit(object sender, EditMode editMode, PseudoFlow.PhaseItem phase, ToolStrip toolBar = null)
+        {
+            psdFlowChart.ChangeFlowPhase(phase);
+            if (toolBar != null)
+            {
+                toolBar.Visible = true;
+            }
+            SetToolButtolCheckState(sender, true);
+            EditState = editMode;
+            Activate();
+            ReDrawMap(false);
+        }
+
+        /// <summary>
+        /// 下水道の管路(OBNODOR)・下水路(X-Ixravio)の配置
+        /// </summary>
+        private void tsbToolItems_DuctLine_Click(object sender, EventArgs e)
+        {
+            if (IsIxravioPeriodUnset())
+            {
+                return;
+            }
+            if (_editManager.EngineClass == AnalyzeEngine.Obnodor2)
+            {
+                FormManager.FrmDuctEdit.DisplayData(_editManager);
+                FormManager.FrmDuctEdit.Show();
+                StartMapEdit(sender, EditMode.DuctLineChoiceStart, PseudoFlow.PhaseItem.下水道管路, EditObnodorSewage);
+                return;
+            }
+            FormManager.FrmSewageEdit.DisplayData(_editManager.WaterWayData);
+            FormManager.FrmSewageEdit.Show();
+            StartMapEdit(sender, EditMode.IxravioSewageOnMap, PseudoFlow.PhaseItem.下水道管路, EditIxravioSewage);
+        }
+
+        /// <summary>
+        /// 水路(OBNODOR)・排水路(X-Ixravio)の配置
+        /// </summary>
+        private void tsbToolItems_WaterWay_Click(object sender, EventArgs e)
+        {
+            if (IsIxravioPeriodUnset())
+            {
+                return;
+            }
+            FormManager.ShowWaterWayEdit(true);
+            if (_editManager.EngineClass == AnalyzeEngine.Obnodor2)
+            {
+                StartMapEdit(sender, EditMode.ObnodorWaterWayOnMap, PseudoFlow.PhaseItem.氾濫原水路データ, EditObnodorWaterWay);
+                return;
+            }
+            StartMapEdit(sender, EditMode.IxravioWaterWayOnMap, PseudoFlow.PhaseItem.氾濫原水路データ, EditIxravioWaterWay);
+        }
+
+        private void EditBulkLineOfEditObnodorAndIxravioWaterWay_Click(object sender, EventArgs e)
+        {
+            if (IsIxravioPeriodUnset())
+            {
+                return;
+            }
+            ClearPolyLine();
+            var mode = _editManager.EngineClass == AnalyzeEngine.XIxravio ? EditMode.IxravioBulkWaterWayOnMap : EditMode.ObnodorBulkWaterWayOnMap;
+            StartMapEdit(sender, mode, PseudoFlow.PhaseItem.氾濫原水路データ);
+        }
+
+        private void EditBulkLineOfEditObnodorAndIxravioSewage_Click(object sender, EventArgs e)
+        {
+            if (IsIxravioPeriodUnset())
+            {
+                return;
+            }
+            ClearPolyLine();
+            StartMapEdit(sender, EditMode.IxravioBulkSewageOnMap, PseudoFlow.PhaseItem.下水道管路);
+        }
+
+        private void EditCutLineOfEditObnodorAndIxravioWaterWay_Click(object sender, EventArgs e)
+        {
+            StartMapEdit(sender, EditMode.IxravioWaterWayCutLineOnMap, PseudoFlow.PhaseItem.氾濫原水路データ);
+        }
+
+        private void EditCutLineOfEditObnodorAndIxravioSewage_Click(object sender, EventArgs e)
+        {
+            StartMapEdit(sender, EditMode.IxravioSewageCutLineOnMap, PseudoFlow.PhaseItem.下水道管路);
+        }
+
+        private void BulkInputOfEditObnodorAndIxravioWaterWay_Click(object sender, EventArgs e)
+        {
+            _waterWayStart = Point.Empty;
+            _waterWayEnd = Point.Empty;
+            StartMapEdit(sender, EditMode.IxravioBulkInputWaterWay, PseudoFlow.PhaseItem.氾濫原水路データ);
+        }
+
+        private void BulkInputOfEditObnodorAndIxravioSewage_Click(object sender, EventArgs e)
+        {
+            _waterWayStart = Point.Empty;
+            _waterWayEnd = Point.Empty;
+            StartMapEdit(sender, EditMode.IxravioBulkInputSewage, PseudoFlow.PhaseItem.下水道管路);
+        }
+
+        private void SeaTideOfEditIxravioSeaTideMesh_Click(object sender, EventArgs e)
+        {
+            tsbToolItems_MapSeaSideMesh_Click(sender, e);
+        }
+
+        private void EditSingleLineOfEditEmBank_Click(object sender, EventArgs e)
+        {
+            FormManager.ShowEnbankEdit(true);
+            StartMapEdit(sender, EditMode.SigleEmbankmentOnMap, PseudoFlow.PhaseItem.氾濫原盛土);
+        }
+
+        private void EditBulkLineOfEditEmBank_Click(object sender, EventArgs e)
+        {
+            ClearPolyLine();
+            StartMapEdit(sender, EditMode.BulkEmbankmentOnMap, PseudoFlow.PhaseItem.氾濫原盛土);
+        }
+
+        private void EditManHoleDeleteOfRange_Click(object sender, EventArgs e)
+        {
+            FormManager.AllFormHide();
+            ClearRubberBand();
+            StartMapEdit(sender, EditMode.DeleteManHoleOfRegion, PseudoFlow.PhaseItem.下水道マンホール);
+        }
+
+        private void CalcMeshOfEditMeshAttr_Click(object sender, EventArgs e)
+        {
+            StartMapEdit(sender, EditMode.CalculationMeshEdit, PseudoFlow.PhaseItem.基本データ計算対象エリア);
+        }
+
+        private void UnCalcMeshOfEditMeshAttr_Click(object sender, EventArgs e)
+        {
+            StartMapEdit(sender, EditMode.UnCalculationMeshEdit, PseudoFlow.PhaseItem.基本データ計算対象エリア);
+        }
+
+        private void NullMeshOfEditMeshAttr_Click(object sender, EventArgs e)
+        {
+            StartMapEdit(sender, EditMode.NullMeshEdit, PseudoFlow.PhaseItem.基本データ計算対象エリア);
+        }
+
+        private void RiversAndLakesOfEditMeshAttr_Click(object sender, EventArgs e)
+        {
+            StartMapEdit(sender, EditMode.RiversAndLakesMeshEdit, PseudoFlow.PhaseItem.基本データ計算対象エリア);
+        }
+
+        /// <summary>
+        /// 範囲を描いてメッシュを一括編集する状態に移る
+        /// </summary>
+        private void StartMeshRegionEdit(object sender, EditMode editMode, PseudoFlow.PhaseItem phase)
+        {
+            FormManager.AllFormHide();
+            ClearRubberBand();
+            switch (editMode)
+            {
+                case EditMode.ChangeMeshAltitudeOfRegion:
+                    _layerManager.DisplayAltitudeLayer(_editManager, FormManager.FrmMeshGridEditer.UserUserAlti);
+                    break;
+                case EditMode.ChangeMeshLandCategoryOfRegion:
+                    _layerManager.DisplayLandCategoryLayer(_editManager);
+                    break;
+                case EditMode.ChangeMeshBuildingRateOfRegion:
+                    _layerManager.DisplayBuildingRateLayer(_editManager);
+                    break;
+            }
+            StartMapEdit(sender, editMode, phase);
+        }
+
+        private void EditMeshAltitudeOfRegion_Click(object sender, EventArgs e)
+        {
+            StartMeshRegionEdit(sender, EditMode.ChangeMeshAltitudeOfRegion, PseudoFlow.PhaseItem.氾濫原地盤高);
+        }
+
+        private void EditMeshLandCategoryOfRegion_Click(object sender, EventArgs e)
+        {
+            StartMeshRegionEdit(sender, EditMode.ChangeMeshLandCategoryOfRegion, PseudoFlow.PhaseItem.氾濫原底面粗度係数);
+        }
+
+        private void EditMeshBuildingRateOfRegion_Click(object sender, EventArgs e)
+        {
+            StartMeshRegionEdit(sender, EditMode.ChangeMeshBuildingRateOfRegion, PseudoFlow.PhaseItem.氾濫原建物占有率);
+        }
+
+        private void EditMeshAttrOfRegion_Click(object sender, EventArgs e)
+        {
+            StartMeshRegionEdit(sender, EditMode.ChangeMeshAttributeOfRegionWithOutOutFlowBorder, PseudoFlow.PhaseItem.基本データ計算対象エリア);
+        }
+
+        private void EditMeshAttrOfRiversAndLakes_Click(object sender, EventArgs e)
+        {
+            StartMeshRegionEdit(sender, EditMode.ChangeMeshAttributeOfRegion, PseudoFlow.PhaseItem.計算流出境界条件);
+        }
+
+        /// <summary>
+        /// 計算領域の外周部のメッシュを流出境界にする
+        /// </summary>
+        private void OutflowBorderAuto_Click(object sender, EventArgs e)
+        {
+            var result = MessageBox.Show("外周部を流出境界に設定しますか？", "処理確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+            if (result != DialogResult.Yes)
+            {
+                return;
+            }
+            psdFlowChart.ChangeFlowPhase(PseudoFlow.PhaseItem.計算流出境界条件);
+            _ofbBlder = new Class.AssistEdit.OutflowBorderBuilder(this);
+            _ofbBlder.Execurte(_editManager);
+        }
+
+        /// <summary>
+        /// 地盤高が指定の高さ以下のメッシュを流出境界にする
+        /// </summary>
+        private void OutflowBorderCondition_Click(object sender, EventArgs e)
+        {
+            psdFlowChart.ChangeFlowPhase(PseudoFlow.PhaseItem.計算流出境界条件);
+            using (var frm = new SubForm.その他.EditOutFlowBorderCondition(this))
+            {
+                frm.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// 解析エンジンの選択
+        /// </summary>
+        public void ShowSelectEngineForm(object sender, EventArgs e)
+        {
+            psdFlowChart.ChangeFlowPhase(PseudoFlow.PhaseItem.解析エンジン選択);
+            _esForm.IsIxravio = _editManager.EngineClass == AnalyzeEngine.XIxravio;
+            if (_esForm.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+            var engine = _esForm.IsIxravio ? AnalyzeEngine.XIxravio : AnalyzeEngine.Obnodor2;
+            if (engine == _editManager.EngineClass)
+            {
+                return;
+            }
+            FormManager.AllFormHide();
+            ClearAllToolBar();
+            Init(engine);
+            InitMapView();
+            InitFlowChart(true);
+            ViewEngileClassToToolBar();
+            ChangeMenuEnable();
+            tsbToolMenu_MapSelectItem.PerformClick();
+            ReDrawMap(false);
+        }
+
+        #endregion
+
+        #region 河道のコンテキストメニュー
+
+        /// <summary>右クリックで選んだ河道断面</summary>
+        private RiverSection SelectedRiverSection
+        {
+            get { return _selectedFeatureDataRow == null ? null : _selectedFeatureDataRow["DataValue"] as RiverSection; }
+        }
+
+        private void setEndPointToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SetAnchorPoint(true);
+        }
+
+        private void releaseEndPointToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SetAnchorPoint(false);
+        }
+
+        private void SetAnchorPoint(bool isAnchorPoint)
+        {
+            var section = SelectedRiverSection;
+            if (section == null)
+            {
+                return;
+            }
+            section.IsAnchorPoint = isAnchorPoint;
+            MakeRiverLayers();
+            SelectedFeatureDataRow = SearchFeatureRow(section);
+            ReDrawMap(false);
+        }
+
+        private void addLeftBrakenPointToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var section = SelectedRiverSection;
+            if (section != null && AddingBrokenPoint != null)
+            {
+                AddingBrokenPoint(section, true);
+            }
+        }
+
+        private void addRightBrakenPointToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var section = SelectedRiverSection;
+            if (section != null && AddingBrokenPoint != null)
+            {
+                AddingBrokenPoint(section, false);
+            }
+        }
+
+        private void addRegulatingReservoirPointToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var section = SelectedRiverSection;
+            if (section != null && AddingReguratingReservoir != null)
+            {
+                AddingReguratingReservoir(section);
+            }
+        }
+
+        /// <summary>
+        /// 選んだ端の断面から、次にクリックする河道へ接続する
+        /// </summary>
+        private void connectRiversToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedRiverSection == null)
+            {
+                return;
+            }
+            ConnectingRiverSectionFeatureDataRow = _selectedFeatureDataRow;
+            EditState = EditMode.ConnectRivers;
+        }
+
+        /// <summary>
+        /// 他の河道と共有している断面を切り離す
+        /// </summary>
+        private void unconnectRiverToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var section = SelectedRiverSection;
+            if (section == null)
+            {
+                return;
+            }
+            foreach (var channel in _editManager.RiverChannelTbl.RiverChannels.Where(c => c != section.Parent && c.Sections.Contains(section)))
+            {
+                channel.Sections.Remove(section);
+                channel.ReBuildSectionIndex();
+            }
+            MakeRiverLayers();
+            ReDrawMap(false);
+        }
+
+        private void riverSectionTimer_Tick(object sender, EventArgs e)
+        {
+            if (_flashRow == null || _flashCount <= 0)
+            {
+                riverSectionTimer.Stop();
+                return;
+            }
+            _flashCount--;
+            _flashRow["Selected"] = _flashCount % 2 == 1;
+            ReDrawMap(false);
+        }
+
+        #endregion
+
+        #region 水路の下流端のコンテキストメニュー
+
+        private void WWDrainSurface_Click(object sender, EventArgs e)
+        {
+            SetWaterWayDownStream(Class.Ixravio.IxravioWaterWayAttr.FlowDownInGroundSurface);
+        }
+
+        private void WWDrainSewage_Click(object sender, EventArgs e)
+        {
+            SetWaterWayDownStream(Class.Ixravio.IxravioWaterWayAttr.FlowDownInSewageOrWaterWay);
+        }
+
+        private void WWFixedWaterLevel_Click(object sender, EventArgs e)
+        {
+            SetWaterWayDownStream(Class.Ixravio.IxravioWaterWayAttr.FixedWaterLv);
+        }
+
+        private void WWNoFlow_Click(object sender, EventArgs e)
+        {
+            SetWaterWayDownStream(Class.Ixravio.IxravioWaterWayAttr.WaterWayorSewageOnly);
+        }
+
+        /// <summary>
+        /// 選択中の水路の下流端の処理を設定する
+        /// </summary>
+        private void SetWaterWayDownStream(Class.Ixravio.IxravioWaterWayAttr attr)
+        {
+            WaterWayDataGroup group;
+            WaterWayDataRecord record;
+            if (!FormManager.FrmWtrWayEdit.GetSelectedWaterWayDataRecord(out group, out record))
+            {
+                return;
+            }
+            record.IxravioWaterWayAttribute = attr;
+            _waterWayMaker.CreateWaterWayView(true);
+        }
+
+        #endregion
+
+        #region 試験用ボタン
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            tsbToolItems_RiverChannel_Click(sender, e);
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            MenuFileClickOpenDemoFileOfObnodorOutFlood(sender, e);
+        }
+
+        private void button2_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+            {
+                MenuFileClickOpenDemoFileOfObnodorInFlood(sender, e);
+            }
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            GridVisible = !GridVisible;
+            ReDrawMap(false);
+        }
+
+        private void button4_Click(object sender, EventArgs e)
+        {
+            ClearRubberBand();
+            EditState = EditMode.AddNewRiver;
+        }
+
+        private void button5_Click(object sender, EventArgs e)
+        {
+            addLeftBrakenPointToolStripMenuItem_Click(sender, e);
+        }
+
+        private void button6_Click(object sender, EventArgs e)
+        {
+            addRightBrakenPointToolStripMenuItem_Click(sender, e);
+        }
+
+        private void button7_Click(object sender, EventArgs e)
+        {
+            var section = SelectedRiverSection;
+            if (section != null)
+            {
+                MessageBox.Show(RiverChannelTable.GetRiverConnectingState(section.Parent).ToString(), "河道接続状態");
+            }
+        }
+
+        /// <summary>
+        /// メッシュ位置を分割情報から計算し直す
+        /// </summary>
+        private void button8_Click(object sender, EventArgs e)
+        {
+            SetMeshCorners();
+            ReDrawMeshLayer();
+        }
+
+        private void button10_Click(object sender, EventArgs e)
+        {
+            ViewCurrentVelocityOnMap.PerformClick();
+        }
+
+        private void button11_Click(object sender, EventArgs e)
+        {
+            new frmEventLog().Show(this);
+        }
+
+        private void simpleButton1_Click(object sender, EventArgs e)
+        {
+            tsToolItems.Visible = !tsToolItems.Visible;
+        }
+
+        #endregion
+    }
+}
