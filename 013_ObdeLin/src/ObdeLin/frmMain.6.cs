@@ -209,6 +209,7 @@ namespace ObdeLin
             psdFlowChart.EngineClass = engine;
             psdFlowChart.IsIxravioLayout = engine == AnalyzeEngine.XIxravio;
             psdFlowChart.ChangeVisibleState(engine);
+            ViewEngileClassToToolBar();
         }
 
         /// <summary>
@@ -296,6 +297,9 @@ namespace ObdeLin
         /// </summary>
         public void InitMapView()
         {
+            // 前のプロジェクトの解析結果の表示は消える
+            tscDepthPond_MoveOrder.Items.Clear();
+            _depthIsVisible = _maxDepthIsVisible = false;
             _selectedItemsArray.Clear();
             _selectedFeatureDataRow = null;
             _rubberBand.Clear();

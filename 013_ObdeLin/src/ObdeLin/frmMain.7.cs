@@ -481,21 +481,28 @@ namespace ObdeLin
         {
             var folder = _editManager.ProjectStat.OutputSaveFolderPath;
             bool isLoaded;
-            if (_editManager.EngineClass == AnalyzeEngine.XIxravio)
+            try
             {
-                isLoaded = DepthLayerMkr.DecodeIxravioData(folder, 0);
-                _currentVelocityMaker.IxravioRootFolder = folder;
-            }
-            else
-            {
-                using (var dialog = new OpenFileDialog { Filter = "解析結果(*.hcl)|*.hcl", InitialDirectory = folder })
+                if (_editManager.EngineClass == AnalyzeEngine.XIxravio)
                 {
-                    if (dialog.ShowDialog(this) != DialogResult.OK)
-                    {
-                        return;
-                    }
-                    isLoaded = DepthLayerMkr.DecodeObnodorData(dialog.FileName);
+                    isLoaded = DepthLayerMkr.DecodeIxravioData(folder, 0);
+                    _currentVelocityMaker.IxravioRootFolder = folder;
                 }
+                else
+                {
+                    using (var dialog = new OpenFileDialog { Filter = "解析結果(*.hcl)|*.hcl", InitialDirectory = folder })
+                    {
+                        if (dialog.ShowDialog(this) != DialogResult.OK)
+                        {
+                            return;
+                        }
+                        isLoaded = DepthLayerMkr.DecodeObnodorData(dialog.FileName);
+                    }
+                }
+            }
+            catch (IOException)
+            {
+                isLoaded = false;
             }
             if (!isLoaded || DepthLayerMkr.AnalyzeOrderTime.Count == 0)
             {
@@ -550,8 +557,7 @@ namespace ObdeLin
             _maxDepthIsVisible = ViewStateOfMaxDepth.Checked;
             if (_maxDepthIsVisible)
             {
-                DepthLayerMkr.DrawMaxDepthPond();
-                ReDrawMap(false);
+                tsbDepthPond_MaxDepthPond_Click(sender, e);
             }
             else
             {
@@ -559,8 +565,15 @@ namespace ObdeLin
             }
         }
 
+        /// <summary>
+        /// 読み込んだ解析結果の最大湛水深図
+        /// </summary>
         private void tsbDepthPond_MaxDepthPond_Click(object sender, EventArgs e)
         {
+            if (tscDepthPond_MoveOrder.Items.Count == 0)
+            {
+                return;
+            }
             DepthLayerMkr.DrawMaxDepthPond();
             ReDrawMap(false);
         }
