@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Windows.Forms;
 using ObdeLin.Class;
+using ObdeLin.Data;
 using ObdeLin.Properties;
 using ObdeLin.SubForm;
 
@@ -66,74 +67,44 @@ namespace ObdeLin
 
         #region 表示・非表示
 
+        private DataManager Data
+        {
+            get { return ParentInstance.EditManager; }
+        }
+
         public void ShowWaterWayEdit(bool isShow)
         {
-            var frm = FrmWtrWayEdit;
-            if (isShow)
-            {
-                frm.DisplayData(ParentInstance.EditManager.WaterWayData);
-            }
-            ShowForm(frm, isShow);
+            ShowForm(FrmWtrWayEdit, isShow, frm => frm.DisplayData(Data.WaterWayData));
         }
 
         public void ShowEnbankEdit(bool isShow)
         {
-            var frm = FrmEnbankEdit;
-            if (isShow)
-            {
-                frm.DisplayData(ParentInstance.EditManager.Enbankment);
-            }
-            ShowForm(frm, isShow);
+            ShowForm(FrmEnbankEdit, isShow, frm => frm.DisplayData(Data.Enbankment));
         }
 
         public void ShowManHoleEdit(bool isShow)
         {
-            var frm = FrmMHoleEdit;
-            if (isShow)
-            {
-                frm.DisplayData(ParentInstance.EditManager);
-            }
-            ShowForm(frm, isShow);
+            ShowForm(FrmMHoleEdit, isShow, frm => frm.DisplayData(Data));
         }
 
         public void ShowRainEdit(bool isShow)
         {
-            var frm = FrmRainEdit;
-            if (isShow)
-            {
-                frm.DisplayData(ParentInstance.EditManager.RainInfo);
-            }
-            ShowForm(frm, isShow);
+            ShowForm(FrmRainEdit, isShow, frm => frm.DisplayData(Data.RainInfo));
         }
 
         public void ShowMapManager(bool isShow)
         {
-            var frm = FrmMapManager;
-            if (isShow)
-            {
-                frm.DisplayData(ParentInstance.EditManager);
-            }
-            ShowForm(frm, isShow);
+            ShowForm(FrmMapManager, isShow, frm => frm.DisplayData(Data));
         }
 
         public void ShowMeshCoordinate(bool isShow)
         {
-            var frm = FrmMeshGridEditer;
-            if (isShow)
-            {
-                frm.DisplayData(ParentInstance.EditManager);
-            }
-            ShowForm(frm, isShow);
+            ShowForm(FrmMeshGridEditer, isShow, frm => frm.DisplayData(Data));
         }
 
         public void ShowObnodorPumpEdit(bool isShow)
         {
-            var frm = FrmPumpEdit;
-            if (isShow)
-            {
-                frm.DisplayData(ParentInstance.EditManager.PumpData);
-            }
-            ShowForm(frm, isShow);
+            ShowForm(FrmPumpEdit, isShow, frm => frm.DisplayData(Data.PumpData));
         }
 
         /// <summary>
@@ -143,42 +114,30 @@ namespace ObdeLin
         /// <param name="isWaterWay">true:排水路(開水路)の機場、false:下水路の機場</param>
         public void ShowIxravioWaterWayPumpEdit(bool isShow, bool isWaterWay)
         {
-            var frm = FrmPumpEdit;
-            if (isShow)
-            {
-                var dm = ParentInstance.EditManager;
-                frm.DisplayData(isWaterWay ? dm.IxravioWaterWayPumpBase : dm.IxravioSewagePumpBase);
-            }
-            ShowForm(frm, isShow);
+            ShowForm(FrmPumpEdit, isShow, frm => frm.DisplayData(isWaterWay ? Data.IxravioWaterWayPumpBase : Data.IxravioSewagePumpBase));
         }
 
         public void ShowDummyMeshEdit(bool isShow)
         {
-            var frm = FrmDummyMeshEdit;
-            if (isShow)
-            {
-                frm.DisplayData(ParentInstance.EditManager.DmyMesh);
-            }
-            ShowForm(frm, isShow);
+            ShowForm(FrmDummyMeshEdit, isShow, frm => frm.DisplayData(Data.DmyMesh));
         }
 
         public void ShowSeaTideEditor(bool isShow)
         {
-            var frm = FrmSeaTideEdit;
-            if (isShow)
-            {
-                frm.DisplayIxravioSeaTideData(ParentInstance.EditManager.IxravioSeaTide);
-            }
-            ShowForm(frm, isShow);
+            ShowForm(FrmSeaTideEdit, isShow, frm => frm.DisplayIxravioSeaTideData(Data.IxravioSeaTide));
         }
 
-        private void ShowForm(Form frm, bool isShow)
+        /// <summary>
+        /// 編集ウインドウにデータを表示して開く、または閉じる
+        /// </summary>
+        private void ShowForm<T>(T frm, bool isShow, Action<T> display) where T : Form
         {
             if (!isShow)
             {
                 frm.Hide();
                 return;
             }
+            display(frm);
             if (!frm.Visible)
             {
                 frm.Show();
