@@ -13,8 +13,6 @@ using ObdeLin.Data;
 using SharpMap.Layers;
 using SharpMap.Data.Providers;
 using SharpMap.Data;
-using SharpMap.Rendering.Decoration;
-using SharpMap.Rendering.Decoration.Scale;
 using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 

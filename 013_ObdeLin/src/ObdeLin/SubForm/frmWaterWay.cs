@@ -1,4 +1,3 @@
-using DevExpress.Utils.Drawing;
 using ObdeLin.Data;
 using System.Drawing;
 using System.Windows.Forms;
