@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
@@ -157,6 +158,34 @@ namespace ObdeLin.SubForm
             if (cell == null || cell.Value == null) return "";
             if (cell.Editor == null) return Convert.ToString(cell.Value);
             return cell.Editor.TypeConverter.ConvertToString(null, CultureInfo.CurrentCulture, cell.Value);
+        }
+
+        /// <summary>
+        /// レコード一覧の表(DataGridView)に、レコードのプロパティを表示・編集する列を加える
+        /// </summary>
+        protected static DataGridViewColumn AddGridColumn(DataGridView grid, string propertyName, string headerText, bool readOnly)
+        {
+            var column = new DataGridViewTextBoxColumn
+            {
+                DataPropertyName = propertyName,
+                HeaderText = headerText,
+                ReadOnly = readOnly,
+                SortMode = DataGridViewColumnSortMode.NotSortable,
+            };
+            if (readOnly)
+            {
+                column.DefaultCellStyle.BackColor = PublicDefine.GridBackColot_Lock;
+            }
+            grid.Columns.Add(column);
+            return column;
+        }
+
+        /// <summary>
+        /// 二段の見出し(データ表の RowHeader1・RowHeader2)を一つの見出しにする
+        /// </summary>
+        protected static string GridHeader(List<string> header1, List<string> header2, int index)
+        {
+            return header2[index].Length == 0 ? header1[index] : (header1[index] + Environment.NewLine + header2[index]).Trim();
         }
 
         #endregion
