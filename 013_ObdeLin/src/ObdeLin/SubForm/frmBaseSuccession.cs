@@ -181,6 +181,15 @@ namespace ObdeLin.SubForm
         }
 
         /// <summary>
+        /// レコード一覧の表に数値でない値が入力されたときは、入力を取り消す
+        /// </summary>
+        protected void RecordGrid_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            MessageBox.Show(this, "数値を入力してください。", "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            e.Cancel = true;
+        }
+
+        /// <summary>
         /// 二段の見出し(データ表の RowHeader1・RowHeader2)を一つの見出しにする
         /// </summary>
         protected static string GridHeader(List<string> header1, List<string> header2, int index)

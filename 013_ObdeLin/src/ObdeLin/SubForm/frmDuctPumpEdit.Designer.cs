@@ -337,7 +337,7 @@ namespace ObdeLin.SubForm
             this.grdPumpLevel.AllowUserToDeleteRows = false;
             this.grdPumpLevel.AllowUserToResizeRows = false;
             this.grdPumpLevel.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.grdPumpLevel.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.grdPumpLevel_DataError);
+            this.grdPumpLevel.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.RecordGrid_DataError);
             // 
             // sbtnClose
             // 

@@ -118,7 +118,7 @@ namespace ObdeLin.SubForm
             this.grdEmbankment.RowHeadersVisible = false;
             this.grdEmbankment.Size = new System.Drawing.Size(322, 254);
             this.grdEmbankment.TabIndex = 2;
-            this.grdEmbankment.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.grdEmbankment_DataError);
+            this.grdEmbankment.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.RecordGrid_DataError);
             // 
             // IxravioFrame
             // 

@@ -168,11 +168,6 @@ namespace ObdeLin.SubForm
             }
         }
 
-        private void grdEmbankment_DataError(object sender, DataGridViewDataErrorEventArgs e)
-        {
-            MessageBox.Show(this, "数値を入力してください。", "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            e.Cancel = true;
-        }
 
         private void sbtnClose_Click(object sender, EventArgs e)
         {

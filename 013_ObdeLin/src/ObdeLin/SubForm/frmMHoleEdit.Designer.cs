@@ -43,7 +43,7 @@ namespace ObdeLin.SubForm
             this.grdManHole.TabIndex = 0;
             this.grdManHole.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdManHole_CellContentClick);
             this.grdManHole.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.grdManHole_CellFormatting);
-            this.grdManHole.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.grdManHole_DataError);
+            this.grdManHole.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.RecordGrid_DataError);
             // 
             // sbtnClose
             // 

@@ -142,11 +142,6 @@ namespace ObdeLin.SubForm
         /// <summary>
         /// 数値でない入力は取り消す
         /// </summary>
-        private void grdManHole_DataError(object sender, DataGridViewDataErrorEventArgs e)
-        {
-            MessageBox.Show(this, "数値を入力してください。", "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            e.Cancel = true;
-        }
 
         private void sbtnClose_Click(object sender, EventArgs e)
         {

@@ -297,7 +297,7 @@ namespace ObdeLin.SubForm
             this.grdMesh.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.grdMesh.RowHeadersVisible = false;
             this.grdMesh.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.grdMesh_CellFormatting);
-            this.grdMesh.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.grdMesh_DataError);
+            this.grdMesh.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.RecordGrid_DataError);
             // 
             // sbtnClose
             // 

@@ -161,11 +161,6 @@ namespace ObdeLin.SubForm
             txeMaxAlti.Enabled = UserUserAlti;
         }
 
-        private void grdMesh_DataError(object sender, DataGridViewDataErrorEventArgs e)
-        {
-            MessageBox.Show(this, "数値を入力してください。", "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            e.Cancel = true;
-        }
 
         private void sbtnClose_Click(object sender, EventArgs e)
         {
