@@ -19,9 +19,9 @@ namespace ObdeLin.SubForm
         {
             InitializeComponent();
 
-            // 現在のプロジェクトのフォルダと名前を初期値にする
+            // 保存済みのプロジェクトならそのフォルダと名前を、未保存ならマイドキュメントとプロジェクト名を初期値にする
             string current = parentInstance.EditManager.ProjectStat.ProjectFileName;
-            if (!string.IsNullOrEmpty(current))
+            if (File.Exists(current))
             {
                 txeFolder.Text = Path.GetDirectoryName(current);
                 txeProjectName.Text = Path.GetFileNameWithoutExtension(current);

@@ -213,7 +213,7 @@ namespace ObdeLin.SubForm {
             }
             DisplayRecord(group, record);
             if (!Visible) {
-                Show(ParentInstance);
+                Show();
             }
         }
 
