@@ -18,8 +18,8 @@ namespace Axg_cr5gen4Lib
     {
         /// <summary>
         /// Creating this object does not attach the underlying control. ocx stays null until AxHost
-        /// calls AttachInterfaces once the control has been created, and every member below throws
-        /// InvalidActiveXStateException before then.
+        /// calls AttachInterfaces once the control has been created (or CreateHandle hands over the
+        /// stand-in), and every member below throws InvalidActiveXStateException before then.
         /// </summary>
         public Axg_cr5gen4() : base("3efacea4-2f08-481e-943f-1ac7df28a046")
         {
@@ -29,8 +29,8 @@ namespace Axg_cr5gen4Lib
         }
 
         /// <summary>
-        /// Set only in AttachInterfaces. All members check it against null before use, because
-        /// AxHost may call them before the control exists or after attaching has failed.
+        /// Set in AttachInterfaces, or in CreateHandle. All members check it against null before
+        /// use, because AxHost may call them before the control exists or after attaching has failed.
         /// </summary>
         private g_cr5gen4Lib._Dg_cr5gen4 ocx = null;
 
@@ -517,6 +517,23 @@ namespace Axg_cr5gen4Lib
             }
             catch (Exception)
             {
+            }
+        }
+
+        /// <summary>
+        /// Where the ActiveX cannot be created (no COM, as under Mono, or the control is not
+        /// registered), the Craft5 stand-in takes its place.
+        /// </summary>
+        protected override void CreateHandle()
+        {
+            try
+            {
+                base.CreateHandle();
+            }
+            catch (Exception)
+            {
+                if (ocx == null)
+                    ocx = new Craft5.Craft5Control();
             }
         }
 
