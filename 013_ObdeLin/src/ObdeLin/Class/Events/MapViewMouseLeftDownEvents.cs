@@ -19,7 +19,6 @@ using ObdeLin.Data;
 using ObdeLin.Properties;
 using ObdeLin.SubForm;
 using SharpMap.Data;
-using SharpMap.Extensions.Forms;
 using SharpMap.Forms;
 using SharpMap.Geometries;
 using SharpMap.Layers;
@@ -1393,7 +1392,7 @@ namespace ObdeLin.Class.Events
 
             var riverSLayer = (RiverChannelGridLayer)sharpMap.Map.GetLayerByName("RiverChannelGridLayer");
 
-            GeoTools.SearchPointGeometry(sharpMap.Map, riverSLayer.DataSource, worldRoundPos, out fRow);
+            Data.GeoTools.SearchPointGeometry(sharpMap.Map, riverSLayer.DataSource, worldRoundPos, out fRow);
 
             // A click on an existing river section selects it and deselects the previous one.
             if (fRow != null)
@@ -1449,7 +1448,7 @@ namespace ObdeLin.Class.Events
             FeatureDataRow fRow;
 
             var riverSLayer = (RiverChannelGridLayer)sharpMap.Map.GetLayerByName("RiverChannelGridLayer");
-            GeoTools.SearchPointGeometry(sharpMap.Map, riverSLayer.DataSource, worldRoundPos, out fRow);
+            Data.GeoTools.SearchPointGeometry(sharpMap.Map, riverSLayer.DataSource, worldRoundPos, out fRow);
             if (fRow != null)
             {
                 var tSec = (RiverSection)fRow["DataValue"];

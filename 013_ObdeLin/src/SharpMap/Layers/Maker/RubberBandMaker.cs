@@ -1,5 +1,4 @@
 using System;
-using SharpMap.Rendering.RubberBand;
 using System.Drawing.Drawing2D;
 using ObdeLin.Class;
 using System.Drawing;
