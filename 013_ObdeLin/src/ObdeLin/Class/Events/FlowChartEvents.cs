@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using ObdeLin.Data;
 using ObdeLin.SubForm;
 using PseudoFlow;
