@@ -661,37 +661,42 @@ namespace ObdeLin
         #region 選択
 
         /// <summary>
-        /// 位置にある項目(降雨観測所、人孔、管路、ポンプ、河道の地物)を選択する
+        /// 位置にある項目を選択する。ポインタでは全ての項目、項目ごとの選択ではその項目だけ、
+        /// 管路の配置では管路だけ(人孔は管路の端として選ぶため)を選ぶ。
         /// </summary>
         /// <returns>何か選択したか</returns>
         public bool SelectItemOnMap(Point worldPos)
         {
+            var isAll = _editState == EditMode.Pointer;
             RainDataRecord station;
-            if (_editManager.RainInfo.GetWeatherStationRecord(worldPos, MapView.Map, out station))
+            if ((isAll || _editState == EditMode.PointerObnodorWeatherStation)
+                && _editManager.RainInfo.GetWeatherStationRecord(worldPos, MapView.Map, out station))
             {
                 SelectWeatherStation(station);
                 ReDrawMap(false);
                 return true;
             }
             ManHoleRecord manhole;
-            if (_editManager.ManHoleData.GetManholeRecord(worldPos, ManHoleRange, out manhole))
+            if ((isAll || _editState == EditMode.PointerObnodorManHole || _editState == EditMode.PointerIxravioManHole)
+                && _editManager.ManHoleData.GetManholeRecord(worldPos, ManHoleRange, out manhole))
             {
                 SelectManhole(manhole);
                 ReDrawMap(false);
                 return true;
             }
             DuctLineRecord duct;
-            if (_editManager.DuctLine.GetDuctLineRecord(worldPos, out duct, 4d * MapView.Map.PixelSize))
+            if ((isAll || _editState == EditMode.PointerObnodorSewage || _editState == EditMode.DuctLineChoiceStart)
+                && _editManager.DuctLine.GetDuctLineRecord(worldPos, out duct, 4d * MapView.Map.PixelSize))
             {
                 SelectDuctline(duct);
                 return true;
             }
-            if (SelectRiverObject(worldPos))
+            if (isAll && SelectRiverObject(worldPos))
             {
                 return true;
             }
             MeshRecord mesh;
-            if (_editManager.MeshMapData.GetMeshRecord(worldPos.X, worldPos.Y, out mesh))
+            if (isAll && _editManager.MeshMapData.GetMeshRecord(worldPos.X, worldPos.Y, out mesh))
             {
                 var pump = AllPumps.FirstOrDefault(p => p.PumpPositionMesh == mesh.MeshNumber);
                 if (pump != null)

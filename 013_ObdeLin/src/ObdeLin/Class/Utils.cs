@@ -980,7 +980,7 @@ namespace ObdeLin.Class
             {
                 // The bounding box is a cheap first filter; only cells that pass it get the exact
                 // edge and winding test in parallel.
-                BoundingBox meshRect = new BoundingBox(rec.MeshCenterBottomLeft, rec.MapWorldTopRight);
+                BoundingBox meshRect = new BoundingBox(rec.MapWorldBottomLeft, rec.MapWorldTopRight);
                 return meshRect.Intersects(polyRect);
             }).ToArray();
 
