@@ -209,6 +209,7 @@ namespace ObdeLin
             psdFlowChart.EngineClass = engine;
             psdFlowChart.IsIxravioLayout = engine == AnalyzeEngine.XIxravio;
             psdFlowChart.ChangeVisibleState(engine);
+            InitFlowChart(true);
             ViewEngileClassToToolBar();
         }
 

@@ -303,9 +303,6 @@ namespace ObdeLin
             ClearAllToolBar();
             Init(engine);
             InitMapView();
-            InitFlowChart(true);
-            ViewEngileClassToToolBar();
-            ChangeMenuEnable();
             tsbToolMenu_MapSelectItem.PerformClick();
             ReDrawMap(false);
         }

@@ -70,7 +70,10 @@ namespace ObdeLin.Tests.Program
 			Assert.True(_splash.IsDisposed);
 			Assert.True(_main.MapViewObj.Visible);
 			Assert.NotNull(_main.MapViewObj.Map.GetLayerByName("Mesh"));
-			Assert.Contains(_main.FlowChartInstance.BtnPahseItemArray, b => b.Visible && b.Text == "格子範囲");
+			var meshRange = _main.FlowChartInstance.BtnPahseItemArray.Single(b => b.Text == "格子範囲");
+			Assert.True(meshRange.Visible);
+			meshRange.PerformClick();
+			Assert.Equal(frmMain.EditMode.MeshRectangularDragStart, _main.EditState);
 			Assert.True(_main.ToolBarDict["tsToolMenuBar"].Visible);
 			Assert.Equal("OBNODOR2", Control<ToolStripItem>("ToolBarEngineClassTitle").Text);
 		}
