@@ -65,7 +65,7 @@ namespace SharpMap.Geometries
         /// <summary>
         /// 描画時にメッシュ位置(X,Y)を取得または設定します。
         /// </summary>
-        public Point MeshPosition { get; set; }
+        public System.Drawing.Point MeshPosition { get; set; }
         /// <summary>
         /// 描画色を取得または設定します。
         /// </summary>
@@ -103,7 +103,7 @@ namespace SharpMap.Geometries
         {
             this.MeshNumber = 0;
             this.FillColor = Color.White;
-            this.MeshPosition = new Point( 0, 0 );
+            this.MeshPosition = new System.Drawing.Point( 0, 0 );
             this._currentVelocityValue = 0;
             this._currentVelocityValue = 0;
         }
