@@ -30,10 +30,10 @@ namespace SourceGrid
 			InitView();
 		}
 
-		/// <summary>The cell at (row, column); null when there is none. Setting null removes the cell.</summary>
+		/// <summary>The cell at (row, column); null when there is none, also outside the grid's rows and columns. Setting null removes the cell.</summary>
 		public ICell this[int row, int column]
 		{
-			get { return Rows[row].GetCell(column); }
+			get { return Contains(new Position(row, column)) ? Rows[row].GetCell(column) : null; }
 			set { Rows[row].SetCell(column, (Cell)value); Invalidate(); }
 		}
 

@@ -3,8 +3,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
 // Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit (SpinEdit.Properties): MinValue and
-// MaxValue bound the NumericUpDown (both 0: no bounds). BeginInit/EndInit are passed on to the NumericUpDown, so
-// a value that the designer sets before the bounds is checked only at EndInit.
+// MaxValue bound the NumericUpDown (both 0: no bounds; a MaxValue below MinValue, as while MinValue is set before
+// MaxValue, leaves the top open). BeginInit/EndInit are passed on to the NumericUpDown, so a value that the
+// designer sets before the bounds is checked only at EndInit.
 namespace DevExpress.XtraEditors.Repository {
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit {
 		decimal minValue, maxValue;
@@ -44,7 +45,7 @@ namespace DevExpress.XtraEditors.Repository {
 			NumericUpDown spin = (NumericUpDown)owner;
 			bool unbounded = minValue == 0 && maxValue == 0;
 			spin.Minimum = unbounded ? decimal.MinValue : minValue;
-			spin.Maximum = unbounded ? decimal.MaxValue : maxValue;
+			spin.Maximum = unbounded || maxValue < minValue ? decimal.MaxValue : maxValue;
 		}
 	}
 }
