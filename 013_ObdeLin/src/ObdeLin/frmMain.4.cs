@@ -904,6 +904,8 @@ namespace ObdeLin
             {
                 aviFileMaker.MakeDepthPondingAviFile(ofdAviFileSave);
             }
+            // 動画のために進めたコマを、選択している時刻の表示に戻す
+            ChangeTimeOrderIndex();
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
@@ -189,6 +190,9 @@ namespace ObdeLin
             ExportCad();
         }
 
+        /// <summary>CAD出力に使うCraft5の描画コントロール(初めての出力で作る)</summary>
+        private Axg_cr5gen4Lib.Axg_cr5gen4 _craft5Ctrl;
+
         /// <summary>
         /// 背景地図、湛水深等をCADファイルに出力する(A3横、1/2500)
         /// </summary>
@@ -201,14 +205,19 @@ namespace ObdeLin
                 {
                     return;
                 }
-                var craft5 = new Axg_cr5gen4Lib.Axg_cr5gen4();
                 try
                 {
-                    ((System.ComponentModel.ISupportInitialize)craft5).BeginInit();
-                    craft5.Visible = false;
-                    Controls.Add(craft5);
-                    ((System.ComponentModel.ISupportInitialize)craft5).EndInit();
-                    using (var writer = new Class.Export.CadWriter(this, craft5))
+                    if (_craft5Ctrl == null)
+                    {
+                        _craft5Ctrl = new Axg_cr5gen4Lib.Axg_cr5gen4();
+                        ((System.ComponentModel.ISupportInitialize)_craft5Ctrl).BeginInit();
+                        _craft5Ctrl.Size = Size.Empty;
+                        Controls.Add(_craft5Ctrl);
+                        ((System.ComponentModel.ISupportInitialize)_craft5Ctrl).EndInit();
+                        // ハンドルを作るとコントロールが使えるようになる
+                        var handle = _craft5Ctrl.Handle;
+                    }
+                    using (var writer = new Class.Export.CadWriter(this, _craft5Ctrl))
                     {
                         writer.ExportData(dialog.FileName, (Dorlevel.Craft5.Wrapper.Config.CadFileExtension)(dialog.FilterIndex - 1), true, 2500);
                     }
@@ -217,11 +226,6 @@ namespace ObdeLin
                 catch (Exception ex)
                 {
                     MessageBox.Show("CADファイルを出力できません。" + Environment.NewLine + ex.Message, "CAD出力", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                }
-                finally
-                {
-                    Controls.Remove(craft5);
-                    craft5.Dispose();
                 }
             }
         }
@@ -268,14 +272,24 @@ namespace ObdeLin
             var options = _editManager.ProjectStat.DepthPondingDisplayOptions;
             var input = Microsoft.VisualBasic.Interaction.InputBox("湛水深図の不透明度(0～255)を入力してください。", "湛水深表示設定", options.Alpha.ToString());
             int alpha;
+            if (input.Length == 0)
+            {
+                return;
+            }
             if (!int.TryParse(input, out alpha) || alpha < 0 || alpha > 255)
             {
+                MessageBox.Show("0～255の数値を入力してください。", "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             options.Alpha = alpha;
             DepthLayerMkr.InitDefaultColors();
             if (_depthIsVisible)
             {
+                // OBNODORの結果は読み込み時に色を決めるので読み直す(X-Ixravioは描くたびに読む)
+                if (_editManager.EngineClass != AnalyzeEngine.XIxravio)
+                {
+                    DepthLayerMkr.DecodeObnodorData(DepthLayerMkr.IxravioRootFolder);
+                }
                 ChangeTimeOrderIndex();
             }
         }
@@ -485,12 +499,15 @@ namespace ObdeLin
             {
                 if (_editManager.EngineClass == AnalyzeEngine.XIxravio)
                 {
-                    isLoaded = DepthLayerMkr.DecodeIxravioData(folder, 0);
-                    _currentVelocityMaker.IxravioRootFolder = folder;
+                    // 結果は出力フォルダ(<作業フォルダ>\outdata)にある
+                    var root = Path.GetDirectoryName(folder);
+                    isLoaded = DepthLayerMkr.DecodeIxravioData(root, 0);
+                    DepthLayerMkr.IxravioRootFolder = root;
+                    _currentVelocityMaker.IxravioRootFolder = root;
                 }
                 else
                 {
-                    using (var dialog = new OpenFileDialog { Filter = "解析結果(*.hcl)|*.hcl", InitialDirectory = folder })
+                    using (var dialog = new OpenFileDialog { Filter = "解析結果(*.dat)|*.dat|すべてのファイル(*.*)|*.*", InitialDirectory = folder })
                     {
                         if (dialog.ShowDialog(this) != DialogResult.OK)
                         {
@@ -739,8 +756,15 @@ namespace ObdeLin
                 MessageBox.Show("人孔を選択してください。", "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            var records = DepthLayerMkr.ManHoleRecords.Where(r => r.ManHoleNumber == manhole.ManHoleNumber && r.DrainWardNumber == manhole.DrainageWardNumber).ToList();
+            var records = (DepthLayerMkr.ManHoleRecords ?? new List<Data.Graph.ManHoleWaterLvRecord>())
+                .Where(r => r.ManHoleNumber == manhole.ManHoleNumber && r.DrainWardNumber == manhole.DrainageWardNumber).ToList();
+            if (records.Count == 0)
+            {
+                MessageBox.Show("選択した人孔の解析結果がありません。", "人孔時系列水位", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             var graph = new frmMHWaterLvGraph();
+            graph.InitGraph();
             graph.DrawGraph(records, DepthLayerMkr.AnalyzeOrderTime.FirstOrDefault(), Math.Max(0, tscDepthPond_MoveOrder.SelectedIndex));
             graph.Show(this);
         }
@@ -750,7 +774,13 @@ namespace ObdeLin
         /// </summary>
         private void tsbDepthPond_DuctWaterLvGraph_Click(object sender, EventArgs e)
         {
+            if (DepthLayerMkr.DuctLineRecords == null || DepthLayerMkr.DuctLineRecords.Count == 0)
+            {
+                MessageBox.Show("管路の解析結果がありません。", "管路水位縦断図", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             var graph = new frmDuctWaterLvGraph();
+            graph.InitGraph();
             graph.SetDisplayData(DepthLayerMkr.DuctLineRecords, DepthLayerMkr.AnalyzeOrderTime);
             graph.DrawGraph(Math.Max(0, tscDepthPond_MoveOrder.SelectedIndex));
             graph.Show(this);

@@ -209,7 +209,7 @@ namespace ObdeLin.Class.LayerMaker
                     int divY = Utils.ToInt32(rawData.Substring(1, 7));  // この行は 行数単位のメッシュ番号
                     var datas = Utils.SubStringAtStringCount(rawData.Substring(7), 8);
 
-                    for (int j = 1; j < datas.Count(); j++)
+                    for (int j = 1; j < datas.Count() + 1; j++)
                     {
                         // 左からのメッシュ番号
                         int indX = (j);

@@ -975,6 +975,7 @@ namespace ObdeLin.Class.LayerMaker
                 return;
             }
             legend.TotalFloodingVolume = Math.Round(totalFloodingVolume, 2, MidpointRounding.AwayFromZero);
+            legend.DepthLevelColors = DepthLevelColors;
         }
 
         /// <summary>
@@ -1069,6 +1070,7 @@ namespace ObdeLin.Class.LayerMaker
                 DepthColor = Color.FromArgb(alphaNumber, 249, 136, 203)
             };
             this.DepthLevelColors.Add(dataUnit);
+            _dataMgr.ProjectStat.DepthPondingDisplayOptions.DepthLevelColors = this.DepthLevelColors;
         }
 
 
