@@ -135,6 +135,27 @@ namespace ObdeLin.Tests.Program
 			};
 		}
 
+		/// <summary>The open or save file dialog, given a file name (and the type of file, from 1) and confirmed.</summary>
+		public static Func<Form, bool> FileName(string path, int filterIndex = 0)
+		{
+			return dialog =>
+			{
+				var fileDialog = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) as FileDialog;
+				if (fileDialog == null)
+				{
+					return false;
+				}
+				Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileDialog);
+				if (filterIndex > 0)
+				{
+					((ComboBox)field("fileTypeComboBox")).SelectedIndex = filterIndex - 1;
+				}
+				((ComboBox)field("fileNameComboBox")).Text = path;
+				((Button)field("openSaveButton")).PerformClick();
+				return true;
+			};
+		}
+
 		public void Dispose()
 		{
 			_timer.Dispose();
