@@ -150,6 +150,10 @@ namespace ObdeLin.Tests.Program
 				{
 					((ComboBox)field("fileTypeComboBox")).SelectedIndex = filterIndex - 1;
 				}
+				// Mono's dialog starts in the folder it last used (kept in ~/.mono/mwf_config) and refuses to save when that
+				// folder is gone, so it is taken to the file's folder first.
+				var view = field("mwfFileView");
+				view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
 				((ComboBox)field("fileNameComboBox")).Text = path;
 				((Button)field("openSaveButton")).PerformClick();
 				return true;
