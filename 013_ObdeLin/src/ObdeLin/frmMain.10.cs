@@ -9,6 +9,7 @@ using SharpMap.Data;
 using SharpMap.Data.Providers;
 using SharpMap.Geometries;
 using SharpMap.Layers;
+using SharpMap.Rendering.Thematics;
 
 namespace ObdeLin
 {
@@ -242,6 +243,8 @@ namespace ObdeLin
                     BottomDuctPos = new Point(bottomPos.X, bottomPos.Y),
                     DuctLineLength = upperPos.Distance(bottomPos)
                 };
+                record.SetDrainageWardNumber(upperManHole.DrainageWardNumber);
+                record.SetDuctLineNumber();
                 ductTbl.DuctLineRecords.Add(record);
                 ductTbl.ReBuildDuctLineDictTable();
             }
@@ -330,6 +333,12 @@ namespace ObdeLin
             var layer = (IxravioManHoleCatchArea)MapView.Map.GetLayerByName("IxravioCatchAreaLayer");
             layer.DataSource = new GeometryFeatureProvider(new FeatureDataTable());
             layer.CreateDataSource(_editManager.ManHoleData);
+            // 集水範囲は人孔ごとの色で塗る(色の順は人孔の並び順)
+            var theme = new IxravioManHoleCatchAreaScopeTheme("CatchAreaIndex", new SharpMap.Styles.VectorStyle());
+            theme.ColorTable.AddRange(_editManager.ManHoleData.ManHoleRecords.Select(r => System.Drawing.Color.FromArgb(r.IxravioCatchAreaMeshColor)));
+            theme.InitVectorStyle();
+            theme.UpdateVectorStyle();
+            layer.Theme = theme;
             if (isVisible)
             {
                 layer.Enabled = true;
@@ -347,7 +356,13 @@ namespace ObdeLin
             {
                 return;
             }
-            record.IxravioCatchAreaMeshes = Utils.GetMeshRecordsWithIntersects(_editManager.MeshMapData, area);
+            var meshes = Utils.GetMeshRecordsWithIntersects(_editManager.MeshMapData, area);
+            // メッシュは一つの人孔にだけ集水する(X-Ixravioの入力ファイルはメッシュごとに人孔を一つ持つ)
+            foreach (var other in _editManager.ManHoleData.ManHoleRecords)
+            {
+                other.IxravioCatchAreaMeshes.RemoveAll(m => meshes.Any(n => n.MeshNumber == m.MeshNumber));
+            }
+            record.IxravioCatchAreaMeshes = meshes;
         }
 
         /// <summary>
@@ -662,7 +677,7 @@ namespace ObdeLin
 
         /// <summary>
         /// 位置にある項目を選択する。ポインタでは全ての項目、項目ごとの選択ではその項目だけ、
-        /// 管路の配置では管路だけ(人孔は管路の端として選ぶため)を選ぶ。
+        /// 管路の配置では人孔の外の管路だけ(人孔は管路の端として選ぶため)を選ぶ。
         /// </summary>
         /// <returns>何か選択したか</returns>
         public bool SelectItemOnMap(Point worldPos)
@@ -685,7 +700,8 @@ namespace ObdeLin
                 return true;
             }
             DuctLineRecord duct;
-            if ((isAll || _editState == EditMode.PointerObnodorSewage || _editState == EditMode.DuctLineChoiceStart)
+            var isDuctStart = _editState == EditMode.DuctLineChoiceStart && !_editManager.ManHoleData.GetManholeRecord(worldPos, ManHoleRange, out manhole);
+            if ((isAll || _editState == EditMode.PointerObnodorSewage || isDuctStart)
                 && _editManager.DuctLine.GetDuctLineRecord(worldPos, out duct, 4d * MapView.Map.PixelSize))
             {
                 SelectDuctline(duct);

@@ -42,9 +42,28 @@ namespace ObdeLin.Tests.Program
 
 		protected void Click(string menuName, params Func<Form, bool>[] dialogs)
 		{
+			Answering(() => Control<ToolStripItem>(menuName).PerformClick(), dialogs);
+		}
+
+		/// <summary>A click on the flow-chart item with this text.</summary>
+		protected void ClickFlowItem(string text, params Func<Form, bool>[] dialogs)
+		{
+			Answering(() => _main.FlowChartInstance.BtnPahseItemArray.Single(b => b.Text == text).PerformClick(), dialogs);
+		}
+
+		/// <summary>A key pressed in the main window, which sees the keys first (KeyPreview).</summary>
+		protected void Press(Keys key, params Func<Form, bool>[] dialogs)
+		{
+			Answering(() => typeof(Form).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(_main, new object[] { new KeyEventArgs(key) }), dialogs);
+		}
+
+		/// <summary>A user action with the modal dialogs it opens answered; unexpected or unopened ones fail.</summary>
+		protected static void Answering(Action action, params Func<Form, bool>[] dialogs)
+		{
 			using (var watcher = new DialogWatcher(dialogs))
 			{
-				Control<ToolStripItem>(menuName).PerformClick();
+				action();
 				Application.DoEvents();
 				Assert.Empty(watcher.Unanswered);
 				Assert.Empty(watcher.Unexpected);
@@ -131,6 +150,27 @@ namespace ObdeLin.Tests.Program
 				dialog.Controls.Find("txeFolder", true)[0].Text = folder;
 				dialog.Controls.Find("txeProjectName", true)[0].Text = name;
 				((Button)dialog.Controls.Find("sbtnOk", true)[0]).PerformClick();
+				return true;
+			};
+		}
+
+		/// <summary>
+		/// The open-file dialog, given a file and confirmed. Mono's dialog checks the folder it shows
+		/// (the desktop), so the file is handed over as its open button does.
+		/// </summary>
+		public static Func<Form, bool> OpenFile(string file)
+		{
+			return dialog =>
+			{
+				var owner = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+				var fileDialog = owner == null ? null : owner.GetValue(dialog) as OpenFileDialog;
+				if (fileDialog == null)
+				{
+					return false;
+				}
+				fileDialog.FileName = file;
+				typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fileDialog, true);
+				dialog.DialogResult = DialogResult.OK;
 				return true;
 			};
 		}

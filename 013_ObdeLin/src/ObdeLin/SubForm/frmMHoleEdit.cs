@@ -139,10 +139,6 @@ namespace ObdeLin.SubForm
             }
         }
 
-        /// <summary>
-        /// 数値でない入力は取り消す
-        /// </summary>
-
         private void sbtnClose_Click(object sender, EventArgs e)
         {
             grdManHole.EndEdit();
