@@ -80,6 +80,14 @@ namespace ObdeLin.Tests.Program
 			control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
 		}
 
+		/// <summary>A click on a cell of a table (SourceGrid) with no scrolling.</summary>
+		private static void ClickCell(SourceGrid.Grid grid, int row, int column)
+		{
+			var at = new Point(grid.Columns.GetAbsoluteLeft(column) + 2, grid.Rows.GetAbsoluteBottom(row) - 2);
+			Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+			Raise(grid, "OnClick", EventArgs.Empty);
+		}
+
 		private static void ClickOn(Form form, string button, params Func<Form, bool>[] dialogs)
 		{
 			Answering(() => Find<Button>(form, button).PerformClick(), dialogs);
@@ -203,6 +211,13 @@ namespace ObdeLin.Tests.Program
 			Assert.False(table.Visible);
 			Assert.Equal(0.8, Pipes.Single().DuctLineWidth);
 			Assert.False(Pipes.Single().ErrorFlag);
+
+			ClickFlowItem("管路");
+			ClickCell(grid, 2, 2);
+			Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Left)); // to the ward cell, which selects itself again
+			ClickOn(table, "sbtnRemoveRow", DialogWatcher.Answer("削除するともとに戻す事は出来ません。\n選択されている項目を削除しますか？", DialogResult.Yes));
+			Assert.Empty(Pipes);
+			Assert.Equal(0, ((VectorLayer)_main.MapViewObj.Map.GetLayerByName("DuctLine")).DataSource.GetFeatureCount());
 		}
 
 		[Fact]
@@ -244,9 +259,7 @@ namespace ObdeLin.Tests.Program
 			LinkPipe(Upper, Lower);
 			var table = Shown<frmDuctLineData>();
 			var grid = Find<SourceGrid.Grid>(table, "grdDuctLine");
-			var at0 = new Point(grid.Columns.GetAbsoluteLeft(0) + 2, grid.Rows.GetAbsoluteBottom(2) - 2);
-			Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at0.X, at0.Y, 0));
-			Raise(grid, "OnClick", EventArgs.Empty);
+			ClickCell(grid, 2, 0);
 
 			var outlet = Shown<frmDuctLineBottomData>();
 			Assert.False(table.Visible);

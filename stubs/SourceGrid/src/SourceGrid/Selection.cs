@@ -1,6 +1,7 @@
 // Stand-in for SourceGrid.Selection (outside library, not served here): the grid's selected
 // ranges and its active (focused) cell.
 using System.ComponentModel;
+using System.Linq;
 
 namespace SourceGrid.Selection
 {
@@ -68,8 +69,9 @@ namespace SourceGrid.Selection
 
 		public void SelectRange(Range range, bool select)
 		{
-			if (select) region.Add(range);
-			else region.Remove(range);
+			// A range that is already selected is not counted again.
+			if (select && !range.Positions().All(region.Contains)) region.Add(range);
+			else if (!select) region.Remove(range);
 			grid.Invalidate();
 		}
 
