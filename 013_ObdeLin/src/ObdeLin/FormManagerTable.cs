@@ -89,7 +89,17 @@ namespace ObdeLin
 
         public void ShowRainEdit(bool isShow)
         {
-            ShowForm(FrmRainEdit, isShow, frm => frm.DisplayData(Data.RainInfo));
+            ShowForm(FrmRainEdit, isShow, frm =>
+            {
+                if (Data.EngineClass == AnalyzeEngine.XIxravio)
+                {
+                    frm.DisplayIxravioData(Data);
+                }
+                else
+                {
+                    frm.DisplayData(Data.RainInfo);
+                }
+            });
         }
 
         public void ShowMapManager(bool isShow)
@@ -114,7 +124,11 @@ namespace ObdeLin
         /// <param name="isWaterWay">true:排水路(開水路)の機場、false:下水路の機場</param>
         public void ShowIxravioWaterWayPumpEdit(bool isShow, bool isWaterWay)
         {
-            ShowForm(FrmPumpEdit, isShow, frm => frm.DisplayData(isWaterWay ? Data.IxravioWaterWayPumpBase : Data.IxravioSewagePumpBase));
+            ShowForm(FrmPumpEdit, isShow, frm =>
+            {
+                frm.SetEditMode(isWaterWay);
+                frm.DisplayData(isWaterWay ? Data.IxravioWaterWayPumpBase : Data.IxravioSewagePumpBase);
+            });
         }
 
         public void ShowDummyMeshEdit(bool isShow)

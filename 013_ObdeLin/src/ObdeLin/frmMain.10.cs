@@ -68,6 +68,8 @@ namespace ObdeLin
         /// </summary>
         public void SetNewWeatherStationInMap(Point worldPos)
         {
+            // 観測所の位置は他の配置物と同じく小数3桁(雨量画面は小数点を除いた整数で位置を照合する)
+            worldPos = new Point(Math.Round(worldPos.X, 3, MidpointRounding.AwayFromZero), Math.Round(worldPos.Y, 3, MidpointRounding.AwayFromZero));
             var rainTbl = _editManager.RainInfo;
             RainDataRecord record;
             if (rainTbl.GetWeatherStationRecord(worldPos, MapView.Map, out record))
@@ -464,6 +466,13 @@ namespace ObdeLin
                 if (_editManager.EngineClass == AnalyzeEngine.XIxravio)
                 {
                     record.IxravioPumpBaseName = record.PumpName;
+                    // 運転状態は解析期間の時刻ごとに「停止」で用意する(DataManager.InitOkabPumpBase と同じ刻み)
+                    var scale = _editManager.IxravioDataInterval;
+                    var interval = Class.Ixravio.IxravioPumpBaseIntervalClassification.ToIntValue(scale.IntervalPumpAndSluice);
+                    for (var time = scale.StartDateTime; time < scale.StartDateTime.AddHours(scale.AnalyzePeriodHour); time = time.AddMinutes(interval))
+                    {
+                        record.IxravioPumpOpeStatus.Add(new Class.Ixravio.IxravioSuliceState { ObservationDateTime = time });
+                    }
                 }
                 table.PumpDataRecords.Add(record);
             }
@@ -669,6 +678,97 @@ namespace ObdeLin
             {
                 FormManager.FrmEnbankEdit.DisplayData(_editManager.Enbankment);
             }
+        }
+
+        /// <summary>盛土の2点間一括入力で選んだ起点のメッシュ(未選択はnull)</summary>
+        private System.Drawing.Point? _embankBulkStart;
+
+        /// <summary>
+        /// 盛土の2点間一括入力を始める(盛土の編集画面から)
+        /// </summary>
+        public void StartEmbankBulkInput()
+        {
+            _embankBulkStart = null;
+            EditState = EditMode.IxravioBulkInputEmbank;
+            Activate();
+        }
+
+        /// <summary>
+        /// 盛土の2点間一括入力: 起点と終点のメッシュを選ぶと、盛土を辿る最短ルートを選ばせ、
+        /// ルート上の盛土に起点から終点へ按分した盛土高を入れる
+        /// </summary>
+        public void SetEmbankBulkInputPoint(Point worldPos)
+        {
+            MeshRecord mesh;
+            if (!_editManager.MeshMapData.GetMeshRecord(worldPos.X, worldPos.Y, out mesh))
+            {
+                return;
+            }
+            var end = new System.Drawing.Point(mesh.MeshRealXIndex, mesh.MeshRealYIndex);
+            if (_embankBulkStart == null)
+            {
+                _embankBulkStart = end;
+                return;
+            }
+            var start = _embankBulkStart.Value;
+            _embankBulkStart = null;
+            string map;
+            try
+            {
+                map = new Class.Export.EmbankMapCsv(_editManager).ExportMapCSV(start, end);
+            }
+            catch (ArgumentException ex)
+            {
+                MessageBox.Show(ex.Message, "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            // 経路探索はメッシュごとの北東南西の通行可否で読むので、盛土・起点・終点のメッシュは四方に通れる道、他は壁にする
+            map = string.Join(Environment.NewLine, map.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(line => string.Join(",", line.Split(',').Select(cell => cell == "0" ? "0000" : "1111" + cell.TrimStart('1')))));
+            var navi = new Dorlevel.ShortestRouteNavi.AStarNavi();
+            navi.Initialize(_editManager.MeshDivInfo.DivisionCountX, _editManager.MeshDivInfo.DivisionCountY);
+            navi.InitMap(map);
+            navi.GetRoute();
+            if (!navi.IsLinked)
+            {
+                MessageBox.Show("始点と終点を接続出来ません。", "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            var routeIndex = 0;
+            if (navi.SearchResult.Count > 1)
+            {
+                using (var frm = new SubForm.frmNaviResult(this, navi.SearchResult))
+                {
+                    frm.CreateRoutesView();
+                    if (frm.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    routeIndex = frm.SelectedRouteNumber;
+                }
+            }
+            var config = new Class.AssistEdit.EmbankBulkConfig(_editManager.MeshMapData.GetMeshRecord(start.X, start.Y).AverageGroundHigher, mesh.AverageGroundHigher);
+            using (var frm = new SubForm.frmIxravioEmbankBulkInput(config))
+            {
+                if (frm.ShowDialog(this) != DialogResult.OK || config.EmbankHeightStart == double.MinValue || config.EmbankHeightEnd == double.MinValue)
+                {
+                    return;
+                }
+            }
+            var cells = navi.SearchResult[routeIndex].RouteCell;
+            var heights = config.EmbankHeightStart.GetProRateValues(config.EmbankHeightEnd, cells.Count);
+            for (var i = 0; i < cells.Count; i++)
+            {
+                var cellMesh = _editManager.MeshMapData.GetMeshRecord(cells[i].PosX, cells[i].PosY);
+                EmbankmentGroup group;
+                if (_editManager.Enbankment.SearchGroup(cellMesh.MeshNumber, out group))
+                {
+                    // 盛土高は標高。地盤からの高さで入れた時はメッシュの地盤高に足す
+                    group.IxravioBankHeight = Math.Round(config.IsEmbankHeightOfAlti ? heights[i] : cellMesh.AverageGroundHigher + heights[i], 3);
+                }
+            }
+            FormManager.ShowEnbankEdit(true);
+            MessageBox.Show("盛土データを更新しました。");
         }
 
         #endregion

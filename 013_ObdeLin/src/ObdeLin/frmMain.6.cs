@@ -52,6 +52,7 @@ namespace ObdeLin
             DuctPumpDischargeRainSelect,
             DummyMeshOnMap,
             EditBackLayerMap,
+            IxravioBulkInputEmbank,
             IxravioBulkInputSewage,
             IxravioBulkInputWaterWay,
             IxravioBulkSewageOnMap,
@@ -243,7 +244,7 @@ namespace ObdeLin
             AddLayer(new VectorLayer("Soil"), true);
             AddLayer(new IxravioBankLayer("IxravioSoil"), true);
             AddLayer(isIxravio ? new IxravioWaterWayLayer("WaterWay") : new VectorLayer("WaterWay"), true);
-            AddLayer(isIxravio ? new IxravioWaterWayLayer("SelectedWaterWay") : new WaterWayLayer("SelectedWaterWay"), true);
+            AddLayer(new WaterWayLayer("SelectedWaterWay"), true);
             AddLayer(new WaterWayPumpLayer("WatarWayPump", this) { DelayedDrawLayer = delayed }, true);
             AddLayer(new RiverChannelLayer("RiverChannelLayer"), true);
             AddLayer(new ArrowLineLayer("RiverArrow"), true);
@@ -429,6 +430,7 @@ namespace ObdeLin
             { EditMode.IxravioBulkWaterWayOnMap, DisplayGuideType.DesignIxravioBulkWaterWay },
             { EditMode.IxravioWaterWayCutLineOnMap, DisplayGuideType.DesignIxravioWaterWayConnet },
             { EditMode.IxravioBulkInputWaterWay, DisplayGuideType.DesignIxravioWaterWayBulkInput },
+            { EditMode.IxravioBulkInputEmbank, DisplayGuideType.SelectEmbankment },
             { EditMode.IxravioSewageOnMap, DisplayGuideType.DesignIxravioSewage },
             { EditMode.IxravioBulkSewageOnMap, DisplayGuideType.DesignIxravioBulkSewage },
             { EditMode.IxravioSewageCutLineOnMap, DisplayGuideType.DesignIxravioSewageConnet },

@@ -461,6 +461,7 @@ namespace ObdeLin
         private void Menu_Indication_ShowRainFall_Click(object sender, EventArgs e)
         {
             var graph = new frmRainFallGraph();
+            graph.InitGraph();
             if (!graph.CreateGraphData(_editManager))
             {
                 graph.Dispose();

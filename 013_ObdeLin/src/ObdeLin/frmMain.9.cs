@@ -415,6 +415,12 @@ namespace ObdeLin
 
         #region 水路の下流端のコンテキストメニュー
 
+        /// <summary>排水路の下流端の処理を選ぶメニュー(排水路の選択中に右クリックで出す)</summary>
+        public ContextMenuStrip WaterWayDownStreamMenu
+        {
+            get { return WaterWayDownStreamContextMenu; }
+        }
+
         private void WWDrainSurface_Click(object sender, EventArgs e)
         {
             SetWaterWayDownStream(Class.Ixravio.IxravioWaterWayAttr.FlowDownInGroundSurface);

@@ -77,11 +77,18 @@ namespace ObdeLin.Tests.Program
 			MouseOnMap("OnMouseUp", to);
 		}
 
-		protected void MouseOnMap(string method, System.Drawing.Point at)
+		protected void MouseOnMap(string method, System.Drawing.Point at, MouseButtons button = MouseButtons.Left, int clicks = 1)
 		{
 			typeof(System.Windows.Forms.Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(_main.MapViewObj, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+				.Invoke(_main.MapViewObj, new object[] { new MouseEventArgs(button, clicks, at.X, at.Y, 0) });
 			Application.DoEvents();
+		}
+
+		/// <summary>A key pressed with the focus on the map (Del), which the map view previews.</summary>
+		protected void PressOnMap(Keys key, params Func<Form, bool>[] dialogs)
+		{
+			Answering(() => typeof(System.Windows.Forms.Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(_main.MapViewObj, new object[] { new PreviewKeyDownEventArgs(key) }), dialogs);
 		}
 	}
 

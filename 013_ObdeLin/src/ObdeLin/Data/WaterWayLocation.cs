@@ -5,7 +5,7 @@ namespace ObdeLin.Data
     /// <summary>
     /// 水路の位置（メッシュ、格子上の位置、メッシュ辺、下流端）。水路エディタの選択とコピーに使う。
     /// </summary>
-    public class WaterWayLocation
+    public struct WaterWayLocation
     {
         private readonly bool _isCraft5;
 
@@ -31,7 +31,7 @@ namespace ObdeLin.Data
 
         public bool IsEmpty
         {
-            get { return this == Empty; }
+            get { return Equals(Empty); }
         }
 
         /// <summary>メッシュ番号</summary>

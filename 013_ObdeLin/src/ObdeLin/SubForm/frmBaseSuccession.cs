@@ -92,10 +92,19 @@ namespace ObdeLin.SubForm
         #endregion
 
         /// <summary>
-        /// フォームを隠す
+        /// フォームを隠す。モーダル表示中は Windows と同じくキャンセルで閉じる
+        /// (Mono は Hide で終えたモーダルの後、他のウインドウを使えないままにする)
         /// </summary>
         public void FormHide()
         {
+            if (Modal)
+            {
+                if (DialogResult == DialogResult.None)
+                {
+                    DialogResult = DialogResult.Cancel;
+                }
+                return;
+            }
             Hide();
         }
 

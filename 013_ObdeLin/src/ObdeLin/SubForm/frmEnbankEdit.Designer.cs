@@ -45,6 +45,7 @@ namespace ObdeLin.SubForm
             this.txeBreakDikeHeight = new DevExpress.XtraEditors.TextEdit();
             this.sbtnOutFloodValues = new DevExpress.XtraEditors.SimpleButton();
             this.sbtnClose = new DevExpress.XtraEditors.SimpleButton();
+            this.sbtnBulkInput = new DevExpress.XtraEditors.SimpleButton();
             ((System.ComponentModel.ISupportInitialize)(this.lstEmbankment)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.DetailFrame)).BeginInit();
             this.DetailFrame.SuspendLayout();
@@ -261,11 +262,22 @@ namespace ObdeLin.SubForm
             this.sbtnClose.Text = "閉じる";
             this.sbtnClose.Click += new System.EventHandler(this.sbtnClose_Click);
             // 
+            // sbtnBulkInput
+            // 
+            this.sbtnBulkInput.Location = new System.Drawing.Point(200, 320);
+            this.sbtnBulkInput.Name = "sbtnBulkInput";
+            this.sbtnBulkInput.Size = new System.Drawing.Size(180, 34);
+            this.sbtnBulkInput.TabIndex = 3;
+            this.sbtnBulkInput.Text = "2点間の盛土高を一括入力";
+            this.sbtnBulkInput.Visible = false;
+            this.sbtnBulkInput.Click += new System.EventHandler(this.sbtnBulkInput_Click);
+            // 
             // frmEnbankEdit
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(482, 366);
+            this.Controls.Add(this.sbtnBulkInput);
             this.Controls.Add(this.sbtnClose);
             this.Controls.Add(this.DetailFrame);
             this.Controls.Add(this.lstEmbankment);
@@ -321,5 +333,6 @@ namespace ObdeLin.SubForm
         private DevExpress.XtraEditors.TextEdit txeBreakDikeHeight;
         private DevExpress.XtraEditors.SimpleButton sbtnOutFloodValues;
         private DevExpress.XtraEditors.SimpleButton sbtnClose;
+        private DevExpress.XtraEditors.SimpleButton sbtnBulkInput;
     }
 }

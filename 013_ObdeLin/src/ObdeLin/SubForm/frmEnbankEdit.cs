@@ -49,6 +49,7 @@ namespace ObdeLin.SubForm
         {
             _table = table;
             IxravioFrame.Visible = IsIxravio;
+            sbtnBulkInput.Visible = IsIxravio;
             ObnodorFrame.Visible = !IsIxravio;
             EventStopFlg = true;
             try
@@ -168,6 +169,14 @@ namespace ObdeLin.SubForm
             }
         }
 
+
+        /// <summary>
+        /// 地図で起点と終点を選び、その間の盛土の盛土高を一括入力する
+        /// </summary>
+        private void sbtnBulkInput_Click(object sender, EventArgs e)
+        {
+            ParentInstance.StartEmbankBulkInput();
+        }
 
         private void sbtnClose_Click(object sender, EventArgs e)
         {

@@ -157,6 +157,14 @@ namespace ObdeLin.Class.Events
                     // last clicked point.
                     RemoveMapObjcts.RemoveClickLastPoint();
                     break;
+                case frmMain.EditMode.PointerIxravioWaterWay:
+                    // 右クリックした排水路を選び、下流端の処理のメニューを出す
+                    MyInstance.WaterWayMaker.DisplayWaterWayDetails(worldPos);
+                    if (MyInstance.FormManager.FrmWtrWayEdit.GetSelectedWaterWayDataRecord(out _, out _))
+                    {
+                        MyInstance.WaterWayDownStreamMenu.Show(map.PointToScreen(imagePos.Location));
+                    }
+                    break;
                 // Right click does nothing in these modes.
                 case frmMain.EditMode.ObnodorPumpOnMap:
                 case frmMain.EditMode.IxravioPumpOfWaterWayOnMap:

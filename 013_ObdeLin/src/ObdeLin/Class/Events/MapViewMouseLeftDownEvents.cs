@@ -178,6 +178,12 @@ namespace ObdeLin.Class.Events
                     this.WaterWayTwoPointFill(worldRoundPos);
                     break;
 
+                case frmMain.EditMode.IxravioBulkInputEmbank:
+
+                    //盛土の2点間一括入力
+                    this.MyInstance.SetEmbankBulkInputPoint(worldRoundPos);
+                    break;
+
                 case frmMain.EditMode.PointerEmBank:
 
                     //護岸の選択

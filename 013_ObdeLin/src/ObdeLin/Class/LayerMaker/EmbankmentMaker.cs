@@ -471,12 +471,17 @@ namespace ObdeLin.Class.LayerMaker
         }
 
         /// <summary>
-        /// Shows the embankment table in the edit form; the click position is not used.
+        /// Shows the embankment table in the edit form with the embankment of the clicked mesh selected.
         /// </summary>
         public void DisplayEmbankDetails(Point clickWorldPos)
         {
             var frmOBKdetail = _formMgr.FrmEnbankEdit;
             frmOBKdetail.DisplayData(_editMgr.Enbankment);
+            MeshRecord meshRec;
+            if (_editMgr.MeshMapData.GetMeshRecord(clickWorldPos.X, clickWorldPos.Y, out meshRec))
+            {
+                frmOBKdetail.EmbankMeshSelected(meshRec.MeshNumber);
+            }
             if (frmOBKdetail.Visible == false)
             {
                 frmOBKdetail.Show();

@@ -1678,11 +1678,11 @@ namespace ObdeLin.Class.LayerMaker
 
                 if (rec != null)
                 {
-                    if (_myParent.EditState == frmMain.EditMode.IxravioSewageOnMap)
+                    if (isSewage)
                     {
                         rec.HasIxravioSewage = true;
                     }
-                    if (_myParent.EditState == frmMain.EditMode.IxravioWaterWayOnMap)
+                    if (_myParent.EditState == frmMain.EditMode.IxravioWaterWayOnMap || _myParent.EditState == frmMain.EditMode.IxravioBulkWaterWayOnMap)
                     {
                         rec.HasIxravioWaterWay = true;
                     }
@@ -1766,6 +1766,8 @@ namespace ObdeLin.Class.LayerMaker
             switch (_myParent.EditState)
             {
                 case frmMain.EditMode.PointerObnodorWaterWay:
+                case frmMain.EditMode.ConnectObnodorWaterWay:
+                case frmMain.EditMode.ObnodorWaterWayOnMap:
                     if (_formMgr.FrmWtrWayEdit.EditBuffer == null)
                         _formMgr.FrmWtrWayEdit.EditBuffer = _myParent.EditManager.WaterWayData;
                     // In Obnodor pointer mode, sewage records are not selected.
@@ -1775,9 +1777,7 @@ namespace ObdeLin.Class.LayerMaker
                         DisplaySelectedWaterWayFeature(wwRec);
                     }
                     break;
-                case frmMain.EditMode.ConnectObnodorWaterWay:
                 case frmMain.EditMode.PointerIxravioWaterWay:
-                case frmMain.EditMode.ObnodorWaterWayOnMap:
                 case frmMain.EditMode.IxravioWaterWayOnMap:
                 case frmMain.EditMode.IxravioSewageOnMap:
                     if (_formMgr.FrmWtrWayEdit.EditBuffer == null)
