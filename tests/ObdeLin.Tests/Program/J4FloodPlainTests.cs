@@ -187,7 +187,8 @@ namespace ObdeLin.Tests.Program
 			TypeIn(rain, 2, 2, "8");
 			Assert.Equal(8, Data.IxravioRainFall.Values[1].RainFallValue);
 
-			// The sea-tide flow item and tool button follow the site setting UseSeaSide, which no window sets; its tool bar's button is used.
+			// The sea-tide flow item and main tool button follow the site setting UseSeaSide, which no
+			// window sets; the button of the sea-tide tool bar is used.
 			Click("SeaTideOfEditIxravioSeaTideMesh");
 			Assert.Equal(frmMain.EditMode.IxravioEditSeaSideArea, _main.EditState);
 			ClickAt(At(3, 0));
@@ -400,6 +401,9 @@ namespace ObdeLin.Tests.Program
 			Raise(list, "OnClick", EventArgs.Empty);
 			TypeIn(form.IxravioGridPumpBaseDetails, 2, 2, "3");
 			Assert.Equal(3, Data.IxravioSewagePumpBase.PumpDataRecords[0].IxravioDrainAbility);
+			form.IxravioGridPumpBase60M.Selection.Focus(new SourceGrid.Position(2, 1), true);
+			Push(form, "PumpDuringOperation");
+			Assert.Equal(new[] { false, true }, Data.IxravioSewagePumpBase.PumpDataRecords[0].IxravioPumpOpeStatus.Select(o => o.IsOperation));
 
 			StartProject(false);
 			ClickFlowItem("内外水接合施設");
@@ -462,7 +466,8 @@ namespace ObdeLin.Tests.Program
 			PressOnMap(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.No));
 			Assert.Equal(2, Data.DuctLine.DuctLineRecords.Count);
 			PressOnMap(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.Yes));
-			Assert.Equal(1, Data.DuctLine.DuctLineRecords.Single().BottomManHoleNumber == 2 ? 1 : 0);
+			var pipe = Data.DuctLine.DuctLineRecords.Single();
+			Assert.Equal(new[] { 1, 2 }, new[] { pipe.UpManHoleNumber, pipe.BottomManHoleNumber });
 
 			Click("MapSelectItemOfEditDrainManHole");
 			ClickAt(At(1, 1));
