@@ -42,10 +42,29 @@ namespace ObdeLin.Tests.Program
 
 		protected void Click(string menuName, params Func<Form, bool>[] dialogs)
 		{
+			Answer(() => Control<ToolStripItem>(menuName).PerformClick(), dialogs);
+		}
+
+		/// <summary>A flow-chart item, by its text, as Click does for a menu item.</summary>
+		protected void ClickFlowChart(string itemText, params Func<Form, bool>[] dialogs)
+		{
+			Answer(() => _main.FlowChartInstance.BtnPahseItemArray.Single(b => b.Text == itemText).PerformClick(), dialogs);
+		}
+
+		/// <summary>
+		/// A user action with the modal dialogs it opens answered; the answers still due after it are
+		/// waited for (up to a minute), for the dialogs of a job that ends in the background.
+		/// </summary>
+		protected void Answer(Action action, params Func<Form, bool>[] dialogs)
+		{
 			using (var watcher = new DialogWatcher(dialogs))
 			{
-				Control<ToolStripItem>(menuName).PerformClick();
+				action();
 				Application.DoEvents();
+				for (var until = DateTime.Now.AddMinutes(1); watcher.Unanswered.Any() && DateTime.Now < until; System.Threading.Thread.Sleep(20))
+				{
+					Application.DoEvents();
+				}
 				Assert.Empty(watcher.Unanswered);
 				Assert.Empty(watcher.Unexpected);
 			}

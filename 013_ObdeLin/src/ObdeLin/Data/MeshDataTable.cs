@@ -241,9 +241,9 @@ namespace ObdeLin.Data
             var omy = y; //岡部法用行index
             for (var yMeshNumber = 0; yMeshNumber < y; yMeshNumber++)
             {
-                // In this overload the Ixravio column index starts at 0. The centred overload and
-                // ReBuildIxravioMeshIndex start it at 1.
-                var omx = 0; //岡部法用列index
+                // The Ixravio column index starts at 1, as in the centred overload and
+                // ReBuildIxravioMeshIndex (the engine files begin a grid row at column 1).
+                var omx = 1; //岡部法用列index
                 for (var xMeshNumber = 0; xMeshNumber < x; xMeshNumber++)
                 {
                     meshRecords[xMeshNumber, yMeshNumber] = new MeshRecord();
