@@ -85,8 +85,8 @@ namespace ObdeLin.Tests.Program
 			var dm = _main.EditManager;
 			dm.InputOrderCount.InputCount = 6;
 			dm.InputOrderCount.TimeDistance = 10;
-			// The station as a map click places it (the rain tool's form needs a chart Mono lacks).
-			_main.MakeRainLayer(new SharpMap.Geometries.Point(1000, 1000), true);
+			Click("tsbToolItems_RainObservation");
+			MouseOnMap("OnMouseDown", new System.Drawing.Point(200, 180));
 			var station = Assert.Single(dm.RainInfo.RainRecords);
 			station.Precipitation = Enumerable.Repeat(60.0, 6).ToList();
 			var time = dm.TimeDefinition;

@@ -32,6 +32,11 @@ namespace ObdeLin.Tests.Program
 			// Closing runs the licence logout, which needs the licence library this machine lacks.
 			_main.Dispose();
 			_splash.Dispose();
+			// The windows it made that do not go with it (the edit windows, the data check view).
+			foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+			{
+				form.Dispose();
+			}
 			Directory.Delete(_dir, true);
 		}
 
