@@ -5,6 +5,7 @@ using Allavo.Controls;
 using Xunit;
 
 namespace ObdeLin.Tests.AllavoControls {
+	[Collection("WinForms")]
 	public class MultiSelectFileTreeViewTests {
 		[Fact]
 		public void PopulatesAFolderWithFilteredFiles() {

@@ -3,6 +3,7 @@ using RenvoZa.Forms;
 using Xunit;
 
 namespace ObdeLin.Tests.RenvoZaForms {
+	[Collection("WinForms")]
 	public class FileHistoryManagerTests {
 		[Fact]
 		public void FillsTheMenuNewestFirstAndAClickGivesThePath() {
