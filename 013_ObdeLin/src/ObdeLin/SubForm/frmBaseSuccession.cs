@@ -96,6 +96,12 @@ namespace ObdeLin.SubForm
         /// </summary>
         public void FormHide()
         {
+            // ダイアログとして開いた画面は、その表示を終える(呼び出し元の画面が操作できるように戻る)
+            if (Modal)
+            {
+                DialogResult = DialogResult.Cancel;
+                return;
+            }
             Hide();
         }
 

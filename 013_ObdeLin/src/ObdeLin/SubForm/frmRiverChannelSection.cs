@@ -470,7 +470,6 @@ namespace ObdeLin.SubForm
                 colBodyIndex++;
                 colBodyIndex++;
                 colBodyIndex++;
-                colBodyIndex++;
 
                 value = "個数";
                 //ヘッダー2行目
