@@ -130,6 +130,9 @@ namespace ObdeLin
         }
 		private void ChangeEditState( EditMode beforeState, EditMode afterState )
 		{
+			// 河道の描画中に他の作業へ切り替えたら、その描画は中止する
+			if ( beforeState == EditMode.AddNewRiver && afterState != EditMode.AddNewRiver )
+				CancelNewRiverEventTriger();
 			bool onLoadingLayer = false;
 			var beforeGuide = EditStateToDisplayGuideType( beforeState );
 			var afterGuide = EditStateToDisplayGuideType( afterState );

@@ -33,6 +33,8 @@ namespace ObdeLin.SubForm
             this.txeSectionCount = new DevExpress.XtraEditors.TextEdit();
             this.sbtnEditSection = new DevExpress.XtraEditors.SimpleButton();
             this.sbtnClose = new DevExpress.XtraEditors.SimpleButton();
+            this.sbtnAddRiver = new DevExpress.XtraEditors.SimpleButton();
+            this.sbtnHQConst = new DevExpress.XtraEditors.SimpleButton();
             ((System.ComponentModel.ISupportInitialize)(this.lstRiverChannel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txeRiverNumber.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txeRiverClass.Properties)).BeginInit();
@@ -113,11 +115,31 @@ namespace ObdeLin.SubForm
             this.sbtnClose.Text = "閉じる";
             this.sbtnClose.Click += new System.EventHandler(this.sbtnClose_Click);
             // 
+            // sbtnAddRiver
+            // 
+            this.sbtnAddRiver.Location = new System.Drawing.Point(12, 178);
+            this.sbtnAddRiver.Name = "sbtnAddRiver";
+            this.sbtnAddRiver.Size = new System.Drawing.Size(140, 30);
+            this.sbtnAddRiver.TabIndex = 9;
+            this.sbtnAddRiver.Text = "河道を地図上に追加";
+            this.sbtnAddRiver.Click += new System.EventHandler(this.sbtnAddRiver_Click);
+            // 
+            // sbtnHQConst
+            // 
+            this.sbtnHQConst.Location = new System.Drawing.Point(166, 178);
+            this.sbtnHQConst.Name = "sbtnHQConst";
+            this.sbtnHQConst.Size = new System.Drawing.Size(170, 30);
+            this.sbtnHQConst.TabIndex = 10;
+            this.sbtnHQConst.Text = "下流端のHQ定数";
+            this.sbtnHQConst.Click += new System.EventHandler(this.sbtnHQConst_Click);
+            // 
             // frmRiverChannel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(348, 184);
+            this.ClientSize = new System.Drawing.Size(348, 220);
+            this.Controls.Add(this.sbtnHQConst);
+            this.Controls.Add(this.sbtnAddRiver);
             this.Controls.Add(this.sbtnClose);
             this.Controls.Add(this.sbtnEditSection);
             this.Controls.Add(this.txeSectionCount);
@@ -150,5 +172,7 @@ namespace ObdeLin.SubForm
         private DevExpress.XtraEditors.TextEdit txeSectionCount;
         private DevExpress.XtraEditors.SimpleButton sbtnEditSection;
         private DevExpress.XtraEditors.SimpleButton sbtnClose;
+        private DevExpress.XtraEditors.SimpleButton sbtnAddRiver;
+        private DevExpress.XtraEditors.SimpleButton sbtnHQConst;
     }
 }

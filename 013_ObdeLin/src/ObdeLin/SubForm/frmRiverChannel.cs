@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using ObdeLin.Data;
+using RenvoZa.Drawing.Geo;
 
 namespace ObdeLin.SubForm
 {
@@ -69,6 +71,7 @@ namespace ObdeLin.SubForm
             txeRiverClass.Text = hasRiver ? ((RiverConnectingStateName)RiverChannelTable.GetRiverConnectingState(river)).ToString() : "";
             txeSectionCount.Text = hasRiver ? river.Sections.Count.ToString() : "";
             sbtnEditSection.Enabled = hasRiver;
+            sbtnHQConst.Enabled = hasRiver;
         }
 
         private void lstRiverChannel_SelectedIndexChanged(object sender, EventArgs e)
@@ -103,6 +106,78 @@ namespace ObdeLin.SubForm
         private void sbtnClose_Click(object sender, EventArgs e)
         {
             FormHide();
+        }
+
+        /// <summary>
+        /// 地図上で新しい河道を描く(クリックした点が上流から順に断面になり、Enterで確定、Escで中止)
+        /// </summary>
+        private void sbtnAddRiver_Click(object sender, EventArgs e)
+        {
+            int maxRivers = ParentInstance.AppConfig.MaxRivers;
+            if (RiverChannelTbl.RiverChannels.Count >= maxRivers)
+            {
+                MessageBox.Show("設定できる河道は " + maxRivers + " 以下です。", "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            ReleaseEvent();
+            ParentInstance.AddingNewRiver += ParentInstance_AddingNewRiver;
+            ParentInstance.CancelNewRiver += EndAddingRiver;
+            ParentInstance.ClearRubberBand();
+            ParentInstance.EditState = frmMain.EditMode.AddNewRiver;
+            FormHide();
+        }
+
+        public override void ReleaseEvent()
+        {
+            ParentInstance.AddingNewRiver -= ParentInstance_AddingNewRiver;
+            ParentInstance.CancelNewRiver -= EndAddingRiver;
+        }
+
+        /// <summary>
+        /// 描いた点を位置固定の断面とする河道を加える
+        /// </summary>
+        private void ParentInstance_AddingNewRiver(IList<SharpMap.Geometries.Point> points)
+        {
+            int count = ParentInstance.EditManager.InputOrderCount.InputCount;
+            var river = new RiverChannel { Index = RiverChannelTbl.RiverChannels.Count };
+            river.UpperStreamSideData.Discharges = new double[count];
+            river.LowerStreamSideData.WaterLevels = new double[count];
+            foreach (var point in points)
+            {
+                river.InsertRiverSectionToLast(new RiverSection { Location = new Vector(point.X, point.Y), IsAnchorPoint = true });
+            }
+            river.ReBuildSectionIndex();
+            RiverChannelTbl.RiverChannels.Add(river);
+            ParentInstance.MakeRiverLayers();
+            ParentInstance.ReDrawMap(false);
+            EndAddingRiver(EventArgs.Empty);
+            DisplayDetails(river);
+        }
+
+        /// <summary>
+        /// 河道の描画を終え(確定・中止とも)、一覧に戻る
+        /// </summary>
+        private void EndAddingRiver(EventArgs args)
+        {
+            ReleaseEvent();
+            DisplayData(ParentInstance.EditManager);
+            Show();
+        }
+
+        /// <summary>
+        /// 選択した河道の下流端のHQ定数を入力する
+        /// </summary>
+        private void sbtnHQConst_Click(object sender, EventArgs e)
+        {
+            int index = lstRiverChannel.SelectedIndex;
+            if (index < 0) return;
+            LowerStreamSide lower = RiverChannelTbl.RiverChannels[index].LowerStreamSideData;
+            using (var frm = new frmHQConst(HQConst.csMaxCount_HQItem))
+            {
+                frm.Init(ref lower, ParentInstance.EditManager.DateTimeArray.ToArray());
+                frm.DisplayData(frm.LowStreamEditData, lower.HQConsts.Count);
+                frm.ShowDialog(this);
+            }
         }
     }
 }
