@@ -342,29 +342,45 @@ namespace ObdeLin
 
         private void addLeftBrakenPointToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var section = SelectedRiverSection;
-            if (section != null && AddingBrokenPoint != null)
-            {
-                AddingBrokenPoint(section, true);
-            }
+            AddBrokenPoint(true);
         }
 
         private void addRightBrakenPointToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var section = SelectedRiverSection;
-            if (section != null && AddingBrokenPoint != null)
-            {
-                AddingBrokenPoint(section, false);
-            }
+            AddBrokenPoint(false);
         }
 
+        /// <summary>
+        /// 破堤地点の画面を開き、右クリックした断面に破堤地点を加える(画面が地点を作る)
+        /// </summary>
+        private void AddBrokenPoint(bool isLeft)
+        {
+            var section = SelectedRiverSection;
+            if (section == null)
+            {
+                return;
+            }
+            Class.Events.FlowChartEvents.ClickToItemBrokenPointEdit(this, EventArgs.Empty);
+            AddingBrokenPoint(section, isLeft);
+            MakeRiverLayers();
+            ReDrawMap(false);
+        }
+
+        /// <summary>
+        /// 右クリックした断面に調節池を加え、調節池の画面に表示する
+        /// </summary>
         private void addRegulatingReservoirPointToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var section = SelectedRiverSection;
-            if (section != null && AddingReguratingReservoir != null)
+            if (section == null)
             {
-                AddingReguratingReservoir(section);
+                return;
             }
+            section.LinkedRegulatingReservoir = new RegulatingReservoir();
+            Class.Events.FlowChartEvents.ClickToItemRegulatingReservoirEdit(this, EventArgs.Empty);
+            AddingReguratingReservoir(section);
+            MakeRiverLayers();
+            ReDrawMap(false);
         }
 
         /// <summary>
