@@ -30,6 +30,11 @@ namespace ObdeLin.Tests.Program
 		public void Dispose()
 		{
 			// Closing runs the licence logout, which needs the licence library this machine lacks.
+			// Mono leaves the windows the main window owns open when it is disposed.
+			foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != _main).ToList())
+			{
+				form.Dispose();
+			}
 			_main.Dispose();
 			_splash.Dispose();
 			Directory.Delete(_dir, true);
@@ -58,6 +63,69 @@ namespace ObdeLin.Tests.Program
 			MouseOnMap("OnMouseUp", to);
 		}
 
+		/// <summary>Runs a user action with the modal dialogs it opens answered.</summary>
+		protected static void Answering(Action action, params Func<Form, bool>[] dialogs)
+		{
+			using (var watcher = new DialogWatcher(dialogs))
+			{
+				action();
+				Application.DoEvents();
+				Assert.Empty(watcher.Unanswered);
+				Assert.Empty(watcher.Unexpected);
+			}
+		}
+
+		/// <summary>A button of a sub-window pressed, with the dialogs it opens answered.</summary>
+		protected static void Press(Form form, string buttonName, params Func<Form, bool>[] dialogs)
+		{
+			Answering(((Button)form.Controls.Find(buttonName, true)[0]).PerformClick, dialogs);
+		}
+
+		/// <summary>A right click on the map, in image coordinates.</summary>
+		protected void RightClickOnMap(System.Drawing.Point at)
+		{
+			typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(_main.MapViewObj, new object[] { new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0) });
+			Application.DoEvents();
+		}
+
+		/// <summary>The pointer resting over the map (the window reads the place after 100 ms of quiet).</summary>
+		protected void HoverOnMap(System.Drawing.Point at)
+		{
+			MouseOnMap("OnMouseMove", at);
+			var until = DateTime.Now.AddMilliseconds(500);
+			while (DateTime.Now < until)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>A key pressed on the main window (Enter, Esc …).</summary>
+		protected void KeyOnMain(Keys key, params Func<Form, bool>[] dialogs)
+		{
+			Answering(() => typeof(Form).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(_main, new object[] { new KeyEventArgs(key) }), dialogs);
+		}
+
+		/// <summary>A click on a grid cell (a button cell runs its action), with the dialogs it opens answered.</summary>
+		protected static void ClickCell(SourceGrid.Grid grid, int row, int column, params Func<Form, bool>[] dialogs)
+		{
+			var position = new SourceGrid.Position(row, column);
+			grid.ShowCell(position, true);
+			var bounds = (System.Drawing.Rectangle)typeof(SourceGrid.GridVirtual).GetMethod("CellRectangle", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(grid, new object[] { position, grid[row, column] });
+			var at = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 2, bounds.Y + 2, 0);
+			Answering(() =>
+			{
+				foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnClick" })
+				{
+					typeof(System.Windows.Forms.Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic)
+						.Invoke(grid, new object[] { step == "OnClick" ? EventArgs.Empty : at });
+				}
+			}, dialogs);
+		}
+
 		protected void MouseOnMap(string method, System.Drawing.Point at)
 		{
 			typeof(System.Windows.Forms.Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
@@ -78,9 +146,11 @@ namespace ObdeLin.Tests.Program
 		public DialogWatcher(IEnumerable<Func<Form, bool>> answers)
 		{
 			_answers = new Queue<Func<Form, bool>>(answers);
+			// A dialog already open (the one whose answer runs this action) is not this watcher's.
+			var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
 			_timer.Tick += (sender, e) =>
 			{
-				var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+				var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && !before.Contains(f));
 				if (dialog == null)
 				{
 					return;
