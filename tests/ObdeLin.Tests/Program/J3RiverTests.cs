@@ -233,6 +233,10 @@ namespace ObdeLin.Tests.Program
 			Assert.All(river.Sections, s => Assert.Equal(17, s.Characters.Count));
 			Assert.Equal(5.0, river.Sections[3].Characters.Last().WaterLevel);
 
+			ClickCell(grid, 2, 2);
+			Press(sectionForm, "sbtnRemoveRow", DialogWatcher.Answer("河道の上流端・下流端は削除できません。" + Environment.NewLine, DialogResult.OK));
+			Assert.Equal(4, river.Sections.Count);
+
 			Press(sectionForm, "btnShowModel");
 			Assert.True(Open<frmRiverChannelSectionModel>().Visible);
 			Press(sectionForm, "sbtnClose");
