@@ -75,7 +75,7 @@ namespace ObdeLin.Tests.Program
 			{
 				MouseOnMap("OnMouseDown", point);
 			}
-			KeyOnMain(Keys.Return);
+			Press(Keys.Return);
 			return Rivers.Last();
 		}
 
@@ -168,7 +168,7 @@ namespace ObdeLin.Tests.Program
 				DialogWatcher.Answer("設定できる河道断面は 3 以下です。", DialogResult.OK));
 			Assert.Equal(3, _main.RubberBandProvider.Points.Count);
 
-			KeyOnMain(Keys.Escape);
+			Press(Keys.Escape);
 			Assert.Empty(Rivers);
 			Assert.Equal(frmMain.EditMode.Pointer, _main.EditState);
 			Assert.True(riverList.Visible);
