@@ -31,7 +31,7 @@ namespace ObdeLin.Tests.Program
 			if (isIxravio)
 			{
 				// The choice is pressed after the watcher's tick, whose timer does not tick again inside the message it opens.
-				ClickFlowChart("解析種別の選択", dialog => dialog is SelectEngineForm && dialog.BeginInvoke((Action)(() => Press(dialog, "SelectIxravio"))) != null,
+				ClickFlowItem("解析種別の選択", dialog => dialog is SelectEngineForm && dialog.BeginInvoke((Action)(() => PressButton(dialog, "SelectIxravio"))) != null,
 					DialogWatcher.Answer("エンジンを選択すると入力データが初期化されます。\r\n解析エンジンを X-Ixravio にしますか？", DialogResult.Yes));
 			}
 			_main.MapViewObj.Map.Center = new SharpMap.Geometries.Point(1000, 1000);
@@ -51,14 +51,14 @@ namespace ObdeLin.Tests.Program
 		/// <summary>Flow-chart item 26, then the form's start button, with the dialogs the run opens answered.</summary>
 		private void RunAnalysis(params Func<Form, bool>[] dialogs)
 		{
-			ClickFlowChart("解析開始");
+			ClickFlowItem("解析開始");
 			Assert.True(_main.FormManager.FrmAnalyzeStart.Visible);
 			// The UI thread's context, as Application.Run sets it, for the run's end to come back to.
 			var context = SynchronizationContext.Current;
 			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			try
 			{
-				Answer(() => Press(_main.FormManager.FrmAnalyzeStart, "sbtnAnalyzeStart"), dialogs);
+				Answering(() => PressButton(_main.FormManager.FrmAnalyzeStart, "sbtnAnalyzeStart"), dialogs);
 			}
 			finally
 			{
@@ -67,7 +67,7 @@ namespace ObdeLin.Tests.Program
 		}
 
 		/// <summary>A mouse click on a button of the form (the program's buttons take no focus, so PerformClick passes them by).</summary>
-		private static void Press(Control form, string button)
+		private static void PressButton(Control form, string button)
 		{
 			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.Controls.Find(button, true)[0], new object[] { EventArgs.Empty });
 		}

@@ -30,13 +30,13 @@ namespace ObdeLin.Tests.Program
 		public void Dispose()
 		{
 			// Closing runs the licence logout, which needs the licence library this machine lacks.
-			_main.Dispose();
-			_splash.Dispose();
-			// The windows it made that do not go with it (the edit windows, the data check view).
-			foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+			// Mono leaves the windows the main window owns open when it is disposed.
+			foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != _main).ToList())
 			{
 				form.Dispose();
 			}
+			_main.Dispose();
+			_splash.Dispose();
 			Directory.Delete(_dir, true);
 		}
 
@@ -47,20 +47,27 @@ namespace ObdeLin.Tests.Program
 
 		protected void Click(string menuName, params Func<Form, bool>[] dialogs)
 		{
-			Answer(() => Control<ToolStripItem>(menuName).PerformClick(), dialogs);
+			Answering(() => Control<ToolStripItem>(menuName).PerformClick(), dialogs);
 		}
 
-		/// <summary>A flow-chart item, by its text, as Click does for a menu item.</summary>
-		protected void ClickFlowChart(string itemText, params Func<Form, bool>[] dialogs)
+		/// <summary>A click on the flow-chart item with this text.</summary>
+		protected void ClickFlowItem(string text, params Func<Form, bool>[] dialogs)
 		{
-			Answer(() => _main.FlowChartInstance.BtnPahseItemArray.Single(b => b.Text == itemText).PerformClick(), dialogs);
+			Answering(() => _main.FlowChartInstance.BtnPahseItemArray.Single(b => b.Text == text).PerformClick(), dialogs);
+		}
+
+		/// <summary>A key pressed in the main window, which sees the keys first (KeyPreview).</summary>
+		protected void Press(Keys key, params Func<Form, bool>[] dialogs)
+		{
+			Answering(() => typeof(Form).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(_main, new object[] { new KeyEventArgs(key) }), dialogs);
 		}
 
 		/// <summary>
-		/// A user action with the modal dialogs it opens answered; the answers still due after it are
-		/// waited for (up to a minute), for the dialogs of a job that ends in the background.
+		/// A user action with the modal dialogs it opens answered; unexpected or unopened ones fail. The
+		/// answers still due after it are waited for (up to a minute), for a job that ends in the background.
 		/// </summary>
-		protected void Answer(Action action, params Func<Form, bool>[] dialogs)
+		protected static void Answering(Action action, params Func<Form, bool>[] dialogs)
 		{
 			using (var watcher = new DialogWatcher(dialogs))
 			{
@@ -80,6 +87,50 @@ namespace ObdeLin.Tests.Program
 		{
 			MouseOnMap("OnMouseDown", from);
 			MouseOnMap("OnMouseUp", to);
+		}
+
+		/// <summary>A button of a sub-window pressed, with the dialogs it opens answered.</summary>
+		protected static void Press(Form form, string buttonName, params Func<Form, bool>[] dialogs)
+		{
+			Answering(((Button)form.Controls.Find(buttonName, true)[0]).PerformClick, dialogs);
+		}
+
+		/// <summary>A right click on the map, in image coordinates.</summary>
+		protected void RightClickOnMap(System.Drawing.Point at)
+		{
+			typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(_main.MapViewObj, new object[] { new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0) });
+			Application.DoEvents();
+		}
+
+		/// <summary>The pointer resting over the map (the window reads the place after 100 ms of quiet).</summary>
+		protected void HoverOnMap(System.Drawing.Point at)
+		{
+			MouseOnMap("OnMouseMove", at);
+			var until = DateTime.Now.AddMilliseconds(500);
+			while (DateTime.Now < until)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>A click on a grid cell (a button cell runs its action), with the dialogs it opens answered.</summary>
+		protected static void ClickCell(SourceGrid.Grid grid, int row, int column, params Func<Form, bool>[] dialogs)
+		{
+			var position = new SourceGrid.Position(row, column);
+			grid.ShowCell(position, true);
+			var bounds = (System.Drawing.Rectangle)typeof(SourceGrid.GridVirtual).GetMethod("CellRectangle", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(grid, new object[] { position, grid[row, column] });
+			var at = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 2, bounds.Y + 2, 0);
+			Answering(() =>
+			{
+				foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnClick" })
+				{
+					typeof(System.Windows.Forms.Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic)
+						.Invoke(grid, new object[] { step == "OnClick" ? EventArgs.Empty : at });
+				}
+			}, dialogs);
 		}
 
 		protected void MouseOnMap(string method, System.Drawing.Point at)
@@ -102,9 +153,11 @@ namespace ObdeLin.Tests.Program
 		public DialogWatcher(IEnumerable<Func<Form, bool>> answers)
 		{
 			_answers = new Queue<Func<Form, bool>>(answers);
+			// A dialog already open (the one whose answer runs this action) is not this watcher's.
+			var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
 			_timer.Tick += (sender, e) =>
 			{
-				var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+				var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && !before.Contains(f));
 				if (dialog == null)
 				{
 					return;
@@ -155,6 +208,27 @@ namespace ObdeLin.Tests.Program
 				dialog.Controls.Find("txeFolder", true)[0].Text = folder;
 				dialog.Controls.Find("txeProjectName", true)[0].Text = name;
 				((Button)dialog.Controls.Find("sbtnOk", true)[0]).PerformClick();
+				return true;
+			};
+		}
+
+		/// <summary>
+		/// The open-file dialog, given a file and confirmed. Mono's dialog checks the folder it shows
+		/// (the desktop), so the file is handed over as its open button does.
+		/// </summary>
+		public static Func<Form, bool> OpenFile(string file)
+		{
+			return dialog =>
+			{
+				var owner = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+				var fileDialog = owner == null ? null : owner.GetValue(dialog) as OpenFileDialog;
+				if (fileDialog == null)
+				{
+					return false;
+				}
+				fileDialog.FileName = file;
+				typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fileDialog, true);
+				dialog.DialogResult = DialogResult.OK;
 				return true;
 			};
 		}
