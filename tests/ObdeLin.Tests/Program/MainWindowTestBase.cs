@@ -63,13 +63,20 @@ namespace ObdeLin.Tests.Program
 				.Invoke(_main, new object[] { new KeyEventArgs(key) }), dialogs);
 		}
 
-		/// <summary>A user action with the modal dialogs it opens answered; unexpected or unopened ones fail.</summary>
+		/// <summary>
+		/// A user action with the modal dialogs it opens answered; unexpected or unopened ones fail. The
+		/// answers still due after it are waited for (up to a minute), for a job that ends in the background.
+		/// </summary>
 		protected static void Answering(Action action, params Func<Form, bool>[] dialogs)
 		{
 			using (var watcher = new DialogWatcher(dialogs))
 			{
 				action();
 				Application.DoEvents();
+				for (var until = DateTime.Now.AddMinutes(1); watcher.Unanswered.Any() && DateTime.Now < until; System.Threading.Thread.Sleep(20))
+				{
+					Application.DoEvents();
+				}
 				Assert.Empty(watcher.Unanswered);
 				Assert.Empty(watcher.Unexpected);
 			}
