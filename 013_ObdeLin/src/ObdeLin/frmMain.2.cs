@@ -771,6 +771,7 @@ namespace ObdeLin
 			{
 				string fn = frmCrePrj.CreatingProjectFileName;
 
+				CreateSaveFolders( fn );
 				ProjectSave( fn );
 
 				// 保存したプロジェクトファイルを履歴追加する

@@ -254,6 +254,35 @@ namespace ObdeLin
             }
         }
 
+        /// <summary>
+        /// 解析の入力データと解析結果の保存先フォルダを設定する
+        /// </summary>
+        public void ShowSaveFolder()
+        {
+            using (var frm = new frmSaveFolder(this))
+            {
+                frm.DisplayData(_editManager);
+                frm.ShowDialog(this);
+            }
+        }
+
+        private void Menu_Flow_Calc_SaveFolder_Click(object sender, EventArgs e)
+        {
+            ShowSaveFolder();
+        }
+
+        /// <summary>
+        /// プロジェクトファイルの横に解析の入出力フォルダを作り、保存先にする(開く時はこのフォルダに付け替わる)
+        /// </summary>
+        private void CreateSaveFolders(string projectFileName)
+        {
+            var workDir = Path.GetDirectoryName(projectFileName);
+            var isObnodor = _editManager.EngineClass == AnalyzeEngine.Obnodor2;
+            var stat = _editManager.ProjectStat;
+            stat.InputSaveFolderPath = Directory.CreateDirectory(Path.Combine(workDir, isObnodor ? "ObnodorInData" : @"XOKABE\indata")).FullName;
+            stat.OutputSaveFolderPath = Directory.CreateDirectory(Path.Combine(workDir, isObnodor ? "ObnodorOutData" : @"XOKABE\outdata")).FullName;
+        }
+
         private void Menu_Option_IniFileHistory_Click(object sender, EventArgs e)
         {
             InitFileHistory();

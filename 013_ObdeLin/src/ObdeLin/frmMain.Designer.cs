@@ -1521,6 +1521,7 @@ namespace ObdeLin
             this.Menu_Flow_Calc_SaveFolder.Name = "Menu_Flow_Calc_SaveFolder";
             this.Menu_Flow_Calc_SaveFolder.Size = new System.Drawing.Size(129, 22);
             this.Menu_Flow_Calc_SaveFolder.Text = "保存フォルダ";
+            this.Menu_Flow_Calc_SaveFolder.Click += new System.EventHandler(this.Menu_Flow_Calc_SaveFolder_Click);
             // 
             // Menu_Flow_Calc_AnalyzeStart
             // 

@@ -145,7 +145,8 @@ namespace ObdeLin.Tests.Program
 		{
 			NewProjectWithMesh();
 			_main.EditManager.ProjectStat.OutputSaveFolderPath = Path.Combine(_dir, "none");
-			RunAnalysis(DialogWatcher.Answer("入力データまたは解析結果の保存先フォルダがありません。保存フォルダを設定してください。", DialogResult.OK));
+			RunAnalysis(DialogWatcher.Answer("入力データまたは解析結果の保存先フォルダがありません。保存フォルダを設定してください。", DialogResult.OK),
+				dialog => dialog is frmSaveFolder && dialog.BeginInvoke((Action)(() => PressButton(dialog, "sbtnCancel"))) != null);
 			Assert.Empty(Directory.GetFiles(In));
 
 			NewProjectWithMesh(true);

@@ -24,6 +24,8 @@ namespace ObdeLin.SubForm
             if (!Directory.Exists(stat.InputSaveFolderPath) || !Directory.Exists(stat.OutputSaveFolderPath))
             {
                 MessageBox.Show("入力データまたは解析結果の保存先フォルダがありません。保存フォルダを設定してください。", "解析開始", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                ParentInstance.ShowSaveFolder();
+                DisplayData(dataManager);
                 return;
             }
             if (ParentInstance.CheckOverMeshCount())

@@ -121,6 +121,18 @@ namespace ObdeLin.Class.Events
             return int.TryParse(input, out value) && value >= 0;
         }
 
+        private static bool AskDate(DateTime current, out DateTime value)
+        {
+            var input = Microsoft.VisualBasic.Interaction.InputBox("計算開始日時を入力してください。", "計算開始日時", current.ToString("yyyy/MM/dd HH:mm"));
+            return DateTime.TryParse(input, out value);
+        }
+
+        private static bool AskNumber(string title, double current, out double value)
+        {
+            var input = Microsoft.VisualBasic.Interaction.InputBox(title + "を入力してください。", title, current.ToString());
+            return double.TryParse(input, out value) && value > 0;
+        }
+
         #endregion
 
         #region 河道
@@ -284,23 +296,64 @@ namespace ObdeLin.Class.Events
         }
 
         /// <summary>
-        /// 計算時間: 計算開始日時と出力間隔
+        /// 時間条件: 計算開始日時、計算するデータの範囲(OBNODOR)、計算時間間隔と出力間隔
         /// </summary>
         public static void ClickToItemDateTimeDef(object sender, EventArgs e)
         {
             Main.FlowChartInstance.ChangeFlowPhase(PhaseItem.計算時間定義);
-            var definition = Data.TimeDefinition;
-            var input = Microsoft.VisualBasic.Interaction.InputBox("計算開始日時を入力してください。", "時間条件", definition.DataStartTime.ToString("yyyy/MM/dd HH:mm"));
             DateTime start;
-            if (DateTime.TryParse(input, out start))
-            {
-                definition.DataStartTime = start;
-            }
+            double step;
             int value;
+            if (IsIxravio)
+            {
+                var scale = Data.IxravioDataInterval;
+                if (AskDate(scale.StartDateTime, out start) && start != scale.StartDateTime)
+                {
+                    // 降雨・潮位・ポンプなどの時系列の表は開始日時から作り直す
+                    scale.StartDateTime = start;
+                    Data.InitOrderTimeArray();
+                }
+                if (AskNumber("計算時間間隔(秒)", scale.CalculationTimeDistance, out step))
+                {
+                    scale.CalculationTimeDistance = step;
+                }
+                if (AskNumber("出力間隔(分)", scale.OutputTimeDistance, out value))
+                {
+                    scale.OutputTimeDistance = value;
+                }
+                return;
+            }
+            var definition = Data.TimeDefinition;
+            if (AskDate(definition.DataStartTime, out start))
+            {
+                // 入力ファイルには開始日時を年・月・日・時・分・秒で書く。時系列の時刻も開始日時から
+                definition.DataStartTime = start;
+                definition.DataStart_Year = start.Year;
+                definition.DataStart_Month = start.Month;
+                definition.DataStart_Day = start.Day;
+                definition.DataStart_Hour = start.Hour;
+                definition.DataStart_Minute = start.Minute;
+                definition.DataStart_Second = start.Second;
+                Data.InitOrderTimeArray();
+            }
+            if (AskNumber("計算開始データ順番号", definition.CalculationStartDataNumber, out value))
+            {
+                definition.CalculationStartDataNumber = value;
+            }
+            if (AskNumber("計算終了データ順番号", definition.CalculationEndDataNumber, out value))
+            {
+                definition.CalculationEndDataNumber = value;
+            }
+            if (AskNumber("計算時間間隔(秒)", definition.CalculationTimeDistance, out step))
+            {
+                definition.CalculationTimeDistance = step;
+            }
             if (AskNumber("出力間隔(分)", definition.OutputTimeDistance, out value))
             {
                 definition.OutputTimeDistance = value;
             }
+            // 解析結果は計算終了データの終わり(その次のデータの時刻)まで読む
+            definition.DataEndTime = definition.DataStartTime.AddMinutes(definition.CalculationEndDataNumber * Data.InputOrderCount.TimeDistance);
         }
 
         public static void ClickToItemAnalyzeStart(object sender, EventArgs e)
