@@ -279,8 +279,8 @@ namespace ObdeLin
             var workDir = Path.GetDirectoryName(projectFileName);
             var isObnodor = _editManager.EngineClass == AnalyzeEngine.Obnodor2;
             var stat = _editManager.ProjectStat;
-            stat.InputSaveFolderPath = Directory.CreateDirectory(Path.Combine(workDir, isObnodor ? "ObnodorInData" : @"XOKABE\indata")).FullName;
-            stat.OutputSaveFolderPath = Directory.CreateDirectory(Path.Combine(workDir, isObnodor ? "ObnodorOutData" : @"XOKABE\outdata")).FullName;
+            stat.InputSaveFolderPath = Directory.CreateDirectory(isObnodor ? Path.Combine(workDir, "ObnodorInData") : Path.Combine(workDir, "XOKABE", "indata")).FullName;
+            stat.OutputSaveFolderPath = Directory.CreateDirectory(isObnodor ? Path.Combine(workDir, "ObnodorOutData") : Path.Combine(workDir, "XOKABE", "outdata")).FullName;
         }
 
         private void Menu_Option_IniFileHistory_Click(object sender, EventArgs e)

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using ObdeLin.Class.DataChecker;
 using ObdeLin.Class.Ixravio;
 using ObdeLin.Data;
 using ObdeLin.SubForm;
@@ -178,6 +179,106 @@ namespace ObdeLin.Tests.Program
 			});
 			Assert.Equal(Path.Combine(_dir, "ObnodorInData"), afterRefusal);
 			Assert.Equal(new[] { other, other }, new[] { stat.InputSaveFolderPath, stat.OutputSaveFolderPath });
+
+			// X-Ixravio's folders are the engine's indata and outdata under XOKABE (its results are read from there).
+			NewProjectWithMesh(true);
+			Click("Menu_File_ReNameWrite", DialogWatcher.SaveAs(_dir, "flood2"));
+			stat = _main.EditManager.ProjectStat;
+			Assert.Equal(new[] { "indata", "outdata" }, new[] { stat.InputSaveFolderPath, stat.OutputSaveFolderPath }.Select(Path.GetFileName));
+			Assert.Equal(Path.Combine(_dir, "XOKABE"), Path.GetDirectoryName(stat.OutputSaveFolderPath));
+		}
+
+		[Fact]
+		public void DataCheckListsEachFailureWithItsLevelAndADoubleClickOpensTheEditorOfTheFaultyObject()
+		{
+			NewProjectWithMesh(true);
+			ClickFlowItem("河川の解析方法選択");
+			var classForm = _main.FormManager.FrmAnalyzeCls;
+			((CheckBox)classForm.Controls.Find("UseSewage", true)[0]).Checked = true;
+			PressButton(classForm, "sbtnUpdate");
+			ClickFlowItem("マンホール");
+			MouseOnMap("OnMouseDown", new System.Drawing.Point(150, 150));
+			var manhole = _main.EditManager.ManHoleData.ManHoleRecords.Single();
+			Meshes.Single(m => m.MeshNumber == manhole.ManHoleMeshNumber).IxravioMeshAttribute = IxravioMeshClass.UnCalculationMesh;
+
+			ClickFlowItem("解析開始");
+			var view = _main.FormManager.FrmAnalyzeStart.Dcv;
+			PressButton(_main.FormManager.FrmAnalyzeStart, "sbtnDataCheck");
+			var grid = (DataGridView)view.Controls.Find("CheckResultViewer", true)[0];
+			Func<int, DataCheckFailRecord> row = i => (DataCheckFailRecord)grid.Rows[i].DataBoundItem;
+			// Each calculation mesh lacks its land category; the manhole lies outside the calculation.
+			Assert.True(view.Visible && view.IsErrorFind);
+			Assert.Equal(Meshes.Length, grid.Rows.Count);
+			Assert.Equal(new[] { "警告", "地目", "地目が未設定です。" }, new[] { 0, 1, 2 }.Select(c => grid.Rows[0].Cells[c].FormattedValue.ToString()));
+			Assert.Equal("人孔 ", row(grid.Rows.Count - 1).TargetClassName);
+			// Only the failures that make the calculation impossible: none.
+			((DevExpress.XtraEditors.CheckEdit)view.Controls.Find("IsViewWarning", true)[0]).Checked = false;
+			Assert.Equal(0, grid.Rows.Count);
+			((DevExpress.XtraEditors.CheckEdit)view.Controls.Find("IsViewWarning", true)[0]).Checked = true;
+
+			var mesh = (MeshRecord)row(3).Reference;
+			DoubleClick(grid, 3);
+			var meshEditor = _main.FormManager.FrmMeshGridEditer;
+			Assert.True(meshEditor.Visible);
+			var meshGrid = (DataGridView)meshEditor.Controls.Find("grdMesh", true)[0];
+			Assert.Equal(mesh.MeshNumber.ToString(), meshGrid.CurrentRow.Cells[0].FormattedValue.ToString());
+			DoubleClick(grid, grid.Rows.Count - 1);
+			Assert.True(_main.FormManager.FrmMHoleEdit.Visible);
+			Assert.Equal(frmMain.EditMode.PointerIxravioManHole, _main.EditState);
+
+			// With the land categories set, 更新 lists the manhole alone.
+			Meshes.ToList().ForEach(m => m.IxravioLandCategoryMain = IxravioLandCategory.HouseOrBuilding);
+			PressButton(view, "UpdateFailList");
+			Assert.Equal(DataCheckObecjt.ManHole, row(Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Index).TargetClass);
+		}
+
+		private static void DoubleClick(DataGridView grid, int row)
+		{
+			typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, row) });
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void ImportReadsObnodorPipeAndDummyMeshFilesIntoTheProjectAndDrawsThem()
+		{
+			NewProjectWithMesh(false);
+			ClickFlowItem("マンホール");
+			MouseOnMap("OnMouseDown", new System.Drawing.Point(150, 150));
+			MouseOnMap("OnMouseDown", new System.Drawing.Point(250, 200));
+			var manholes = _main.EditManager.ManHoleData.ManHoleRecords;
+			var pipes = Path.Combine(_dir, "kan.dat");
+			File.WriteAllText(pipes, "1,1,2,1,1,55.9,0.6,0.6,0.013,9.0,8.5,0,0\r\n");
+			Click("Menu_File_Import", OpenFile(pipes, 1));
+			var pipe = Assert.Single(_main.EditManager.DuctLine.DuctLineRecords);
+			Assert.Equal(new[] { 1, 1, 2, 1 }, new[] { pipe.DuctLineNumber, pipe.UpManHoleNumber, pipe.BottomManHoleNumber, pipe.DrainageWardNumber });
+			Assert.Equal(new[] { 55.9, 0.6, 9.0, 8.5 }, new[] { pipe.DuctLineLength, pipe.DuctLineWidth, pipe.UpPipeBottomHeight, pipe.DownPipeBottomHeight });
+			Assert.Equal(manholes[1].ManHoleLocationX, pipe.BottomDuctPos.X);
+			Assert.Equal(1, ((SharpMap.Layers.VectorLayer)_main.MapViewObj.Map.GetLayerByName("DuctLine")).DataSource.GetFeatureCount());
+
+			// Dummy meshes: the count, then the mesh number and the side (1 east … 4 north) of each; a mesh that is not there is refused.
+			var dummies = Path.Combine(_dir, "dmy.dat");
+			File.WriteAllText(dummies, "    2\r\n    5    1\r\n    6    4\r\n");
+			Click("Menu_File_Import", OpenFile(dummies, 2));
+			Assert.Equal(new[] { "5東側", "6北側" }, _main.EditManager.DmyMesh.DummyMeshRecords.Select(d => d.MeshNumber + d.MeshPosition.ToString()));
+			Assert.Equal(2, ((SharpMap.Layers.VectorLayer)_main.MapViewObj.Map.GetLayerByName("DummyMesh")).DataSource.GetFeatureCount());
+			File.WriteAllText(dummies, "    1\r\n   99    1\r\n");
+			Click("Menu_File_Import", OpenFile(dummies, 2), DialogWatcher.Answer("メッシュ番号 99 がありません。", DialogResult.OK));
+			Assert.Equal(2, _main.EditManager.DmyMesh.DummyMeshRecords.Count);
+		}
+
+		/// <summary>The open-file dialog, given a file of the filter's kind (1, 2 …) and confirmed.</summary>
+		private static Func<Form, bool> OpenFile(string file, int filterIndex)
+		{
+			return dialog =>
+			{
+				var owner = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+				var fileDialog = owner == null ? null : owner.GetValue(dialog) as OpenFileDialog;
+				if (fileDialog != null)
+				{
+					fileDialog.FilterIndex = filterIndex;
+				}
+				return DialogWatcher.OpenFile(file)(dialog);
+			};
 		}
 	}
 }

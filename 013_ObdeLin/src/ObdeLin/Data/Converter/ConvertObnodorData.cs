@@ -75,14 +75,18 @@ namespace ObdeLin.Data.Converter
                     if (!meshTable.ObnodorToCfMeshIsEmpty)
                     {
                         FuncResult<int> cfNumber = meshTable.ObnodorToCfMeshNumber(def.MeshNumber);
-                        if (cfNumber.IsEmpty)
-                        {
-                            errMessage = "メッシュ番号 " + def.MeshNumber + " がありません。";
-                            return false;
-                        }
-                        meshNumber = cfNumber.Value;
+                        meshNumber = cfNumber.IsEmpty ? -1 : cfNumber.Value;
                     }
-                    records.Add(new DummyMeshRecord(meshNumber, ToMeshDirection(def.MeshPosition)));
+                    MeshRecord mesh;
+                    if (!meshTable.GetMeshRecord(meshNumber, out mesh))
+                    {
+                        errMessage = "メッシュ番号 " + def.MeshNumber + " がありません。";
+                        return false;
+                    }
+                    // 地図にはつないだメッシュの辺に描く
+                    var record = new DummyMeshRecord(meshNumber, ToMeshDirection(def.MeshPosition));
+                    record.GetDrawRect(mesh, record.MeshPosition, MeshBase.DrawType.河川);
+                    records.Add(record);
                 }
                 dataManager.DmyMesh.DummyMeshRecords = records;
                 return true;
