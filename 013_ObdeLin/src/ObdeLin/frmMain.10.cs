@@ -155,7 +155,7 @@ namespace ObdeLin
             {
                 var location = new Point(record.ManHoleLocationX, record.ManHoleLocationY);
                 points.Add(location);
-                AddLabel(names, record.ManHoleNumber.ToString(), location);
+                AddLabel(names, (Menu_Indication_ShowDuctlineGroupNo.Checked ? record.DrainageWardNumber + "-" : "") + record.ManHoleNumber, location);
             }
             ((VectorLayer)MapView.Map.GetLayerByName("Manhole")).DataSource = new GeometryProvider(points);
             SetLayerSource("ManholeName", Menu_Indication_ShowManHoleNumber.Checked ? names : NewLabelTable());

@@ -221,6 +221,8 @@ namespace ObdeLin
             var isIxravio = engine == AnalyzeEngine.XIxravio;
             var layers = MapView.Map.Layers;
             layers.Clear();
+            // 作り直したレイヤは既定の表示状態なので、表示メニューもそれに合わせる
+            Menu_Indication_ShowMeshGrid.Checked = Menu_Indication_ShowOnMapItems.Checked = Menu_Indication_ShowBackImage.Checked = true;
             var delayed = new DelayedDrawLayer("DelayedDraw");
 
             layers.Add(new LayerGroup(MapManager.DefaultLayerNameOfMapGrp));

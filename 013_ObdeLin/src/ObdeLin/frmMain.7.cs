@@ -395,21 +395,11 @@ namespace ObdeLin
         }
 
         /// <summary>
-        /// 管路の排水区番号の表示
+        /// 人孔番号に排水区番号を付けて表示する
         /// </summary>
         private void Menu_Indication_ShowDuctlineGroupNo_Click(object sender, EventArgs e)
         {
-            var names = NewLabelTable();
-            if (Menu_Indication_ShowDuctlineGroupNo.Checked)
-            {
-                foreach (var duct in _editManager.DuctLine.DuctLineRecords)
-                {
-                    AddLabel(names, duct.DrainageWardNumber.ToString(), new SharpMap.Geometries.Point((duct.UpperDuctPos.X + duct.BottomDuctPos.X) / 2, (duct.UpperDuctPos.Y + duct.BottomDuctPos.Y) / 2));
-                }
-            }
-            SetLayerSource("PumpName", names);
-            MakePumpLayer(new SharpMap.Geometries.Point(0, 0), false);
-            ReDrawMap(false);
+            Menu_Indication_ShowManHoleNumber_CheckedChanged(sender, e);
         }
 
         private void Menu_Indication_ShowRainSphere_CheckedChanged(object sender, EventArgs e)

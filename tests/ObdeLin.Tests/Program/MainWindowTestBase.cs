@@ -58,10 +58,10 @@ namespace ObdeLin.Tests.Program
 			MouseOnMap("OnMouseUp", to);
 		}
 
-		protected void MouseOnMap(string method, System.Drawing.Point at)
+		protected void MouseOnMap(string method, System.Drawing.Point at, MouseButtons button = MouseButtons.Left)
 		{
 			typeof(System.Windows.Forms.Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(_main.MapViewObj, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+				.Invoke(_main.MapViewObj, new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
 			Application.DoEvents();
 		}
 	}

@@ -412,13 +412,12 @@ namespace ObdeLin.Class
 		}
 
 		/// <summary>
-		/// The list is built only once, so layers added to the map later are never picked up.
+		/// The list is built again on each call, so layers that replaced earlier ones of the same name are the ones switched.
 		/// </summary>
 		public void SetViewStateOnMapItemLayers(bool isVisble)
 		{
 			//水路図形・管きょ・排水樹
-			if (_onMapItemLayers == null)
-				InitOnMapItemLayersList();
+			InitOnMapItemLayersList();
 
 			foreach (var l in _onMapItemLayers)
 			{
