@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -35,18 +34,6 @@ namespace ObdeLin.Tests.Program
 			Drag(new DrawingPoint(100, 100), new DrawingPoint(300, 250));
 			Click("EditManHoleOfEditDrainManHole");
 			MouseOnMap("OnMouseDown", new DrawingPoint(200, 200));
-		}
-
-		/// <summary>The pointer resting over the map: its moves reach the window throttled, after 100 ms of quiet.</summary>
-		private void Hover(DrawingPoint at, MouseButtons button = MouseButtons.None)
-		{
-			MouseOnMap("OnMouseMove", at, button);
-			var watch = Stopwatch.StartNew();
-			while (watch.ElapsedMilliseconds < 400)
-			{
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(10);
-			}
 		}
 
 		private static void AssertInside(BoundingBox inner, BoundingBox outer)
@@ -111,7 +98,7 @@ namespace ObdeLin.Tests.Program
 			Cursor.Position = view.PointToScreen(new DrawingPoint(100, 100));
 			MouseOnMap("OnMouseDown", new DrawingPoint(100, 100));
 			Cursor.Position = view.PointToScreen(new DrawingPoint(300, 250));
-			Hover(new DrawingPoint(300, 250), MouseButtons.Left);
+			HoverOnMap(new DrawingPoint(300, 250));
 			Assert.Equal(new Size(200, 150), _main.DrawedReversibleRect.Size);
 			var box = new BoundingBox(_map.ImageToWorld(new PointF(100, 100)), _map.ImageToWorld(new PointF(300, 250)));
 			MouseOnMap("OnMouseUp", new DrawingPoint(300, 250));
@@ -142,11 +129,11 @@ namespace ObdeLin.Tests.Program
 		public void StatusBarReadsPositionMeshGroundHeightAndManhole()
 		{
 			MeshWithManhole();
-			Hover(new DrawingPoint(200, 200));
+			HoverOnMap(new DrawingPoint(200, 200));
 			var world = _map.ImageToWorld(new PointF(200, 200));
 			Assert.StartsWith(string.Format("X:{0:F3},Y:{1:F3} メッシュ番号:", world.X, world.Y), StatusText);
 			Assert.Contains(" 平均地盤高:0m マンホール番号:" + _main.EditManager.ManHoleData.ManHoleRecords[0].ManHoleNumber, StatusText);
-			Hover(new DrawingPoint(20, 20));
+			HoverOnMap(new DrawingPoint(20, 20));
 			Assert.DoesNotContain("メッシュ番号", StatusText);
 		}
 
