@@ -30,16 +30,7 @@ namespace ObdeLin.Tests.Program
 			Click("Menu_File_NewFile", DialogWatcher.Answer("プロジェクトを初期化しますか？", DialogResult.Yes));
 			if (ixravio)
 			{
-				ClickFlowItem("解析種別の選択", dialog =>
-				{
-					var engine = dialog as SelectEngineForm;
-					if (engine != null)
-					{
-						engine.IsIxravio = true;
-						engine.DialogResult = DialogResult.OK;
-					}
-					return engine != null;
-				});
+				ClickFlowItem("解析種別の選択", DialogWatcher.ChooseIxravio);
 			}
 			_main.MapViewObj.Map.Center = new SharpMap.Geometries.Point(1000, 1000);
 			_main.MapViewObj.Map.Zoom = 1000;
@@ -97,11 +88,6 @@ namespace ObdeLin.Tests.Program
 		private static T Find<T>(Form form, string name)
 		{
 			return (T)(object)form.Controls.Find(name, true)[0];
-		}
-
-		private static void Push(Form form, string button, params Func<Form, bool>[] dialogs)
-		{
-			Answering(() => Find<Button>(form, button).PerformClick(), dialogs);
 		}
 
 		/// <summary>A dialog of this name, filled by hand.</summary>
@@ -235,13 +221,13 @@ namespace ObdeLin.Tests.Program
 				Data.MeshMapData.GetMeshRecord(x, 3).AverageGroundHigher = 10;
 			}
 
-			Push(Shown<frmEnbankEdit>(), "sbtnBulkInput");
+			Press(Shown<frmEnbankEdit>(), "sbtnBulkInput");
 			ClickAt(At(2, 3));
 			Answering(() => ClickAt(At(4, 3)), Dialog("frmIxravioEmbankBulkInput", form =>
 			{
 				Find<TextBox>(form, "HeightStart").Text = "1";
 				Find<TextBox>(form, "HeightEnd").Text = "2";
-				Push(form, "FormCloseAfterUpdate");
+				Press(form, "FormCloseAfterUpdate");
 			}), DialogWatcher.Answer("盛土データを更新しました。", DialogResult.OK));
 			Assert.Equal(new[] { 9999, 11, 11.5, 12, 9999 }, Data.Enbankment.EnbankmentGroupRecords.Select(g => g.IxravioBankHeight));
 
@@ -277,7 +263,7 @@ namespace ObdeLin.Tests.Program
 			ClickFlowItem("流水流路");
 			ClickAt(At(2, 2, 0, -20), At(3, 2, 0, -20), At(4, 2, 20, 0));
 			Press(Keys.Control | Keys.ControlKey);
-			MouseOnMap("OnMouseDown", At(4, 2), MouseButtons.Right);
+			RightClickOnMap(At(4, 2));
 			Click("EditSewageOfEditIxravioSewage");
 			ClickAt(At(3, 2, 20, 0));
 			Assert.Equal("19:NW 20:NW/ES 21:EW", WaterWays);
@@ -288,7 +274,7 @@ namespace ObdeLin.Tests.Program
 			ShiftClickAt(At(4, 2, 22, 0));
 			Assert.Equal(21, Data.WaterWayData.WaterWayGroup[1].WaterWayRecords[0].DownConnectWaterWay[0].WaterWayMeshNumber);
 
-			MouseOnMap("OnMouseDown", At(2, 2, 0, -22), MouseButtons.Right);
+			RightClickOnMap(At(2, 2, 0, -22));
 			var menu = _main.WaterWayDownStreamMenu;
 			Assert.True(menu.Visible);
 			menu.Items["WWFixedWaterLevel"].PerformClick();
@@ -306,7 +292,7 @@ namespace ObdeLin.Tests.Program
 			StartProject(true);
 			Click("EditBulkLineOfEditIxravioWaterWay");
 			ClickAt(At(1, 1), At(5, 1), At(5, 4));
-			MouseOnMap("OnMouseDown", At(5, 4), MouseButtons.Right);
+			RightClickOnMap(At(5, 4));
 			Press(Keys.Enter);
 			Draw(new[] { At(3, 0), At(3, 3) });
 			Assert.Equal("4:NW 10:EW 11:EW 12:NW/EW 13:EW 14:EW 20:NW 28:NW", WaterWays);
@@ -334,13 +320,13 @@ namespace ObdeLin.Tests.Program
 			Answering(() => ClickAt(At(4, 3)), Dialog("frmNaviResult", form =>
 			{
 				Assert.Equal(2, Find<ListBox>(form, "RouteList").Items.Count);
-				Push(form, "SelectRoute");
+				Press(form, "SelectRoute");
 			}), Dialog("frmIxravioWaterWayBulkInput", form =>
 			{
 				Find<CheckBox>(form, "UseWaterWayHeight").Checked = true;
 				Find<TextBox>(form, "HeightDepthStart").Text = "1";
 				Find<TextBox>(form, "HeightDepthEnd").Text = "2";
-				Push(form, "FormCloseAfterUpdate");
+				Press(form, "FormCloseAfterUpdate");
 			}), DialogWatcher.Answer("水路データを更新しました。", DialogResult.OK));
 			var heights = new[] { 11, 12, 13, 14, 22, 30, 29 }.Select(n => Data.WaterWayData.WaterWayGroup.Single(g => g.MeshNumber == n).WaterWayRecords.Last().IxravioWaterWayHeight);
 			Assert.Equal(new[] { -1, -1.167, -1.333, -1.5, -1.667, -1.833, -2 }, heights);
@@ -368,17 +354,17 @@ namespace ObdeLin.Tests.Program
 			WaterWayDataRecord lower;
 			Assert.True(editor.GetSelectedWaterWayDataRecord(out group, out lower));
 			Assert.Equal(20, group.MeshNumber);
-			Push(editor, "sbtnPumpBase", Dialog("frmPumpBase", form =>
+			Press(editor, "sbtnPumpBase", Dialog("frmPumpBase", form =>
 			{
 				Find<DevExpress.XtraEditors.RadioGroup>(form, "radgOutflowType").SelectedIndex = 0;
 				Find<TextBox>(form, "txePumpDisplacement").Text = "1.5";
-				Push(form, "sbtnUpdate");
+				Press(form, "sbtnUpdate");
 			}));
-			Push(editor, "sbtnSluiceBase", Dialog("frmSluiceBase", form =>
+			Press(editor, "sbtnSluiceBase", Dialog("frmSluiceBase", form =>
 			{
 				Find<DevExpress.XtraEditors.RadioGroup>(form, "radgOutflowType").SelectedIndex = 0;
 				Find<TextBox>(form, "txeSluiceWidth").Text = "2";
-				Push(form, "sbtnUpdate");
+				Press(form, "sbtnUpdate");
 			}));
 			Assert.Equal(1.5, lower.PumpData.PumpDisplacement);
 			Assert.Equal(MeshBase.DrainageClass.域外, lower.PumpData.DrainageDivision);
@@ -402,7 +388,7 @@ namespace ObdeLin.Tests.Program
 			TypeIn(form.IxravioGridPumpBaseDetails, 2, 2, "3");
 			Assert.Equal(3, Data.IxravioSewagePumpBase.PumpDataRecords[0].IxravioDrainAbility);
 			form.IxravioGridPumpBase60M.Selection.Focus(new SourceGrid.Position(2, 1), true);
-			Push(form, "PumpDuringOperation");
+			Press(form, "PumpDuringOperation");
 			Assert.Equal(new[] { false, true }, Data.IxravioSewagePumpBase.PumpDataRecords[0].IxravioPumpOpeStatus.Select(o => o.IsOperation));
 
 			StartProject(false);
@@ -410,7 +396,7 @@ namespace ObdeLin.Tests.Program
 			ClickAt(At(1, 1));
 			form = Shown<frmPumpData>();
 			Find<TextBox>(form, "txePumpName").Text = "第1ポンプ";
-			Push(form, "CloseForm");
+			Press(form, "CloseForm");
 			Assert.Equal("第1ポンプ", Data.PumpData.PumpDataRecords.Single().PumpName);
 		}
 

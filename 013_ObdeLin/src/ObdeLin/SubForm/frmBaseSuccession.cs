@@ -97,6 +97,7 @@ namespace ObdeLin.SubForm
         /// </summary>
         public void FormHide()
         {
+            // ダイアログとして開いた画面は、その表示を終える(呼び出し元の画面が操作できるように戻る)
             if (Modal)
             {
                 if (DialogResult == DialogResult.None)
