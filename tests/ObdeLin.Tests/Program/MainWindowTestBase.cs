@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ObdeLin.Data;
+using ObdeLin.SubForm;
 using Xunit;
 
 namespace ObdeLin.Tests.Program
@@ -133,11 +134,18 @@ namespace ObdeLin.Tests.Program
 			}, dialogs);
 		}
 
-		protected void MouseOnMap(string method, System.Drawing.Point at, MouseButtons button = MouseButtons.Left)
+		protected void MouseOnMap(string method, System.Drawing.Point at, MouseButtons button = MouseButtons.Left, int clicks = 1)
 		{
 			typeof(System.Windows.Forms.Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(_main.MapViewObj, new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
+				.Invoke(_main.MapViewObj, new object[] { new MouseEventArgs(button, clicks, at.X, at.Y, 0) });
 			Application.DoEvents();
+		}
+
+		/// <summary>A key pressed with the focus on the map (Del), which the map view previews.</summary>
+		protected void PressOnMap(Keys key, params Func<Form, bool>[] dialogs)
+		{
+			Answering(() => typeof(System.Windows.Forms.Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(_main.MapViewObj, new object[] { new PreviewKeyDownEventArgs(key) }), dialogs);
 		}
 	}
 
@@ -194,6 +202,18 @@ namespace ObdeLin.Tests.Program
 				dialog.DialogResult = result;
 				return true;
 			};
+		}
+
+		/// <summary>The engine choice (flow-chart item 解析種別の選択) answered with X-Ixravio.</summary>
+		public static bool ChooseIxravio(Form dialog)
+		{
+			var engine = dialog as SelectEngineForm;
+			if (engine != null)
+			{
+				engine.IsIxravio = true;
+				engine.DialogResult = DialogResult.OK;
+			}
+			return engine != null;
 		}
 
 		/// <summary>The save-as dialog, filled with a folder and a project name and confirmed.</summary>
