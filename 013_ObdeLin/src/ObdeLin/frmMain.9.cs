@@ -219,7 +219,8 @@ namespace ObdeLin
             switch (editMode)
             {
                 case EditMode.ChangeMeshAltitudeOfRegion:
-                    _layerManager.DisplayAltitudeLayer(_editManager, FormManager.FrmMeshGridEditer.UserUserAlti);
+                    var gridEditer = FormManager.FrmMeshGridEditer;
+                    _layerManager.DisplayAltitudeLayer(_editManager, gridEditer.UserUserAlti, gridEditer.UserMaxAlti, gridEditer.UserMinAlti);
                     break;
                 case EditMode.ChangeMeshLandCategoryOfRegion:
                     _layerManager.DisplayLandCategoryLayer(_editManager);
@@ -301,8 +302,14 @@ namespace ObdeLin
             }
             FormManager.AllFormHide();
             ClearAllToolBar();
+            // エンジンを選ぶと入力データは初期化される(確認済み)
+            _editManager = new DataManager();
             Init(engine);
             InitMapView();
+            // 新規プロジェクトと同じく内外水から(X-Ixravioは内水のみ)
+            ChangeAnalyzeClass(engine == AnalyzeEngine.XIxravio ? ProjectStatTable.AnalyzeClassSet.内水 : ProjectStatTable.AnalyzeClassSet.内外水);
+            SetOverWriteSaveLockStat(false);
+            SetFileTitle("");
             tsbToolMenu_MapSelectItem.PerformClick();
             ReDrawMap(false);
         }

@@ -42,9 +42,15 @@ namespace ObdeLin.Tests.Program
 
 		protected void Click(string menuName, params Func<Form, bool>[] dialogs)
 		{
+			WithDialogs(() => Control<ToolStripItem>(menuName).PerformClick(), dialogs);
+		}
+
+		/// <summary>A user action, with the modal dialogs it opens answered in turn.</summary>
+		protected static void WithDialogs(Action action, params Func<Form, bool>[] dialogs)
+		{
 			using (var watcher = new DialogWatcher(dialogs))
 			{
-				Control<ToolStripItem>(menuName).PerformClick();
+				action();
 				Application.DoEvents();
 				Assert.Empty(watcher.Unanswered);
 				Assert.Empty(watcher.Unexpected);
@@ -58,11 +64,24 @@ namespace ObdeLin.Tests.Program
 			MouseOnMap("OnMouseUp", to);
 		}
 
-		protected void MouseOnMap(string method, System.Drawing.Point at)
+		protected void MouseOnMap(string method, System.Drawing.Point at, MouseButtons button = MouseButtons.Left)
 		{
 			typeof(System.Windows.Forms.Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(_main.MapViewObj, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+				.Invoke(_main.MapViewObj, new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
 			Application.DoEvents();
+		}
+
+		/// <summary>A key pressed in the main window (which previews the keys of the map).</summary>
+		protected void Key(Keys key, params Func<Form, bool>[] dialogs)
+		{
+			WithDialogs(() => typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(_main, new object[] { new KeyEventArgs(key) }), dialogs);
+		}
+
+		/// <summary>A click on the flow-chart item with this text.</summary>
+		protected void ClickFlowItem(string text, params Func<Form, bool>[] dialogs)
+		{
+			WithDialogs(() => _main.FlowChartInstance.BtnPahseItemArray.Single(b => b.Text == text).PerformClick(), dialogs);
 		}
 	}
 
@@ -115,6 +134,53 @@ namespace ObdeLin.Tests.Program
 					return false;
 				}
 				dialog.DialogResult = result;
+				return true;
+			};
+		}
+
+		/// <summary>
+		/// The dialog of this name, filled in and closed by the action, which runs after the answer so
+		/// that the dialogs it opens in turn are answered by the next ones.
+		/// </summary>
+		public static Func<Form, bool> Fill(string name, Action<Form> action)
+		{
+			return dialog =>
+			{
+				if (dialog.Name != name)
+				{
+					return false;
+				}
+				dialog.BeginInvoke(action, dialog);
+				return true;
+			};
+		}
+
+		/// <summary>The input box of this title, given a value and confirmed.</summary>
+		public static Func<Form, bool> Input(string title, string value)
+		{
+			return dialog =>
+			{
+				if (dialog.Text != title)
+				{
+					return false;
+				}
+				dialog.Controls.OfType<TextBox>().Single().Text = value;
+				dialog.AcceptButton.PerformClick();
+				return true;
+			};
+		}
+
+		/// <summary>The file dialog, given a file name and confirmed.</summary>
+		public static Func<Form, bool> OpenFile(string path)
+		{
+			return dialog =>
+			{
+				if (dialog.GetType().Name != "DialogForm")
+				{
+					return false;
+				}
+				dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+				dialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
 				return true;
 			};
 		}

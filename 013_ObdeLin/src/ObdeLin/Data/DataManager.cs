@@ -517,16 +517,12 @@ namespace ObdeLin.Data
                 DateTimeArray.Clear();
             }
 
-            // Starts one interval before DataStartTime, so the first AddMinutes lands exactly on
-            // the start. For example, a start of 10:00, a 30-minute step and a count of 3 give
-            // 10:00, 10:30 and 11:00.
-            TimeSpan time = new TimeSpan(0, this.InputOrderCount.TimeDistance, 0);
-            startDay = startDay.Subtract(time);
-
+            // The first time is the start itself (also when no start is set yet). For example, a
+            // start of 10:00, a 30-minute step and a count of 3 give 10:00, 10:30 and 11:00.
             for (int i = 0; i < count; i++)
             {
-                startDay = startDay.AddMinutes(timeDistance);
                 DateTimeArray.Add(new DateTime(startDay.Year, startDay.Month, startDay.Day, startDay.Hour, startDay.Minute, startDay.Second));
+                startDay = startDay.AddMinutes(timeDistance);
             }
 
         }

@@ -55,6 +55,12 @@ namespace ObdeLin.SubForm
                 return false;
             }
 
+            if (valueX * valueY > maxCount)
+            {
+                PopupHelper.ShowPopup("メッシュ数(" + valueX * valueY + ")が上限(" + maxCount + ")を超えています。", sbtnUpdate);
+                return false;
+            }
+
             return true;
         }
         #endregion

@@ -32,6 +32,18 @@ namespace ObdeLin.SubForm
             get { return chkeUserAlti.Checked; }
         }
 
+        /// <summary>利用者が決めた最低標高(数値でなければ0)</summary>
+        public double UserMinAlti
+        {
+            get { double value; return double.TryParse(txeMinAlti.Text, out value) ? value : 0; }
+        }
+
+        /// <summary>利用者が決めた最高標高(数値でなければ0)</summary>
+        public double UserMaxAlti
+        {
+            get { double value; return double.TryParse(txeMaxAlti.Text, out value) ? value : 0; }
+        }
+
         /// <summary>
         /// メッシュの範囲と、メッシュごとの値を表示する
         /// </summary>
@@ -144,14 +156,12 @@ namespace ObdeLin.SubForm
         /// </summary>
         private void sbtnShowAltitude_Click(object sender, EventArgs e)
         {
-            double minAlti = 0;
-            double maxAlti = 0;
-            if (UserUserAlti && (!double.TryParse(txeMinAlti.Text, out minAlti) || !double.TryParse(txeMaxAlti.Text, out maxAlti) || minAlti >= maxAlti))
+            if (UserUserAlti && UserMinAlti >= UserMaxAlti)
             {
                 MessageBox.Show(this, "最低標高より大きい最高標高を入力してください。", "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            ParentInstance.MapLayerManager.DisplayAltitudeLayer(ParentInstance.EditManager, UserUserAlti, maxAlti, minAlti);
+            ParentInstance.MapLayerManager.DisplayAltitudeLayer(ParentInstance.EditManager, UserUserAlti, UserMaxAlti, UserMinAlti);
             ParentInstance.ReDrawMap(false);
         }
 

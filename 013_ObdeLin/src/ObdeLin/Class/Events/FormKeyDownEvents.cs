@@ -523,11 +523,11 @@ namespace ObdeLin.Class.Events
                             _myInstance.ReDrawMeshLayer();
                             _myInstance.RubberBandProvider.Clear();
                             _myInstance.ClearPolyLine();
-                            // Whether the altitude layer gets a texture follows the setting on the
-                            // mesh grid editor form.
-                            var isCreateTextureLayer = _myInstance.FormManager.FrmMeshGridEditer.UserUserAlti;
+                            // The altitude layer is coloured in the range set on the mesh grid
+                            // editor form when the user has chosen one.
+                            var gridEditer = _myInstance.FormManager.FrmMeshGridEditer;
                             _myInstance.MapLayerManager.DisplayAltitudeLayer(_myInstance.EditManager,
-                                isCreateTextureLayer);
+                                gridEditer.UserUserAlti, gridEditer.UserMaxAlti, gridEditer.UserMinAlti);
                         }
                     }
                     break;
