@@ -26,9 +26,9 @@ namespace ObdeLin.Tests.AreaCheckLib {
 		}
 
 		/// <summary>A shapefile of rectangles (minX, minY, maxX, maxY), each with its land-use code.</summary>
-		private string WriteShapefile(string name, params (double, double, double, double, string)[] shapes) {
+		internal static string WriteShapefile(string dir, string name, params (double, double, double, double, string)[] shapes) {
 			var factory = new GeometryFactory();
-			string path = Path.Combine(_dir, name + ".shp");
+			string path = Path.Combine(dir, name + ".shp");
 			Shapefile.WriteAllFeatures(shapes.Select(s => (IFeature)new Feature(
 				factory.ToGeometry(new Envelope(s.Item1, s.Item3, s.Item2, s.Item4)),
 				new AttributesTable { { "CODE", s.Item5 } })), path);
@@ -55,8 +55,8 @@ namespace ObdeLin.Tests.AreaCheckLib {
 
 		[Fact]
 		public void RatesOfMeshesFromShapefiles() {
-			string buildings = WriteShapefile("buildings", (2, 2, 7, 6, "0700"), (8, 1, 12, 5, "0700"));
-			string landUse = WriteShapefile("landuse", (1, 1, 3, 3, "0100"), (4, 4, 6, 6, "0100"), (7, 7, 9, 9, "0700"), (12, 2, 14, 4, "0700"));
+			string buildings = WriteShapefile(_dir, "buildings", (2, 2, 7, 6, "0700"), (8, 1, 12, 5, "0700"));
+			string landUse = WriteShapefile(_dir, "landuse", (1, 1, 3, 3, "0100"), (4, 4, 6, 6, "0100"), (7, 7, 9, 9, "0700"), (12, 2, 14, 4, "0700"));
 			var calc = new AreaCalc(_parent);
 			calc.AreaCalcMeshs.MeshRecords.AddRange(new[] { Mesh(0), Mesh(1), Mesh(2) });
 			var meshes = calc.AreaCalcMeshs.MeshRecords;

@@ -17,13 +17,6 @@ namespace ObdeLin.Tests.Program
 	/// </summary>
 	public class J2BasicTests : J2TestBase
 	{
-		/// <summary>A mouse click on a button of a dialog (the engine buttons take no focus, so PerformClick would not do).</summary>
-		private static void Press(Control form, string button)
-		{
-			typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(form.Controls.Find(button, true)[0], new object[] { EventArgs.Empty });
-		}
-
 		[Fact]
 		public void EngineChoiceStartsAnIxravioProjectWhoseToolsNeedTheAnalysisPeriod()
 		{
@@ -31,9 +24,7 @@ namespace ObdeLin.Tests.Program
 			Click("EditManHoleOfEditDrainManHole");
 			ClickOnMap(825, 1175);
 			Assert.Single(_main.EditManager.ManHoleData.ManHoleRecords);
-			ClickFlowItem("解析種別の選択",
-				DialogWatcher.Fill("SelectEngineForm", f => Press(f, "SelectIxravio")),
-				DialogWatcher.Answer("エンジンを選択すると入力データが初期化されます。\r\n解析エンジンを X-Ixravio にしますか？", DialogResult.Yes));
+			SwitchToIxravio();
 			Assert.Equal(AnalyzeEngine.XIxravio, _main.EditManager.EngineClass);
 			Assert.Empty(_main.EditManager.ManHoleData.ManHoleRecords);
 			Assert.Equal("X-Ixravio", Control<ToolStripItem>("ToolBarEngineClassTitle").Text);
@@ -63,7 +54,8 @@ namespace ObdeLin.Tests.Program
 		public void SiteSettingsSetAnalysisClassAndName()
 		{
 			ClickFlowItem("河川の解析方法選択");
-			var form = Application.OpenForms.OfType<frmAnalysisClass>().Single();
+			var form = _main.FormManager.FrmAnalyzeCls;
+			Assert.True(form.Visible);
 			((DevExpress.XtraEditors.RadioGroup)form.Controls.Find("radgClassDiv", true)[0]).SelectedIndex = 2;
 			form.Controls.Find("ObnodorProjectName", true)[0].Text = "現場A";
 			Press(form, "sbtnUpdate");
@@ -75,6 +67,46 @@ namespace ObdeLin.Tests.Program
 			Click("Menu_Flow_Basic_Analyze_OutsideWater");
 			Assert.Equal(ProjectStatTable.AnalyzeClassSet.外水, _main.EditManager.ProjectStat.AnalyzeClass);
 			Assert.True(_main.FlowChartInstance.BtnPhaseClassArray[1].Visible);
+		}
+	
+		[Fact]
+		public void BackgroundShapefileIsAddedHiddenKeptInTheProjectAndRemoved()
+		{
+			var shape = Path.Combine(_dir, "river.shp");
+			Shapefile.WriteAllFeatures(new[] { new Feature(new GeometryFactory().ToGeometry(new Envelope(900, 1000, 1000, 1100)), new AttributesTable { { "NAME", "a" } }) }, shape);
+			Click("tsbToolMenu_MapChoice");
+			var form = _main.FormManager.FrmMapManager;
+			Assert.True(form.Visible);
+			var list = (CheckedListBox)form.Controls.Find("lstMap", true)[0];
+			var maps = _main.MapMgr.GetMapLayer().Layers;
+			WithDialogs(() => Press(form, "sbtnAdd"),
+				DialogWatcher.Answer("FWTools が使用できない為、画像ファイルは使用できません。" + Environment.NewLine + "画像を表示する場合は「FWTools 」をインストールしてください。", DialogResult.OK),
+				DialogWatcher.Fill("frmMapFileDialog", f =>
+				{
+					f.Controls.Find("txeFileName", true)[0].Text = shape;
+					Press(f, "sbtnFileOpen");
+				}));
+			Assert.Equal("river.shp", _main.EditManager.MapManager.Single().LayerName);
+			Assert.Equal(new[] { 900d, 1100d }, new[] { maps.Single().Envelope.Left, maps.Single().Envelope.Top });
+			list.SetItemChecked(0, false);
+			Assert.False(maps.Single().Enabled);
+
+			Click("Menu_File_ReNameWrite", DialogWatcher.SaveAs(_dir, "maps"));
+			Click("Menu_File_NewFile", DialogWatcher.Answer("プロジェクトを初期化しますか？", DialogResult.Yes));
+			Assert.Empty(_main.MapMgr.GetMapLayer().Layers);
+			foreach (var file in Directory.GetFiles(_dir, "river.*"))
+			{
+				File.Delete(file);
+			}
+			Control<ToolStripMenuItem>("Menu_File_History").DropDownItems[0].PerformClick();
+			maps = _main.MapMgr.GetMapLayer().Layers;
+			Assert.Equal(new[] { 900d, 1100d }, new[] { maps.Single().Envelope.Left, maps.Single().Envelope.Top });
+			Assert.False(maps.Single().Enabled);
+
+			list.SelectedIndex = 0;
+			WithDialogs(() => Press(form, "sbtnRemove"), DialogWatcher.Answer("river.shp を削除しますか？", DialogResult.Yes));
+			Assert.Empty(_main.EditManager.MapManager);
+			Assert.Empty(maps);
 		}
 	}
 }

@@ -22,6 +22,33 @@ namespace ObdeLin.Tests.Program
 			return System.Drawing.Point.Round(_main.MapViewObj.Map.WorldToImage(new SharpMap.Geometries.Point(x, y)));
 		}
 
+		/// <summary>A mouse click on a button of a dialog (the engine buttons take no focus, so PerformClick would not do).</summary>
+		protected static void Press(System.Windows.Forms.Control form, string button)
+		{
+			typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.Invoke(form.Controls.Find(button, true)[0], new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>The engine chosen from the flow chart, with its data reset confirmed.</summary>
+		protected void SwitchToIxravio()
+		{
+			ClickFlowItem("解析種別の選択",
+				DialogWatcher.Fill("SelectEngineForm", f => Press(f, "SelectIxravio")),
+				DialogWatcher.Answer("エンジンを選択すると入力データが初期化されます。\r\n解析エンジンを X-Ixravio にしますか？", DialogResult.Yes));
+		}
+
+		/// <summary>A region drawn with the tool of this button, closed with Enter and its dialog filled.</summary>
+		protected void EditRegion(string button, string dialog, Action<Form> fill, params double[] xy)
+		{
+			Click(button);
+			ClickOnMap(xy);
+			Key(Keys.Return, DialogWatcher.Fill(dialog, f =>
+			{
+				fill(f);
+				((Button)f.Controls.Find("UpdateFields", true)[0]).PerformClick();
+			}));
+		}
+
 		/// <summary>A view of 1 m to the pixel around (1000, 1000).</summary>
 		protected void ShowMap()
 		{
@@ -154,18 +181,31 @@ namespace ObdeLin.Tests.Program
 			((CheckBox)grid.Controls.Find("chkeUserAlti", true)[0]).Checked = true;
 			grid.Controls.Find("txeMinAlti", true)[0].Text = "0";
 			grid.Controls.Find("txeMaxAlti", true)[0].Text = "40";
-			Click("EditMeshAltitudeOfRegion");
-			ClickOnMap(810, 1190, 890, 1190, 890, 1110, 810, 1110);
-			Key(Keys.Return, DialogWatcher.Fill("EditMeshAltitude", f =>
-			{
-				f.Controls.Find("MeshAltiValue", true)[0].Text = "25";
-				((Button)f.Controls.Find("UpdateFields", true)[0]).PerformClick();
-			}));
+			EditRegion("EditMeshAltitudeOfRegion", "EditMeshAltitude", f => f.Controls.Find("MeshAltiValue", true)[0].Text = "25",
+				810, 1190, 890, 1190, 890, 1110, 810, 1110);
 			Assert.Equal(new[] { 25d, 25d, 0d }, new[] { Mesh(0, 0).AverageGroundHigher, Mesh(1, 1).AverageGroundHigher, Mesh(2, 2).AverageGroundHigher });
 			var tiles = Tiles("AltitudeTile");
 			Assert.Equal(16, tiles.Count);
 			Assert.Equal(2, tiles.Distinct().Count());
 			Assert.Equal(4, tiles.Count(c => c != tiles.Last()));
+		}
+	
+		[Fact]
+		public void IxravioAttributeLandCategoryAndBuildingRateOfRegions()
+		{
+			SwitchToIxravio();
+			MakeMesh();
+			Func<string, int, Action<Form>> choose = (list, index) => f => ((DevExpress.XtraEditors.RadioGroup)f.Controls.Find(list, true)[0]).SelectedIndex = index;
+			EditRegion("EditMeshAttrOfRegion", "EditMeshAttibute", choose("MeshAttrs", 3), 810, 1190, 940, 1190, 940, 1110, 810, 1110);
+			EditRegion("EditMeshLandCategoryOfRegion", "EditMeshLandCategory", choose("LandCategoryList", 1) + choose("UpdateTarget", 0), 810, 1090, 890, 1090, 890, 1010);
+			EditRegion("EditMeshBuildingRateOfRegion", "EditMeshBuildingRate", choose("BuildingRateList", 3), 910, 1090, 990, 1090, 990, 1010);
+			Assert.Equal(IxravioMeshClass.RiverOrLake, Mesh(0, 0).IxravioMeshAttribute);
+			Assert.True(Mesh(1, 0).IxravioHasRiverOrLake);
+			Assert.Equal(IxravioMeshClass.CalculationMesh, Mesh(3, 1).IxravioMeshAttribute);
+			Assert.Equal(IxravioLandCategory.CultivatedLand, Mesh(0, 2).IxravioLandCategoryMain);
+			Assert.Equal(IxravioLandCategory.Unestablished, Mesh(2, 2).IxravioLandCategoryMain);
+			Assert.Equal(IxravioBuildingRate.Rate75Over, Mesh(3, 3).IxravioBuildingRate);
+			Assert.Equal(new[] { 10, 4 }, new[] { Tiles("BuildingRateTile").Count, Tiles("BuildingRateTile").Count(c => c == Color.FromArgb(180, 255, 0, 0)) });
 		}
 	}
 }

@@ -179,8 +179,11 @@ namespace ObdeLin.Tests.Program
 				{
 					return false;
 				}
-				dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
-				dialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+				// The file chosen as its Open button would (which checks the start folder, absent here).
+				var fileDialog = (FileDialog)dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+				fileDialog.FileName = path;
+				typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fileDialog, true);
+				dialog.DialogResult = DialogResult.OK;
 				return true;
 			};
 		}

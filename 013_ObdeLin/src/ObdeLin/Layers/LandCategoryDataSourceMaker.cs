@@ -106,9 +106,15 @@ namespace ObdeLin.Layers
 
         protected void InitObnodorColorTable(IEnumerable<MeshRecord> meshList)
         {
-            // Sorted descending, so First() is the maximum and Last() the minimum. This throws if
-            // there is no calculation mesh.
+            // Sorted descending, so First() is the maximum and Last() the minimum. With no
+            // calculation mesh there is nothing to colour and no range.
             var recordList = meshList.Where(t => t.MeshType == MeshDataTable.MeshType.CalculationMesh).OrderByDescending(r => r.NoBuildingRoughDegree).ToList();
+            if (recordList.Count == 0)
+            {
+                _obnodorMaxValue = 0;
+                _obnodorMinValue = 0;
+                return;
+            }
             var max = recordList.First().NoBuildingRoughDegree;
             var min = recordList.Last().NoBuildingRoughDegree;
             var dis = max - min;

@@ -198,9 +198,9 @@ namespace ObdeLin.SubForm
         /// <remarks>検索されたファイル情報を作成する処理。</remarks>
         private void CreateFileInfo()
         {
-            // Names come from the last file dialog result. The one layer type and zoom choice
-            // apply to every file alike.
-            foreach (string file in this.ofdFileSelect.FileNames)
+            // Names come from the file name box, as ValidateData checked them (filled by the file
+            // dialog or typed). The one layer type and zoom choice apply to every file alike.
+            foreach (string file in txeFileName.Text.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 frmMapManager.MapFileInfo mapFileInfo = new frmMapManager.MapFileInfo();
                 mapFileInfo.Init();

@@ -1,4 +1,5 @@
 using System;
+using ObdeLin.Class.GisDataParser;
 using ObdeLin.Data;
 using ObdeLin.SubForm;
 using PseudoFlow;
@@ -148,26 +149,39 @@ namespace ObdeLin.Class.Events
 
         #region 氾濫原
 
+        /// <summary>
+        /// 地盤高: 標高データから作り、範囲を描いて直す
+        /// </summary>
         public static void ClickToItemGroundHeight(object sender, EventArgs e)
         {
+            MeshGisData.Import(Main, "標高データ(*.mem;*.csv;*.txt)|*.mem;*.csv;*.txt", true, (gis, files) => gis.SetGroundHeight(files));
             StartTool("EditMeshOfRegion", "EditMeshAltitudeOfRegion");
         }
 
+        /// <summary>
+        /// 粗度(地目): 土地利用のシェープファイルから作り、範囲を描いて直す
+        /// </summary>
         public static void ClickToItemRoughRate(object sender, EventArgs e)
         {
+            MeshGisData.Import(Main, "土地利用シェープファイル(*.shp)|*.shp", false, (gis, files) => gis.SetLandCategory(files[0]));
             StartTool("EditMeshOfRegion", "EditMeshLandCategoryOfRegion");
         }
 
+        /// <summary>
+        /// 建物占有率: 建物のシェープファイルから作り、範囲を描いて直す
+        /// </summary>
         public static void ClickToItemBuildingRate(object sender, EventArgs e)
         {
+            MeshGisData.Import(Main, "建物シェープファイル(*.shp)|*.shp", true, (gis, files) => gis.SetBuildingRate(files));
             StartTool("EditMeshOfRegion", "EditMeshBuildingRateOfRegion");
         }
 
         /// <summary>
-        /// 不浸透面積率をメッシュに色分けして表示する
+        /// 不浸透面積率を不浸透域のシェープファイルから作り、メッシュに色分けして表示する
         /// </summary>
         public static void ClickToItemNoPenetrationAreaRate(object sender, EventArgs e)
         {
+            MeshGisData.Import(Main, "不浸透域シェープファイル(*.shp)|*.shp", true, (gis, files) => gis.SetImperviousAreaRate(files));
             Main.FlowChartInstance.ChangeFlowPhase(PhaseItem.氾濫原不浸透面積率);
             Main.MapLayerManager.DisplayImperviousAreaRateLayer(Data);
             Main.MapLayerManager.SetLayerViewState("LegendOfImperviousAreaRate", true);
