@@ -79,7 +79,7 @@ namespace ObdeLin.Tests.Program
 			Assert.True(form.Visible);
 			var list = (CheckedListBox)form.Controls.Find("lstMap", true)[0];
 			var maps = _main.MapMgr.GetMapLayer().Layers;
-			WithDialogs(() => Press(form, "sbtnAdd"),
+			Press(form, "sbtnAdd",
 				DialogWatcher.Answer("FWTools が使用できない為、画像ファイルは使用できません。" + Environment.NewLine + "画像を表示する場合は「FWTools 」をインストールしてください。", DialogResult.OK),
 				DialogWatcher.Fill("frmMapFileDialog", f =>
 				{
@@ -103,8 +103,9 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(new[] { 900d, 1100d }, new[] { maps.Single().Envelope.Left, maps.Single().Envelope.Top });
 			Assert.False(maps.Single().Enabled);
 
+			Click("tsbToolMenu_MapChoice");
 			list.SelectedIndex = 0;
-			WithDialogs(() => Press(form, "sbtnRemove"), DialogWatcher.Answer("river.shp を削除しますか？", DialogResult.Yes));
+			Press(form, "sbtnRemove", DialogWatcher.Answer("river.shp を削除しますか？", DialogResult.Yes));
 			Assert.Empty(_main.EditManager.MapManager);
 			Assert.Empty(maps);
 		}

@@ -23,7 +23,7 @@ namespace ObdeLin.Tests.Program
 		}
 
 		/// <summary>A mouse click on a button of a dialog (the engine buttons take no focus, so PerformClick would not do).</summary>
-		protected static void Press(System.Windows.Forms.Control form, string button)
+		protected static void MouseClick(System.Windows.Forms.Control form, string button)
 		{
 			typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
 				.Invoke(form.Controls.Find(button, true)[0], new object[] { EventArgs.Empty });
@@ -33,7 +33,7 @@ namespace ObdeLin.Tests.Program
 		protected void SwitchToIxravio()
 		{
 			ClickFlowItem("解析種別の選択",
-				DialogWatcher.Fill("SelectEngineForm", f => Press(f, "SelectIxravio")),
+				DialogWatcher.Fill("SelectEngineForm", f => MouseClick(f, "SelectIxravio")),
 				DialogWatcher.Answer("エンジンを選択すると入力データが初期化されます。\r\n解析エンジンを X-Ixravio にしますか？", DialogResult.Yes));
 		}
 
@@ -42,7 +42,7 @@ namespace ObdeLin.Tests.Program
 		{
 			Click(button);
 			ClickOnMap(xy);
-			Key(Keys.Return, DialogWatcher.Fill(dialog, f =>
+			Press(Keys.Return, DialogWatcher.Fill(dialog, f =>
 			{
 				fill(f);
 				((Button)f.Controls.Find("UpdateFields", true)[0]).PerformClick();
@@ -142,7 +142,7 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(new[] { 900d, 1000d, 1050d, 900d }, new[] { div.TopLeft.X, div.TopLeft.Y, div.BotoomRight.X, div.BotoomRight.Y });
 
 			Click("tsbToolItems_MapOrigin");
-			WithDialogs(() => ClickOnMap(1025, 925), DialogWatcher.Answer("メッシュ位置を再設定しました", DialogResult.OK));
+			Answering(() => ClickOnMap(1025, 925), DialogWatcher.Answer("メッシュ位置を再設定しました", DialogResult.OK));
 			Assert.Equal(new[] { 0, 0 }, new[] { Mesh(2, 1).MeshHorizontalIndex, Mesh(2, 1).MeshVerticalIndex });
 			Assert.Equal(new[] { -2, -1 }, new[] { Mesh(0, 0).MeshHorizontalIndex, Mesh(0, 0).MeshVerticalIndex });
 		}
@@ -153,15 +153,15 @@ namespace ObdeLin.Tests.Program
 			MakeMesh();
 			Click("tsbToolItems_MapUnCalcMeshArea");
 			ClickOnMap(860, 1140, 940, 1140, 940, 1060, 860, 1060, 820, 1000);
-			MouseOnMap("OnMouseDown", At(820, 1000), MouseButtons.Right);
-			Key(Keys.Return, DialogWatcher.Answer("指定した範囲で計算対象を再設定してもよろしいですか？", DialogResult.Yes));
+			RightClickOnMap(At(820, 1000));
+			Press(Keys.Return, DialogWatcher.Answer("指定した範囲で計算対象を再設定してもよろしいですか？", DialogResult.Yes));
 			var calc = _main.EditManager.MeshMapData.MeshRecords.Cast<MeshRecord>().Where(m => m.MeshType == MeshDataTable.MeshType.CalculationMesh);
 			Assert.Equal(new[] { 11, 12, 21, 22 }, calc.Select(m => m.MeshRealXIndex * 10 + m.MeshRealYIndex).OrderBy(n => n));
 			Assert.Equal(frmMain.EditMode.Pointer, _main.EditState);
 
 			Click("tsbToolItems_MapUnCalcMeshArea");
 			ClickOnMap(810, 1190, 990, 1190, 990, 1010);
-			Key(Keys.Escape);
+			Press(Keys.Escape);
 			Assert.Equal(4, calc.Count());
 
 			Click("CalcMeshRectOfEditMeshAttr");
