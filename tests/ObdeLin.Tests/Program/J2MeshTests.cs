@@ -22,18 +22,11 @@ namespace ObdeLin.Tests.Program
 			return System.Drawing.Point.Round(_main.MapViewObj.Map.WorldToImage(new SharpMap.Geometries.Point(x, y)));
 		}
 
-		/// <summary>A mouse click on a button of a dialog (the engine buttons take no focus, so PerformClick would not do).</summary>
-		protected static void MouseClick(System.Windows.Forms.Control form, string button)
-		{
-			typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(form.Controls.Find(button, true)[0], new object[] { EventArgs.Empty });
-		}
-
 		/// <summary>The engine chosen from the flow chart, with its data reset confirmed.</summary>
 		protected void SwitchToIxravio()
 		{
 			ClickFlowItem("解析種別の選択",
-				DialogWatcher.Fill("SelectEngineForm", f => MouseClick(f, "SelectIxravio")),
+				DialogWatcher.Fill("SelectEngineForm", f => PressButton(f, "SelectIxravio")),
 				DialogWatcher.Answer("エンジンを選択すると入力データが初期化されます。\r\n解析エンジンを X-Ixravio にしますか？", DialogResult.Yes));
 		}
 

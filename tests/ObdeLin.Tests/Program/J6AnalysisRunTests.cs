@@ -66,12 +66,6 @@ namespace ObdeLin.Tests.Program
 			}
 		}
 
-		/// <summary>A mouse click on a button of the form (the program's buttons take no focus, so PerformClick passes them by).</summary>
-		private static void PressButton(Control form, string button)
-		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.Controls.Find(button, true)[0], new object[] { EventArgs.Empty });
-		}
-
 		/// <summary>The depths (m) of all calculation meshes add up to this when an hour's rain at <paramref name="mmPerHour"/> stays on them.</summary>
 		private double RainDepthSum(double mmPerHour)
 		{

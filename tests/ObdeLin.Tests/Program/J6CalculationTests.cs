@@ -46,27 +46,6 @@ namespace ObdeLin.Tests.Program
 			}
 		}
 
-		/// <summary>The input box of this title, given a value and confirmed.</summary>
-		private static Func<Form, bool> Typed(string title, string value)
-		{
-			return dialog =>
-			{
-				if (dialog.Text != title)
-				{
-					return false;
-				}
-				dialog.Controls.OfType<TextBox>().Single().Text = value;
-				dialog.AcceptButton.PerformClick();
-				return true;
-			};
-		}
-
-		/// <summary>A mouse click on a button of the form (the program's buttons take no focus, so PerformClick passes them by).</summary>
-		private static void PressButton(Control form, string button)
-		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.Controls.Find(button, true)[0], new object[] { EventArgs.Empty });
-		}
-
 		private static void WaitFor(Func<bool> done)
 		{
 			for (var until = DateTime.Now.AddSeconds(10); !done() && DateTime.Now < until; System.Threading.Thread.Sleep(20))
@@ -127,8 +106,8 @@ namespace ObdeLin.Tests.Program
 			var dm = _main.EditManager;
 			dm.InputOrderCount.InputCount = 6;
 			dm.InputOrderCount.TimeDistance = 10;
-			ClickFlowItem("時間条件", Typed("計算開始日時", "2020/07/01 09:30"), Typed("計算開始データ順番号", "1"), Typed("計算終了データ順番号", "6"),
-				Typed("計算時間間隔(秒)", "2.5"), Typed("出力間隔(分)", "30"));
+			ClickFlowItem("時間条件", DialogWatcher.Input("計算開始日時", "2020/07/01 09:30"), DialogWatcher.Input("計算開始データ順番号", "1"), DialogWatcher.Input("計算終了データ順番号", "6"),
+				DialogWatcher.Input("計算時間間隔(秒)", "2.5"), DialogWatcher.Input("出力間隔(分)", "30"));
 			var time = dm.TimeDefinition;
 			var file = Path.Combine(_dir, "TimeDefinition.dat");
 			Assert.True(time.WriteDataFile(file).IsSuccess);
@@ -139,8 +118,8 @@ namespace ObdeLin.Tests.Program
 			// X-Ixravio: the time-series tables are made from the start (an hour of 10-minute rain).
 			NewProjectWithMesh(true);
 			dm = _main.EditManager;
-			ClickFlowItem("時系列", Typed("解析期間(時間)", "1"));
-			ClickFlowItem("時間条件", Typed("計算開始日時", "2020/07/01 00:00"), Typed("計算時間間隔(秒)", "0.5"), Typed("出力間隔(分)", "10"));
+			ClickFlowItem("時系列", DialogWatcher.Input("解析期間(時間)", "1"));
+			ClickFlowItem("時間条件", DialogWatcher.Input("計算開始日時", "2020/07/01 00:00"), DialogWatcher.Input("計算時間間隔(秒)", "0.5"), DialogWatcher.Input("出力間隔(分)", "10"));
 			Assert.Equal(new DateTime(2020, 7, 1), dm.IxravioDataInterval.StartDateTime);
 			Assert.Equal(10, dm.IxravioDataInterval.OutputTimeDistance);
 			Assert.Equal(new DateTime(2020, 7, 1, 0, 50, 0), dm.IxravioRainFall.Values.Last().ObservationDateTime);

@@ -95,6 +95,13 @@ namespace ObdeLin.Tests.Program
 			Answering(((Button)form.Controls.Find(buttonName, true)[0]).PerformClick, dialogs);
 		}
 
+		/// <summary>A mouse click on a button of the form (the program's buttons take no focus, so PerformClick passes them by).</summary>
+		protected static void PressButton(System.Windows.Forms.Control form, string button)
+		{
+			typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(form.Controls.Find(button, true)[0], new object[] { EventArgs.Empty });
+		}
+
 		/// <summary>A right click on the map, in image coordinates.</summary>
 		protected void RightClickOnMap(System.Drawing.Point at)
 		{
