@@ -96,6 +96,13 @@ namespace ObdeLin.Tests.Program
 			Answering(((Button)form.Controls.Find(buttonName, true)[0]).PerformClick, dialogs);
 		}
 
+		/// <summary>A mouse click on a button of the form (the program's buttons take no focus, so PerformClick passes them by).</summary>
+		protected static void PressButton(System.Windows.Forms.Control form, string button)
+		{
+			typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(form.Controls.Find(button, true)[0], new object[] { EventArgs.Empty });
+		}
+
 		/// <summary>A right click on the map, in image coordinates.</summary>
 		protected void RightClickOnMap(System.Drawing.Point at)
 		{
@@ -214,6 +221,38 @@ namespace ObdeLin.Tests.Program
 				engine.DialogResult = DialogResult.OK;
 			}
 			return engine != null;
+		}
+
+		/// <summary>
+		/// The dialog of this name, filled in and closed by the action, which runs after the answer so
+		/// that the dialogs it opens in turn are answered by the next ones.
+		/// </summary>
+		public static Func<Form, bool> Fill(string name, Action<Form> action)
+		{
+			return dialog =>
+			{
+				if (dialog.Name != name)
+				{
+					return false;
+				}
+				dialog.BeginInvoke(action, dialog);
+				return true;
+			};
+		}
+
+		/// <summary>The input box of this title, given a value and confirmed.</summary>
+		public static Func<Form, bool> Input(string title, string value)
+		{
+			return dialog =>
+			{
+				if (dialog.Text != title)
+				{
+					return false;
+				}
+				dialog.Controls.OfType<TextBox>().Single().Text = value;
+				dialog.AcceptButton.PerformClick();
+				return true;
+			};
 		}
 
 		/// <summary>The save-as dialog, filled with a folder and a project name and confirmed.</summary>
