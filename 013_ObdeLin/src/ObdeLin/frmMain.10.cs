@@ -9,6 +9,7 @@ using SharpMap.Data;
 using SharpMap.Data.Providers;
 using SharpMap.Geometries;
 using SharpMap.Layers;
+using SharpMap.Rendering.Thematics;
 
 namespace ObdeLin
 {
@@ -67,6 +68,8 @@ namespace ObdeLin
         /// </summary>
         public void SetNewWeatherStationInMap(Point worldPos)
         {
+            // 観測所の位置は他の配置物と同じく小数3桁(雨量画面は小数点を除いた整数で位置を照合する)
+            worldPos = new Point(Math.Round(worldPos.X, 3, MidpointRounding.AwayFromZero), Math.Round(worldPos.Y, 3, MidpointRounding.AwayFromZero));
             var rainTbl = _editManager.RainInfo;
             RainDataRecord record;
             if (rainTbl.GetWeatherStationRecord(worldPos, MapView.Map, out record))
@@ -155,7 +158,7 @@ namespace ObdeLin
             {
                 var location = new Point(record.ManHoleLocationX, record.ManHoleLocationY);
                 points.Add(location);
-                AddLabel(names, record.ManHoleNumber.ToString(), location);
+                AddLabel(names, (Menu_Indication_ShowDuctlineGroupNo.Checked ? record.DrainageWardNumber + "-" : "") + record.ManHoleNumber, location);
             }
             ((VectorLayer)MapView.Map.GetLayerByName("Manhole")).DataSource = new GeometryProvider(points);
             SetLayerSource("ManholeName", Menu_Indication_ShowManHoleNumber.Checked ? names : NewLabelTable());
@@ -242,6 +245,8 @@ namespace ObdeLin
                     BottomDuctPos = new Point(bottomPos.X, bottomPos.Y),
                     DuctLineLength = upperPos.Distance(bottomPos)
                 };
+                record.SetDrainageWardNumber(upperManHole.DrainageWardNumber);
+                record.SetDuctLineNumber();
                 ductTbl.DuctLineRecords.Add(record);
                 ductTbl.ReBuildDuctLineDictTable();
             }
@@ -330,6 +335,12 @@ namespace ObdeLin
             var layer = (IxravioManHoleCatchArea)MapView.Map.GetLayerByName("IxravioCatchAreaLayer");
             layer.DataSource = new GeometryFeatureProvider(new FeatureDataTable());
             layer.CreateDataSource(_editManager.ManHoleData);
+            // 集水範囲は人孔ごとの色で塗る(色の順は人孔の並び順)
+            var theme = new IxravioManHoleCatchAreaScopeTheme("CatchAreaIndex", new SharpMap.Styles.VectorStyle());
+            theme.ColorTable.AddRange(_editManager.ManHoleData.ManHoleRecords.Select(r => System.Drawing.Color.FromArgb(r.IxravioCatchAreaMeshColor)));
+            theme.InitVectorStyle();
+            theme.UpdateVectorStyle();
+            layer.Theme = theme;
             if (isVisible)
             {
                 layer.Enabled = true;
@@ -347,7 +358,13 @@ namespace ObdeLin
             {
                 return;
             }
-            record.IxravioCatchAreaMeshes = Utils.GetMeshRecordsWithIntersects(_editManager.MeshMapData, area);
+            var meshes = Utils.GetMeshRecordsWithIntersects(_editManager.MeshMapData, area);
+            // メッシュは一つの人孔にだけ集水する(X-Ixravioの入力ファイルはメッシュごとに人孔を一つ持つ)
+            foreach (var other in _editManager.ManHoleData.ManHoleRecords)
+            {
+                other.IxravioCatchAreaMeshes.RemoveAll(m => meshes.Any(n => n.MeshNumber == m.MeshNumber));
+            }
+            record.IxravioCatchAreaMeshes = meshes;
         }
 
         /// <summary>
@@ -449,6 +466,13 @@ namespace ObdeLin
                 if (_editManager.EngineClass == AnalyzeEngine.XIxravio)
                 {
                     record.IxravioPumpBaseName = record.PumpName;
+                    // 運転状態は解析期間の時刻ごとに「停止」で用意する(DataManager.InitOkabPumpBase と同じ刻み)
+                    var scale = _editManager.IxravioDataInterval;
+                    var interval = Class.Ixravio.IxravioPumpBaseIntervalClassification.ToIntValue(scale.IntervalPumpAndSluice);
+                    for (var time = scale.StartDateTime; time < scale.StartDateTime.AddHours(scale.AnalyzePeriodHour); time = time.AddMinutes(interval))
+                    {
+                        record.IxravioPumpOpeStatus.Add(new Class.Ixravio.IxravioSuliceState { ObservationDateTime = time });
+                    }
                 }
                 table.PumpDataRecords.Add(record);
             }
@@ -656,13 +680,104 @@ namespace ObdeLin
             }
         }
 
+        /// <summary>盛土の2点間一括入力で選んだ起点のメッシュ(未選択はnull)</summary>
+        private System.Drawing.Point? _embankBulkStart;
+
+        /// <summary>
+        /// 盛土の2点間一括入力を始める(盛土の編集画面から)
+        /// </summary>
+        public void StartEmbankBulkInput()
+        {
+            _embankBulkStart = null;
+            EditState = EditMode.IxravioBulkInputEmbank;
+            Activate();
+        }
+
+        /// <summary>
+        /// 盛土の2点間一括入力: 起点と終点のメッシュを選ぶと、盛土を辿る最短ルートを選ばせ、
+        /// ルート上の盛土に起点から終点へ按分した盛土高を入れる
+        /// </summary>
+        public void SetEmbankBulkInputPoint(Point worldPos)
+        {
+            MeshRecord mesh;
+            if (!_editManager.MeshMapData.GetMeshRecord(worldPos.X, worldPos.Y, out mesh))
+            {
+                return;
+            }
+            var end = new System.Drawing.Point(mesh.MeshRealXIndex, mesh.MeshRealYIndex);
+            if (_embankBulkStart == null)
+            {
+                _embankBulkStart = end;
+                return;
+            }
+            var start = _embankBulkStart.Value;
+            _embankBulkStart = null;
+            string map;
+            try
+            {
+                map = new Class.Export.EmbankMapCsv(_editManager).ExportMapCSV(start, end);
+            }
+            catch (ArgumentException ex)
+            {
+                MessageBox.Show(ex.Message, "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            // 経路探索はメッシュごとの北東南西の通行可否で読むので、盛土・起点・終点のメッシュは四方に通れる道、他は壁にする
+            map = string.Join(Environment.NewLine, map.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(line => string.Join(",", line.Split(',').Select(cell => cell == "0" ? "0000" : "1111" + cell.TrimStart('1')))));
+            var navi = new Dorlevel.ShortestRouteNavi.AStarNavi();
+            navi.Initialize(_editManager.MeshDivInfo.DivisionCountX, _editManager.MeshDivInfo.DivisionCountY);
+            navi.InitMap(map);
+            navi.GetRoute();
+            if (!navi.IsLinked)
+            {
+                MessageBox.Show("始点と終点を接続出来ません。", "入力チェック", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            var routeIndex = 0;
+            if (navi.SearchResult.Count > 1)
+            {
+                using (var frm = new SubForm.frmNaviResult(this, navi.SearchResult))
+                {
+                    frm.CreateRoutesView();
+                    if (frm.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    routeIndex = frm.SelectedRouteNumber;
+                }
+            }
+            var config = new Class.AssistEdit.EmbankBulkConfig(_editManager.MeshMapData.GetMeshRecord(start.X, start.Y).AverageGroundHigher, mesh.AverageGroundHigher);
+            using (var frm = new SubForm.frmIxravioEmbankBulkInput(config))
+            {
+                if (frm.ShowDialog(this) != DialogResult.OK || config.EmbankHeightStart == double.MinValue || config.EmbankHeightEnd == double.MinValue)
+                {
+                    return;
+                }
+            }
+            var cells = navi.SearchResult[routeIndex].RouteCell;
+            var heights = config.EmbankHeightStart.GetProRateValues(config.EmbankHeightEnd, cells.Count);
+            for (var i = 0; i < cells.Count; i++)
+            {
+                var cellMesh = _editManager.MeshMapData.GetMeshRecord(cells[i].PosX, cells[i].PosY);
+                EmbankmentGroup group;
+                if (_editManager.Enbankment.SearchGroup(cellMesh.MeshNumber, out group))
+                {
+                    // 盛土高は標高。地盤からの高さで入れた時はメッシュの地盤高に足す
+                    group.IxravioBankHeight = Math.Round(config.IsEmbankHeightOfAlti ? heights[i] : cellMesh.AverageGroundHigher + heights[i], 3);
+                }
+            }
+            FormManager.ShowEnbankEdit(true);
+            MessageBox.Show("盛土データを更新しました。");
+        }
+
         #endregion
 
         #region 選択
 
         /// <summary>
         /// 位置にある項目を選択する。ポインタでは全ての項目、項目ごとの選択ではその項目だけ、
-        /// 管路の配置では管路だけ(人孔は管路の端として選ぶため)を選ぶ。
+        /// 管路の配置では人孔の外の管路だけ(人孔は管路の端として選ぶため)を選ぶ。
         /// </summary>
         /// <returns>何か選択したか</returns>
         public bool SelectItemOnMap(Point worldPos)
@@ -685,7 +800,8 @@ namespace ObdeLin
                 return true;
             }
             DuctLineRecord duct;
-            if ((isAll || _editState == EditMode.PointerObnodorSewage || _editState == EditMode.DuctLineChoiceStart)
+            var isDuctStart = _editState == EditMode.DuctLineChoiceStart && !_editManager.ManHoleData.GetManholeRecord(worldPos, ManHoleRange, out manhole);
+            if ((isAll || _editState == EditMode.PointerObnodorSewage || isDuctStart)
                 && _editManager.DuctLine.GetDuctLineRecord(worldPos, out duct, 4d * MapView.Map.PixelSize))
             {
                 SelectDuctline(duct);

@@ -52,6 +52,7 @@ namespace ObdeLin
             DuctPumpDischargeRainSelect,
             DummyMeshOnMap,
             EditBackLayerMap,
+            IxravioBulkInputEmbank,
             IxravioBulkInputSewage,
             IxravioBulkInputWaterWay,
             IxravioBulkSewageOnMap,
@@ -221,6 +222,8 @@ namespace ObdeLin
             var isIxravio = engine == AnalyzeEngine.XIxravio;
             var layers = MapView.Map.Layers;
             layers.Clear();
+            // 作り直したレイヤは既定の表示状態なので、表示メニューもそれに合わせる
+            Menu_Indication_ShowMeshGrid.Checked = Menu_Indication_ShowOnMapItems.Checked = Menu_Indication_ShowBackImage.Checked = true;
             var delayed = new DelayedDrawLayer("DelayedDraw");
 
             layers.Add(new LayerGroup(MapManager.DefaultLayerNameOfMapGrp));
@@ -243,7 +246,7 @@ namespace ObdeLin
             AddLayer(new VectorLayer("Soil"), true);
             AddLayer(new IxravioBankLayer("IxravioSoil"), true);
             AddLayer(isIxravio ? new IxravioWaterWayLayer("WaterWay") : new VectorLayer("WaterWay"), true);
-            AddLayer(isIxravio ? new IxravioWaterWayLayer("SelectedWaterWay") : new WaterWayLayer("SelectedWaterWay"), true);
+            AddLayer(new WaterWayLayer("SelectedWaterWay"), true);
             AddLayer(new WaterWayPumpLayer("WatarWayPump", this) { DelayedDrawLayer = delayed }, true);
             AddLayer(new RiverChannelLayer("RiverChannelLayer"), true);
             AddLayer(new ArrowLineLayer("RiverArrow"), true);
@@ -429,6 +432,7 @@ namespace ObdeLin
             { EditMode.IxravioBulkWaterWayOnMap, DisplayGuideType.DesignIxravioBulkWaterWay },
             { EditMode.IxravioWaterWayCutLineOnMap, DisplayGuideType.DesignIxravioWaterWayConnet },
             { EditMode.IxravioBulkInputWaterWay, DisplayGuideType.DesignIxravioWaterWayBulkInput },
+            { EditMode.IxravioBulkInputEmbank, DisplayGuideType.SelectEmbankment },
             { EditMode.IxravioSewageOnMap, DisplayGuideType.DesignIxravioSewage },
             { EditMode.IxravioBulkSewageOnMap, DisplayGuideType.DesignIxravioBulkSewage },
             { EditMode.IxravioSewageCutLineOnMap, DisplayGuideType.DesignIxravioSewageConnet },

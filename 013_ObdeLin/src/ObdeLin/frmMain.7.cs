@@ -258,6 +258,35 @@ namespace ObdeLin
             }
         }
 
+        /// <summary>
+        /// 解析の入力データと解析結果の保存先フォルダを設定する
+        /// </summary>
+        public void ShowSaveFolder()
+        {
+            using (var frm = new frmSaveFolder(this))
+            {
+                frm.DisplayData(_editManager);
+                frm.ShowDialog(this);
+            }
+        }
+
+        private void Menu_Flow_Calc_SaveFolder_Click(object sender, EventArgs e)
+        {
+            ShowSaveFolder();
+        }
+
+        /// <summary>
+        /// プロジェクトファイルの横に解析の入出力フォルダを作り、保存先にする(開く時はこのフォルダに付け替わる)
+        /// </summary>
+        private void CreateSaveFolders(string projectFileName)
+        {
+            var workDir = Path.GetDirectoryName(projectFileName);
+            var isObnodor = _editManager.EngineClass == AnalyzeEngine.Obnodor2;
+            var stat = _editManager.ProjectStat;
+            stat.InputSaveFolderPath = Directory.CreateDirectory(isObnodor ? Path.Combine(workDir, "ObnodorInData") : Path.Combine(workDir, "XOKABE", "indata")).FullName;
+            stat.OutputSaveFolderPath = Directory.CreateDirectory(isObnodor ? Path.Combine(workDir, "ObnodorOutData") : Path.Combine(workDir, "XOKABE", "outdata")).FullName;
+        }
+
         private void Menu_Option_IniFileHistory_Click(object sender, EventArgs e)
         {
             InitFileHistory();
@@ -409,21 +438,11 @@ namespace ObdeLin
         }
 
         /// <summary>
-        /// 管路の排水区番号の表示
+        /// 人孔番号に排水区番号を付けて表示する
         /// </summary>
         private void Menu_Indication_ShowDuctlineGroupNo_Click(object sender, EventArgs e)
         {
-            var names = NewLabelTable();
-            if (Menu_Indication_ShowDuctlineGroupNo.Checked)
-            {
-                foreach (var duct in _editManager.DuctLine.DuctLineRecords)
-                {
-                    AddLabel(names, duct.DrainageWardNumber.ToString(), new SharpMap.Geometries.Point((duct.UpperDuctPos.X + duct.BottomDuctPos.X) / 2, (duct.UpperDuctPos.Y + duct.BottomDuctPos.Y) / 2));
-                }
-            }
-            SetLayerSource("PumpName", names);
-            MakePumpLayer(new SharpMap.Geometries.Point(0, 0), false);
-            ReDrawMap(false);
+            Menu_Indication_ShowManHoleNumber_CheckedChanged(sender, e);
         }
 
         private void Menu_Indication_ShowRainSphere_CheckedChanged(object sender, EventArgs e)
@@ -475,6 +494,7 @@ namespace ObdeLin
         private void Menu_Indication_ShowRainFall_Click(object sender, EventArgs e)
         {
             var graph = new frmRainFallGraph();
+            graph.InitGraph();
             if (!graph.CreateGraphData(_editManager))
             {
                 graph.Dispose();

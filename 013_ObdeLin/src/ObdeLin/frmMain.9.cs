@@ -219,7 +219,8 @@ namespace ObdeLin
             switch (editMode)
             {
                 case EditMode.ChangeMeshAltitudeOfRegion:
-                    _layerManager.DisplayAltitudeLayer(_editManager, FormManager.FrmMeshGridEditer.UserUserAlti);
+                    var gridEditer = FormManager.FrmMeshGridEditer;
+                    _layerManager.DisplayAltitudeLayer(_editManager, gridEditer.UserUserAlti, gridEditer.UserMaxAlti, gridEditer.UserMinAlti);
                     break;
                 case EditMode.ChangeMeshLandCategoryOfRegion:
                     _layerManager.DisplayLandCategoryLayer(_editManager);
@@ -301,8 +302,14 @@ namespace ObdeLin
             }
             FormManager.AllFormHide();
             ClearAllToolBar();
+            // エンジンを選ぶと入力データは初期化される(確認済み)
+            _editManager = new DataManager();
             Init(engine);
             InitMapView();
+            // 新規プロジェクトと同じく内外水から(X-Ixravioは内水のみ)
+            ChangeAnalyzeClass(engine == AnalyzeEngine.XIxravio ? ProjectStatTable.AnalyzeClassSet.内水 : ProjectStatTable.AnalyzeClassSet.内外水);
+            SetOverWriteSaveLockStat(false);
+            SetFileTitle("");
             tsbToolMenu_MapSelectItem.PerformClick();
             ReDrawMap(false);
         }
@@ -342,29 +349,45 @@ namespace ObdeLin
 
         private void addLeftBrakenPointToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var section = SelectedRiverSection;
-            if (section != null && AddingBrokenPoint != null)
-            {
-                AddingBrokenPoint(section, true);
-            }
+            AddBrokenPoint(true);
         }
 
         private void addRightBrakenPointToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var section = SelectedRiverSection;
-            if (section != null && AddingBrokenPoint != null)
-            {
-                AddingBrokenPoint(section, false);
-            }
+            AddBrokenPoint(false);
         }
 
+        /// <summary>
+        /// 破堤地点の画面を開き、右クリックした断面に破堤地点を加える(画面が地点を作る)
+        /// </summary>
+        private void AddBrokenPoint(bool isLeft)
+        {
+            var section = SelectedRiverSection;
+            if (section == null)
+            {
+                return;
+            }
+            Class.Events.FlowChartEvents.ClickToItemBrokenPointEdit(this, EventArgs.Empty);
+            AddingBrokenPoint(section, isLeft);
+            MakeRiverLayers();
+            ReDrawMap(false);
+        }
+
+        /// <summary>
+        /// 右クリックした断面に調節池を加え、調節池の画面に表示する
+        /// </summary>
         private void addRegulatingReservoirPointToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var section = SelectedRiverSection;
-            if (section != null && AddingReguratingReservoir != null)
+            if (section == null)
             {
-                AddingReguratingReservoir(section);
+                return;
             }
+            section.LinkedRegulatingReservoir = new RegulatingReservoir();
+            Class.Events.FlowChartEvents.ClickToItemRegulatingReservoirEdit(this, EventArgs.Empty);
+            AddingReguratingReservoir(section);
+            MakeRiverLayers();
+            ReDrawMap(false);
         }
 
         /// <summary>
@@ -414,6 +437,12 @@ namespace ObdeLin
         #endregion
 
         #region 水路の下流端のコンテキストメニュー
+
+        /// <summary>排水路の下流端の処理を選ぶメニュー(排水路の選択中に右クリックで出す)</summary>
+        public ContextMenuStrip WaterWayDownStreamMenu
+        {
+            get { return WaterWayDownStreamContextMenu; }
+        }
 
         private void WWDrainSurface_Click(object sender, EventArgs e)
         {

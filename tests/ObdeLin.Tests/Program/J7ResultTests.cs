@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using ObdeLin.Class;
@@ -76,30 +75,14 @@ namespace ObdeLin.Tests.Program
 				Write("qh_kan.dat", new[] { "pipes" }.Concat(new[] { 0, 600, 1200, 1800 }.Select(s => $"{s,8}{1,8}{1,8}{1,8}{2,8}"
 					+ string.Concat(new[] { 10, 9.5, 7, 6.5, 8, 7.5, 0.1, 0.1, 0.2 + s / 6000.0, 0.2, 0, 0, 0, 0 }.Select(v => $"{v,12:F4}")) + $"{1,4}{80,12:F3}{1,2}{"",5}{"",12}")).ToArray());
 			}
-			var file = DialogWatcher.FileName(Path.Combine(_out, "Flood_depth_pon.dat"));
+			var file = DialogWatcher.OpenFile(Path.Combine(_out, "Flood_depth_pon.dat"));
 			if (fromFlowChart)
 			{
-				Answering(() => _main.FlowChartInstance.BtnPahseItemArray.Single(b => b.Text == "解析結果").PerformClick(), file);
+				ClickFlowItem("解析結果", file);
 			}
 			else
 			{
 				Click("ViewShowDepthPond", file);
-			}
-		}
-
-		/// <summary>Runs a user action, answering the dialogs it opens (waiting up to 5 s for the last).</summary>
-		private void Answering(Action action, params Func<Form, bool>[] dialogs)
-		{
-			using (var watcher = new DialogWatcher(dialogs))
-			{
-				action();
-				for (var i = 0; i < 100 && watcher.Unanswered.Any(); i++)
-				{
-					Thread.Sleep(50);
-					Application.DoEvents();
-				}
-				Assert.Empty(watcher.Unanswered);
-				Assert.Empty(watcher.Unexpected);
 			}
 		}
 
@@ -141,21 +124,6 @@ namespace ObdeLin.Tests.Program
 			get { return Control<ToolStripComboBox>("tscDepthPond_MoveOrder"); }
 		}
 
-		private static Func<Form, bool> Input(string text)
-		{
-			return dialog =>
-			{
-				var box = dialog.Controls.OfType<TextBox>().FirstOrDefault();
-				if (box == null)
-				{
-					return false;
-				}
-				box.Text = text;
-				dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-				return true;
-			};
-		}
-
 		[Fact]
 		public void DepthMapLoadsFromTheFlowChartWithItsLegendAndDisplaySettings()
 		{
@@ -180,7 +148,7 @@ namespace ObdeLin.Tests.Program
 			Assert.False(legend.FloodingVolumeDisplayVisible);
 
 			// The opacity applies to the drawn result at once.
-			Click("Menu_Option_DepthPondingDisplaySetting", Input("100"));
+			Click("Menu_Option_DepthPondingDisplaySetting", DialogWatcher.Input("湛水深表示設定", "100"));
 			Assert.Equal(100, _main.EditManager.ProjectStat.DepthPondingDisplayOptions.Alpha);
 			Assert.Equal(Color.FromArgb(100, 0, 249, 0), DepthMeshes()[0].FillColor);
 		}
@@ -294,7 +262,7 @@ namespace ObdeLin.Tests.Program
 			LoadObnodorResults();
 			TimeOrder.SelectedIndex = 2;
 			var avi = Path.Combine(_dir, "flood.avi");
-			Click("tsbDepthPond_MakeAviFile", Movie(false), DialogWatcher.FileName(avi), DialogWatcher.Answer("AVIファイルを出力しました。", DialogResult.OK));
+			Click("tsbDepthPond_MakeAviFile", Movie(false), DialogWatcher.SaveFile(avi), DialogWatcher.Answer("AVIファイルを出力しました。", DialogResult.OK));
 			var bytes = File.ReadAllBytes(avi);
 			Assert.Equal("RIFF", Encoding.ASCII.GetString(bytes, 0, 4));
 			Assert.Equal("AVI ", Encoding.ASCII.GetString(bytes, 8, 4));
@@ -304,7 +272,7 @@ namespace ObdeLin.Tests.Program
 			// MP4 goes through a temporary AVI and the converter, which needs ffmpeg.
 			var mp4 = Path.Combine(_dir, "flood.mp4");
 			var converted = Environment.GetEnvironmentVariable("PATH").Split(Path.PathSeparator).Any(d => File.Exists(Path.Combine(d, "ffmpeg")));
-			Answering(() => Control<ToolStripItem>("tsbDepthPond_MakeAviFile").PerformClick(), Movie(true), DialogWatcher.FileName(mp4),
+			Click("tsbDepthPond_MakeAviFile", Movie(true), DialogWatcher.SaveFile(mp4),
 				DialogWatcher.Answer(converted ? "MP4ファイルを出力しました。" : "動画出力できませんでした。", DialogResult.OK));
 			Assert.Equal(converted, File.Exists(mp4));
 			var temporary = Path.Combine(Path.GetTempPath(), "flood.avi");
@@ -335,7 +303,7 @@ namespace ObdeLin.Tests.Program
 			LoadObnodorResults();
 			TimeOrder.SelectedIndex = 2;
 			var dxf = Path.Combine(_dir, "flood.dxf");
-			Click("MenuFileExportCad", DialogWatcher.FileName(dxf, 4), DialogWatcher.Answer("CADファイルを出力しました。", DialogResult.OK));
+			Click("MenuFileExportCad", DialogWatcher.SaveFile(dxf, 4), DialogWatcher.Answer("CADファイルを出力しました。", DialogResult.OK));
 			var listing = File.ReadAllLines(dxf);
 			Assert.Contains("SCALE\t2500", listing);
 			Assert.Contains("REALSCALE\tmeter=1\tpaper=0,0\tfield=1000,1000", listing);
@@ -348,7 +316,7 @@ namespace ObdeLin.Tests.Program
 
 			// The tool button exports through the same drawing control.
 			var cfv = Path.Combine(_dir, "flood.cfv");
-			Click("ExportCadFile", DialogWatcher.FileName(cfv, 5), DialogWatcher.Answer("CADファイルを出力しました。", DialogResult.OK));
+			Click("ExportCadFile", DialogWatcher.SaveFile(cfv, 5), DialogWatcher.Answer("CADファイルを出力しました。", DialogResult.OK));
 			Assert.Equal(listing, File.ReadAllLines(cfv));
 			Assert.Single(_main.Controls.OfType<Axg_cr5gen4Lib.Axg_cr5gen4>());
 		}
@@ -358,11 +326,11 @@ namespace ObdeLin.Tests.Program
 		{
 			Mesh(AnalyzeEngine.Obnodor2);
 			Write("bad.dat", "only one line");
-			Click("ViewShowDepthPond", DialogWatcher.FileName(Path.Combine(_out, "bad.dat")), DialogWatcher.Answer("解析結果を読み込めません。", DialogResult.OK));
+			Click("ViewShowDepthPond", DialogWatcher.OpenFile(Path.Combine(_out, "bad.dat")), DialogWatcher.Answer("解析結果を読み込めません。", DialogResult.OK));
 			Assert.False(_main.DepthPondToolBarObj.Visible);
 			Assert.Empty(TimeOrder.Items);
 
-			Click("Menu_Option_DepthPondingDisplaySetting", Input("300"), DialogWatcher.Answer("0～255の数値を入力してください。", DialogResult.OK));
+			Click("Menu_Option_DepthPondingDisplaySetting", DialogWatcher.Input("湛水深表示設定", "300"), DialogWatcher.Answer("0～255の数値を入力してください。", DialogResult.OK));
 			Assert.Equal(200, _main.EditManager.ProjectStat.DepthPondingDisplayOptions.Alpha);
 		}
 	}

@@ -92,10 +92,20 @@ namespace ObdeLin.SubForm
         #endregion
 
         /// <summary>
-        /// フォームを隠す
+        /// フォームを隠す。モーダル表示中は Windows と同じくキャンセルで閉じる
+        /// (Mono は Hide で終えたモーダルの後、他のウインドウを使えないままにする)
         /// </summary>
         public void FormHide()
         {
+            // ダイアログとして開いた画面は、その表示を終える(呼び出し元の画面が操作できるように戻る)
+            if (Modal)
+            {
+                if (DialogResult == DialogResult.None)
+                {
+                    DialogResult = DialogResult.Cancel;
+                }
+                return;
+            }
             Hide();
         }
 
