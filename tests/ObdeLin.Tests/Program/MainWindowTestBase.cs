@@ -272,24 +272,33 @@ namespace ObdeLin.Tests.Program
 		}
 
 		/// <summary>
-		/// The open-file dialog, given a file and confirmed. Mono's dialog checks the folder it shows
-		/// (the desktop), so the file is handed over as its open button does.
+		/// The open-file (or save-file) dialog, given a file (and its type, from 1) and confirmed. Mono's dialog checks
+		/// the folder it shows (the desktop), so the file is handed over as its open button does.
 		/// </summary>
-		public static Func<Form, bool> OpenFile(string file)
+		public static Func<Form, bool> OpenFile(string file, int filterIndex = 0)
 		{
 			return dialog =>
 			{
 				var owner = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
-				var fileDialog = owner == null ? null : owner.GetValue(dialog) as OpenFileDialog;
+				var fileDialog = owner == null ? null : owner.GetValue(dialog) as FileDialog;
 				if (fileDialog == null)
 				{
 					return false;
+				}
+				if (filterIndex > 0)
+				{
+					fileDialog.FilterIndex = filterIndex;
 				}
 				fileDialog.FileName = file;
 				typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fileDialog, true);
 				dialog.DialogResult = DialogResult.OK;
 				return true;
 			};
+		}
+
+		public static Func<Form, bool> SaveFile(string file, int filterIndex = 0)
+		{
+			return OpenFile(file, filterIndex);
 		}
 
 		public void Dispose()
