@@ -807,11 +807,26 @@ namespace ObdeLin
         }
 
         /// <summary>
-        /// 河川の水位縦断図(河川の解析結果を読み込む処理はまだ無い)
+        /// 河川の水位縦断図(河道水位ファイルの名前はコードに無いので、結果フォルダから選ぶ)
         /// </summary>
         private void tsbDepthPond_RiverWaterLvGraph_Click(object sender, EventArgs e)
         {
-            MessageBox.Show("河川水位の解析結果がありません。", "河川水位縦断図", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            var river = new Data.Graph.DecodeRiverOutputFile();
+            using (var dialog = new OpenFileDialog { Filter = "河道水位(*.dat)|*.dat|すべてのファイル(*.*)|*.*", InitialDirectory = _editManager.ProjectStat.OutputSaveFolderPath })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                if (!river.DecodeRiverFile(dialog.FileName, DepthLayerMkr.AnalyzeOrderTime))
+                {
+                    MessageBox.Show("河川水位の解析結果がありません。", "河川水位縦断図", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+            }
+            var graph = new frmRiverWaterLvGraph();
+            graph.DrawGraph(river.RiverRecords, Math.Max(0, tscDepthPond_MoveOrder.SelectedIndex));
+            graph.Show(this);
         }
 
         #endregion

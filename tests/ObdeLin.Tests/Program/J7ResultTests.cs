@@ -232,6 +232,37 @@ namespace ObdeLin.Tests.Program
 		}
 
 		[Fact]
+		public void RiverProfileShowsTheChosenTimeAndTheMaximumFromThePickedFile()
+		{
+			Mesh(AnalyzeEngine.Obnodor2);
+			LoadObnodorResults();
+			// A section: number, distance, next distance, reserved, level, flow, velocity, reserved, left and right levee
+			// crowns, deepest floor, reserved, side inflow, channel count 1; then channel 1's level, flow and velocity.
+			Func<int, double, double, string> section = (number, distance, level) => $"{number,5}{distance,10:F0}{distance + 100,10:F0}{"",10}{0,10:F3}{1,10:F3}"
+				+ $"{0.5,10:F3}{"",10}{12,10:F3}{11,10:F3}{5,10:F3}{"",10}{0,10:F3}{1,10}{level,10:F3}{2,10:F3}{0.6,10:F3}";
+			Write("bad.dat", "river", "not a section");
+			Click("tsbDepthPond_RiverWaterLvGraph", DialogWatcher.OpenFile(Path.Combine(_out, "bad.dat")), DialogWatcher.Answer("河川水位の解析結果がありません。", DialogResult.OK));
+			Assert.Empty(Application.OpenForms.OfType<frmRiverWaterLvGraph>());
+
+			// Two times of two sections, each followed by the element counts, which are not sections.
+			var counts = string.Concat(Enumerable.Repeat($"{1,5}", 11));
+			Write("river.dat", "river", section(1, 0, 6), section(2, 100, 7), counts, section(1, 0, 8), section(2, 100, 6.5), counts);
+			TimeOrder.SelectedIndex = 1;
+			Click("tsbDepthPond_RiverWaterLvGraph", DialogWatcher.OpenFile(Path.Combine(_out, "river.dat")));
+			using (var graph = Application.OpenForms.OfType<frmRiverWaterLvGraph>().Single())
+			{
+				var chart = (Chart)graph.Controls.Find("crtRiverGraph", true)[0];
+				Assert.Equal("2020年07月01日 00時10分00秒", chart.Titles[0].Text);
+				Assert.Equal(new[] { 0.0, 100 }, Values(chart.Series["河道1 水位"], "XValue"));
+				Assert.Equal(new[] { 8, 6.5 }, Values(chart.Series["河道1 水位"], "YValue"));
+				Assert.Equal(new[] { 8.0, 7 }, Values(chart.Series["河道1 最高水位"], "YValue"));
+				Assert.Equal(new[] { 12.0, 12 }, Values(chart.Series["左岸堤防高"], "YValue"));
+				Assert.Equal(new[] { 11.0, 11 }, Values(chart.Series["右岸堤防高"], "YValue"));
+				Assert.Equal(new[] { 5.0, 5 }, Values(chart.Series["最深河床高"], "YValue"));
+			}
+		}
+
+		[Fact]
 		public void IxravioVelocityAndDirectionFollowTheTimeAndShowTheirMaxima()
 		{
 			LoadIxravioResults();

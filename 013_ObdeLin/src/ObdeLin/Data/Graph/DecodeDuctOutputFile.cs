@@ -15,7 +15,7 @@ namespace ObdeLin.Data.Graph
     /// <summary>
     ///  河道水位ファイルレイアウト
     /// </summary>
-    [FixedLengthRecord(),
+    [FixedLengthRecord(FixedMode.AllowMoreChars),
     IgnoreEmptyLines()]
     public class RiverWaterLvFileHeaderDef
     {
