@@ -58,6 +58,11 @@ namespace ObdeLin
             this.button11.Visible = false;
 
             // ツールバー表示位置設定（上）
+            // Mono's ToolStripPanel rows its strips in TabIndex order, not by where they are joined, and
+            // its preferred size puts them on one line: the menu bar goes first, as designed, and the
+            // panel keeps the height of its rows.
+            FileMenuBar.TabIndex = 0;
+            TopToolBarContainer.TopToolStripPanel.AutoSize = false;
             TopToolBarContainer.TopToolStripPanel.Join(tsToolMenuBar, 3, 24);
             TopToolBarContainer.TopToolStripPanel.Join(tsDepthPonding, 200, 24);
 
@@ -76,7 +81,7 @@ namespace ObdeLin
 
 
             SubToolBarPanel.TopToolStripPanelVisible = true;
-            SubToolBarPanel.TopToolStripPanel.AutoSize = true;
+            SubToolBarPanel.TopToolStripPanel.AutoSize = false;
             SubToolBarPanel.TopToolStripPanel.BackColor = Color.White;
 
 
@@ -99,6 +104,7 @@ namespace ObdeLin
                 {
                     toolStrip.Visible = false;
                     touchItems.Add(toolStrip);
+                    LeavePanelWhileHidden(toolStrip);
                 }
             }
 
@@ -108,6 +114,8 @@ namespace ObdeLin
             _eventStopFlg = false;
 
             this.tsDepthPonding.Visible = false;
+            LeavePanelWhileHidden(tsDepthPonding);
+            LeavePanelWhileHidden(LayerViewState);
 
             // for Mouse Wheel推進
             this.MouseWheel += new MouseEventHandler(this.ParentForm_Wheel);
@@ -185,6 +193,33 @@ namespace ObdeLin
 
 
                 });
+        }
+
+        /// <summary>
+        /// Mono's ToolStripPanel gives its hidden strips their place in its rows too, so a strip shown
+        /// later lands where it is not seen (a sub tool bar below its 47 px panel): a hidden strip leaves
+        /// its panel and joins it again, at the end of its rows, while it is shown.
+        /// </summary>
+        private static void LeavePanelWhileHidden(ToolStrip strip)
+        {
+            var panel = (ToolStripPanel)strip.Parent;
+            panel.Controls.Remove(strip);
+            strip.VisibleChanged += (sender, e) =>
+            {
+                if (strip.Visible == (strip.Parent == panel) || !strip.Visible && !panel.Visible) return;
+                panel.SuspendLayout();
+                if (strip.Visible)
+                {
+                    // Sized first as its row sizes it: Mono puts a strip resized while it joins back where it was.
+                    strip.Width = strip.GetPreferredSize(Size.Empty).Width;
+                    panel.Join(strip);
+                }
+                else
+                {
+                    panel.Controls.Remove(strip);
+                }
+                panel.ResumeLayout();
+            };
         }
 
         /// <summary>

@@ -130,6 +130,9 @@ namespace ObdeLin.Tests.Program
 			Mesh(AnalyzeEngine.Obnodor2);
 			LoadObnodorResults(false, true);
 			Assert.True(_main.DepthPondToolBarObj.Visible);
+			var bar = _main.DepthPondToolBarObj.RectangleToScreen(_main.DepthPondToolBarObj.ClientRectangle);
+			var map = Control<ToolStripContainer>("TopToolBarContainer").ContentPanel;
+			Assert.True(bar.Bottom <= map.RectangleToScreen(map.ClientRectangle).Top, bar.ToString());
 			Assert.Equal(new[] { "2020/07/01 00:00", "2020/07/01 00:10", "2020/07/01 00:20", "2020/07/01 00:30" }, TimeOrder.Items.Cast<string>());
 
 			var legend = (LegendOfDepthLayer)_main.MapViewObj.Map.GetLayerByName("LegendOfDepth");

@@ -28,6 +28,55 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal("OBNODOR2", Control<ToolStripItem>("ToolBarEngineClassTitle").Text);
 		}
 
+		/// <summary>Where a control is on the screen.</summary>
+		private static System.Drawing.Rectangle OnScreen(System.Windows.Forms.Control control)
+		{
+			return control.RectangleToScreen(control.ClientRectangle);
+		}
+
+		[Fact]
+		public void MenuBarAndToolBarStandAboveTheFlowChartAndMap()
+		{
+			var menu = OnScreen(Control<MenuStrip>("FileMenuBar"));
+			var tools = OnScreen(_main.ToolBarDict["tsToolMenuBar"]);
+			var content = OnScreen(Control<ToolStripContainer>("TopToolBarContainer").ContentPanel);
+			Assert.True(menu.Bottom <= tools.Top && tools.Bottom <= content.Top, menu + " " + tools + " " + content);
+		}
+
+		[Fact]
+		public void ToolsSubToolBarIsDrawnInItsStrip()
+		{
+			ClickFlowItem("マンホール");
+			foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != _main).ToList())
+			{
+				form.Hide();
+			}
+			var bar = OnScreen(_main.ToolBarDict["EditDrainManHole"]);
+			Assert.True(OnScreen(Control<SplitContainer>("SubFrame").Panel1).Contains(bar), bar.ToString());
+
+			// What the screen shows there: the bar's grip and buttons, not one plain colour.
+			using (var shot = new System.Drawing.Bitmap(bar.Width, bar.Height))
+			{
+				for (var until = DateTime.Now.AddMilliseconds(500); DateTime.Now < until; System.Threading.Thread.Sleep(20))
+				{
+					Application.DoEvents();
+				}
+				using (var g = System.Drawing.Graphics.FromImage(shot))
+				{
+					g.CopyFromScreen(bar.Location, System.Drawing.Point.Empty, bar.Size);
+				}
+				var colours = new HashSet<int>();
+				for (var x = 0; x < bar.Width; x++)
+				{
+					for (var y = 0; y < bar.Height; y++)
+					{
+						colours.Add(shot.GetPixel(x, y).ToArgb());
+					}
+				}
+				Assert.True(colours.Count > 1);
+			}
+		}
+
 		[Fact]
 		public void NewProjectWithMeshAndManholeIsSavedAndOpenedAgain()
 		{
