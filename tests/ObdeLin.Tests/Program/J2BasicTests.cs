@@ -51,6 +51,19 @@ namespace ObdeLin.Tests.Program
 		}
 
 		[Fact]
+		public void RainGraphOfAStationIsDrawnBeforeTheStartIsSet()
+		{
+			ClickFlowItem("時系列", DialogWatcher.Input("入力時系列データ個数", "4"), DialogWatcher.Input("入力時系列データの間隔(分)", "60"));
+			MakeMesh();
+			ClickFlowItem("降雨");
+			ClickOnMap(825, 1175);
+			var form = _main.FormManager.FrmRainEdit;
+			ClickCell((SourceGrid.Grid)form.Controls.Find("grdWeatherStation", true)[0], 2, 0);
+			var chart = (System.Windows.Forms.DataVisualization.Charting.Chart)form.Controls.Find("RainFallView", true)[0];
+			Assert.Equal(4, chart.Series[0].Points.Count);
+		}
+
+		[Fact]
 		public void SiteSettingsSetAnalysisClassAndName()
 		{
 			ClickFlowItem("河川の解析方法選択");

@@ -493,17 +493,15 @@ namespace ObdeLin.SubForm
                 var timeSpan = new TimeSpan();
                 var addSpan = new TimeSpan(0, 0, japaneseDate, 0);
                 var okaStatTime = ParentCallBack.EditManager.TimeDefinition.DataStartTime;
-                // The same one-interval shift applies here. TimeDistance is taken in minutes, so
-                // with a start of 00:00 and an interval of 60 the first label reads 01:00 minus 60
-                // minutes, which is 00:00.
-                okaStatTime = okaStatTime.AddMinutes(-japaneseDate);
+                // The first label is the start itself (00:00 while no start is set), as in the time
+                // series; the interval is added after each label.
                 foreach (var rec in rainfallTbl.Precipitation)
                 {
                     var dataPoint = new DataPoint();
 
-                    timeSpan = timeSpan.Add(addSpan);
                     beforeTime = beforeTime.AddMinutes(japaneseDate);
                     var addTimeString = okaStatTime.AddMinutes(timeSpan.TotalMinutes).ToString("HH:mm");
+                    timeSpan = timeSpan.Add(addSpan);
 
 
                     dataPoint.IsValueShownAsLabel = false;
