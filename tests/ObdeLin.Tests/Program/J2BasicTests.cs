@@ -51,6 +51,16 @@ namespace ObdeLin.Tests.Program
 		}
 
 		[Fact]
+		public void IxravioTimeSeriesMakesTheRainOfThePeriod()
+		{
+			SwitchToIxravio();
+			ClickFlowItem("時系列", DialogWatcher.Input("解析期間(時間)", "6"));
+			ClickFlowItem("降雨");
+			// A header and a row for each 10 minutes of the 6 hours.
+			Assert.Equal(1 + 36, ((SourceGrid.Grid)_main.FormManager.FrmRainEdit.Controls.Find("IxravioPrecipitation", true)[0]).RowsCount);
+		}
+
+		[Fact]
 		public void RainGraphOfAStationIsDrawnBeforeTheStartIsSet()
 		{
 			ClickFlowItem("時系列", DialogWatcher.Input("入力時系列データ個数", "4"), DialogWatcher.Input("入力時系列データの間隔(分)", "60"));

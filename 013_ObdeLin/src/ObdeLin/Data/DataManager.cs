@@ -570,17 +570,15 @@ namespace ObdeLin.Data
 
             foreach (PumpDataRecord rec in this._ixravioWaterWayPumpBase.PumpDataRecords)
             {
-                // max starts one step before the start, and min is the end of the period, which is
-                // exclusive. For example, a 60-minute step over a 2-hour period gives the start
-                // and start+60, two entries. A zero step would never reach the end.
-                max = this._ixravioDataInterval.StartDateTime.AddMinutes(-(double)intervalMinutuValue);
+                // max starts at the start (also when no start is set yet), and min is the end of the
+                // period, which is exclusive. For example, a 60-minute step over a 2-hour period gives
+                // the start and start+60, two entries. A zero step would never reach the end.
+                max = this._ixravioDataInterval.StartDateTime;
                 min = this._ixravioDataInterval.StartDateTime.AddHours(period);
                 rec.IxravioPumpOpeStatus.Clear();
 
                 while (true)
                 {
-                    max = max.AddMinutes(intervalMinutuValue);
-
                     if (max >= min)
                         break;
 
@@ -590,12 +588,13 @@ namespace ObdeLin.Data
                         IsOperation = false,
                     }
                     );
+                    max = max.AddMinutes(intervalMinutuValue);
                 }
             }
 
             foreach (PumpDataRecord rec in this._ixravioSewagePumpBase.PumpDataRecords)
             {
-                max = this._ixravioDataInterval.StartDateTime.AddMinutes(-(double)intervalMinutuValue);
+                max = this._ixravioDataInterval.StartDateTime;
                 min = this._ixravioDataInterval.StartDateTime.AddHours(period);
                 // Earlier operating states are discarded; each new slot starts with IsOperation
                 // false.
@@ -603,8 +602,6 @@ namespace ObdeLin.Data
 
                 while (true)
                 {
-                    max = max.AddMinutes(intervalMinutuValue);
-
                     if (max >= min)
                         break;
 
@@ -614,6 +611,7 @@ namespace ObdeLin.Data
                         IsOperation = false,
                     }
                     );
+                    max = max.AddMinutes(intervalMinutuValue);
                 }
             }
         }

@@ -395,15 +395,12 @@ namespace ObdeLin.SubForm
                 var addSpan = new TimeSpan(0, 0, IxravioRainFallIntervalClassification.ToIntValue(wtInterval.IntervalRain),
                     0);
                 var okaStatTime = ParentCallBack.EditManager.IxravioDataInterval.StartDateTime;
-                // The start time is moved back by one interval because the loop adds the interval
-                // before it formats each label. With a start of 09:00 and a 10-minute interval,
-                // the base becomes 08:50 and the first point is labelled 09:00.
-                okaStatTime = okaStatTime.AddMinutes(-japaneseDate);
+                // The first point is labelled with the start itself (00:00 while no start is set);
+                // the interval is added after each label.
                 foreach (var rec in rainfallTbl.Values)
                 {
                     var dataPoint = new DataPoint();
 
-                    timeSpan = timeSpan.Add(addSpan);
                     beforeTime = beforeTime.AddMinutes(japaneseDate);
                     string addTimeString;
                     switch (wtInterval.IntervalRain)
@@ -424,6 +421,7 @@ namespace ObdeLin.SubForm
                             break;
                     }
 
+                    timeSpan = timeSpan.Add(addSpan);
                     dataPoint.IsValueShownAsLabel = false;
                     dataPoint.SetValueXY(addTimeString, rec.RainFallValue);
                     sTideSeries.Points.Add(dataPoint);

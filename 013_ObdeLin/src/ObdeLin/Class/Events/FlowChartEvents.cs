@@ -97,9 +97,11 @@ namespace ObdeLin.Class.Events
             int value;
             if (IsIxravio)
             {
-                if (AskNumber("解析期間(時間)", Data.IxravioDataInterval.AnalyzePeriodHour, out value))
+                if (AskNumber("解析期間(時間)", Data.IxravioDataInterval.AnalyzePeriodHour, out value) && value != Data.IxravioDataInterval.AnalyzePeriodHour)
                 {
+                    // 降雨・潮位・ポンプなどの時系列の表は解析期間から作り直す
                     Data.IxravioDataInterval.AnalyzePeriodHour = value;
+                    Data.InitOrderTimeArray();
                 }
                 return;
             }

@@ -34,9 +34,9 @@ namespace ObdeLin.Class.Ixravio
             // its old records.
             Values = new List<IxravioRainFallRecord>();
 
-            // Starts one interval early because the loop adds the interval before each record, so
-            // the first record lands exactly on startDate.
-            var startD = startDate.AddMinutes(-interval);
+            // The first record lands exactly on startDate (also when no start is set yet); the loop
+            // adds the interval after each record.
+            var startD = startDate;
 
             int maxCount;
             // Any interval other than 60 is counted as six records per hour, the 10-minute case.
@@ -54,9 +54,9 @@ namespace ObdeLin.Class.Ixravio
             // last at start+1430 min. Zero hours gives an empty table.
             for (var i = 0; i < maxCount; i++)
             {
-                startD = startD.AddMinutes(interval);
                 var record = new IxravioRainFallRecord() { ObservationDateTime = startD, RainFallValue = 0 };
                 Values.Add(record);
+                startD = startD.AddMinutes(interval);
             }
         }
 

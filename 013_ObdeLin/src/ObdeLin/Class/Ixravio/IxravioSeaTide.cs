@@ -33,9 +33,9 @@ namespace ObdeLin.Class.Ixravio
             // Replaces the list, so any list reference taken earlier keeps its old records.
             Values = new List<IxravioSeaTideRecord>();
 
-            // Steps back one interval so that the first record, after the loop's first increment,
-            // falls on startDate.
-            var startD = startDate.AddMinutes(-interval);
+            // The first record falls on startDate (also when no start is set yet); the loop adds the
+            // interval after each record.
+            var startD = startDate;
 
             int maxCount;
             if (interval == 60)
@@ -53,9 +53,9 @@ namespace ObdeLin.Class.Ixravio
 
             for (var i = 0; i < maxCount; i++)
             {
-                startD = startD.AddMinutes(interval);
                 var record = new IxravioSeaTideRecord() { ObservationDateTime = startD, SeaTideLevel = 0 };
                 Values.Add(record);
+                startD = startD.AddMinutes(interval);
             }
         }
 
