@@ -277,6 +277,19 @@ namespace ObdeLin.Tests.Program
 		}
 
 		[Fact]
+		public void PipeOutletShowsAndKeepsItsTimeSeriesLevels()
+		{
+			NewProjectWithManholes(false, Upper, Lower);
+			ClickFlowItem("管路");
+			LinkPipe(Upper, Lower);
+			ClickCell(Find<SourceGrid.Grid>(Shown<frmDuctLineData>(), "grdDuctLine"), 2, 0);
+			var outlet = Shown<frmDuctLineBottomData>();
+			Assert.Equal(0, Find<DevExpress.XtraEditors.RadioGroup>(outlet, "rgrpEditClass").SelectedIndex);
+			ClickOn(outlet, "sbtnUpdate");
+			Assert.Equal(DuctLineBottomDataTable.InputWaterLvClass.時系列水位, Pipes.Single().DuctLineBottom.InputWaterLevelClass);
+		}
+
+		[Fact]
 		public void PipeTableImportsAnObnodorPipeFile()
 		{
 			NewProjectWithManholes(false, Upper, Lower);
