@@ -389,5 +389,20 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal("2", Find<System.Windows.Forms.Control>(form, "txePumpManHole").Text);
 			Assert.Equal(frmMain.EditMode.Pointer, _main.EditState);
 		}
+
+		[Fact]
+		public void GateAndPumpManholesArePickedBesideTheirCentreOnAZoomedMap()
+		{
+			NewProjectWithManholes(false, Upper, Lower);
+			ClickFlowItem("処理場・ポンプ場");
+			var form = Shown<frmDuctPumpEdit>();
+			ClickOn(form, "sbtnAdd");
+			ClickOn(form, "sbtnGateManHole");
+			MouseOnMap("OnMouseDown", new Point(Upper.X + 2, Upper.Y + 1));
+			ClickOn(form, "sbtnPumpManHole");
+			MouseOnMap("OnMouseDown", new Point(Lower.X - 2, Lower.Y + 2));
+			var station = _main.EditManager.DuctLinePump.DuctLinePumpRecords.Single();
+			Assert.Equal(new[] { 1, 2 }, new[] { station.GateManHole, station.PumpManHole });
+		}
 	}
 }

@@ -35,13 +35,15 @@ namespace ObdeLin.Class.Events
     {
         public MapViewMouseLeftDownEvents(frmMain myInstance) : base(myInstance)
         {
-            // Half the manhole icon height in world units, used as the hit tolerance when picking
-            // a manhole. For example, a pixel size of 0.5 and an icon 16 px high give 4.0. It is
-            // computed once from the pixel size at construction.
-            _rectAddValue = MyInstance.MapViewObj.Map.PixelSize * Resources.Manhole.Height / 2.0;
         }
 
-        private readonly double _rectAddValue;
+        // Half the manhole icon height in world units, used as the hit tolerance when picking
+        // a manhole. For example, a pixel size of 0.5 and an icon 16 px high give 4.0. It is
+        // computed from the pixel size at the click.
+        private double _rectAddValue
+        {
+            get { return MyInstance.MapViewObj.Map.PixelSize * Resources.Manhole.Height / 2.0; }
+        }
 
         #region 表示領域ドラッグイベント
 
