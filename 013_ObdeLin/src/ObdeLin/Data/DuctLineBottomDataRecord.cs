@@ -43,7 +43,7 @@ namespace ObdeLin.Data {
 
         /// <summary>
         /// 水位入力区分
-        /// (0 - 河道水位 1 - 時系列水位)
+        /// (0 - 時系列水位 1 - 横断水位)
         /// </summary>
         public DuctLineBottomDataTable.InputWaterLvClass InputWaterLevelClass { get; set; }
 

@@ -14,8 +14,8 @@ namespace ObdeLin.Data
         /// </summary>
         public enum InputWaterLvClass
         {
-            河道水位,
-            時系列水位
+            時系列水位,
+            河道水位
         }
 
         /// <summary>グリッドの列見出し</summary>

@@ -263,8 +263,8 @@ namespace ObdeLin.SubForm
                 #endregion
                 //セル幅設定
                 grdMostBottomLevelEdit.AutoSizeCells();
-                // Any class other than 時系列水位 selects the river-channel radio item.
-                if (record.InputWaterLevelClass == DuctLineBottomDataTable.InputWaterLvClass.時系列水位)
+                // Any class value other than 0 selects the river-channel radio item.
+                if ((int)record.InputWaterLevelClass == 0)
                 {
                     rgrpEditClass.SelectedIndex = 0;
                 }
