@@ -277,6 +277,19 @@ namespace ObdeLin.Tests.Program
 		}
 
 		[Fact]
+		public void PipeOutletShowsAndKeepsItsTimeSeriesLevels()
+		{
+			NewProjectWithManholes(false, Upper, Lower);
+			ClickFlowItem("管路");
+			LinkPipe(Upper, Lower);
+			ClickCell(Find<SourceGrid.Grid>(Shown<frmDuctLineData>(), "grdDuctLine"), 2, 0);
+			var outlet = Shown<frmDuctLineBottomData>();
+			Assert.Equal(0, Find<DevExpress.XtraEditors.RadioGroup>(outlet, "rgrpEditClass").SelectedIndex);
+			ClickOn(outlet, "sbtnUpdate");
+			Assert.Equal(DuctLineBottomDataTable.InputWaterLvClass.時系列水位, Pipes.Single().DuctLineBottom.InputWaterLevelClass);
+		}
+
+		[Fact]
 		public void PipeTableImportsAnObnodorPipeFile()
 		{
 			NewProjectWithManholes(false, Upper, Lower);
@@ -375,6 +388,21 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(new[] { 1, 2, 1, 1, 1 }, new[] { station.GateManHole, station.PumpManHole, station.RainDischargeDuctLine, station.FilthyWaterDischargeDuctLine, station.FreeDischargeDuctLine });
 			Assert.Equal("2", Find<System.Windows.Forms.Control>(form, "txePumpManHole").Text);
 			Assert.Equal(frmMain.EditMode.Pointer, _main.EditState);
+		}
+
+		[Fact]
+		public void GateAndPumpManholesArePickedBesideTheirCentreOnAZoomedMap()
+		{
+			NewProjectWithManholes(false, Upper, Lower);
+			ClickFlowItem("処理場・ポンプ場");
+			var form = Shown<frmDuctPumpEdit>();
+			ClickOn(form, "sbtnAdd");
+			ClickOn(form, "sbtnGateManHole");
+			MouseOnMap("OnMouseDown", new Point(Upper.X + 2, Upper.Y + 1));
+			ClickOn(form, "sbtnPumpManHole");
+			MouseOnMap("OnMouseDown", new Point(Lower.X - 2, Lower.Y + 2));
+			var station = _main.EditManager.DuctLinePump.DuctLinePumpRecords.Single();
+			Assert.Equal(new[] { 1, 2 }, new[] { station.GateManHole, station.PumpManHole });
 		}
 	}
 }
