@@ -134,6 +134,17 @@ namespace ObdeLin.Tests.Program
 			}
 		}
 
+		/// <summary>A key pressed on the keyboard: the message loop hands it to the control holding the focus, which previews it.</summary>
+		private void PressKey(Keys key, params Func<Form, bool>[] dialogs)
+		{
+			Func<System.Windows.Forms.Control, System.Windows.Forms.Control> focused = null;
+			focused = c => c.Focused ? c : c.Controls.Cast<System.Windows.Forms.Control>().Select(focused).FirstOrDefault(f => f != null);
+			var control = focused(_main);
+			Assert.NotNull(control);
+			var message = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+			Answering(() => control.PreProcessControlMessage(ref message), dialogs);
+		}
+
 		[Fact]
 		public void RainStationsArePlacedGivenRainGraphedAndDeletedWithDel()
 		{
@@ -161,6 +172,31 @@ namespace ObdeLin.Tests.Program
 			PressOnMap(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.Yes));
 			Assert.Equal(new[] { 1 }, Data.RainInfo.RainRecords.Select(r => r.WeatherStationNumber));
 			Assert.Equal("観測所1", Data.RainInfo.RainRecords.Single().WeatherStationName);
+		}
+
+		[Fact]
+		public void DelAfterAClickOnTheMapReachesItWithTheRainOrPipeTableOpen()
+		{
+			StartProject(false);
+			Click("tsbToolItems_RainObservation");
+			ClickAt(At(2, 2));
+			Click("MapSelectItemOfEditObnodorWStation");
+			ClickAt(At(2, 2));
+			Shown<frmRainData>();
+			Assert.True(_main.MapViewObj.Focused);
+			PressKey(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.Yes));
+			Assert.Empty(Data.RainInfo.RainRecords);
+
+			ClickFlowItem("マンホール");
+			ClickAt(At(1, 1), At(3, 1));
+			ClickFlowItem("管路");
+			ClickAt(At(1, 1), At(3, 1));
+			Click("MapSelectItemOfEditObnodorSewage");
+			ClickAt(At(2, 1));
+			Shown<frmDuctLineData>();
+			Assert.True(_main.MapViewObj.Focused);
+			PressKey(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.Yes));
+			Assert.Empty(Data.DuctLine.DuctLineRecords);
 		}
 
 		[Fact]

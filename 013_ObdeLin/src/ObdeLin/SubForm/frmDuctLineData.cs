@@ -140,9 +140,9 @@ namespace ObdeLin.SubForm
             EventStopFlg = true;
             SetGridFocus(manhole);
             EventStopFlg = false;
-            // Focus goes back to the main window after the grid row is focused, so the map keeps
+            // Focus goes back to the map after the grid row is focused, so the map keeps
             // keyboard input.
-            ParentCallBack.Focus();
+            ParentCallBack.MapViewObj.Focus();
         }
 
         private static string[] GetDownListItem()

@@ -206,9 +206,9 @@ namespace ObdeLin.SubForm
                 SetGridFocus(rainData);
 
                 EventStopFlg = false;
-                // After the grid row is set, focus is returned to the main form so that map
+                // After the grid row is set, focus is returned to the map so that map
                 // interaction can continue there.
-                ParentCallBack.Focus();
+                ParentCallBack.MapViewObj.Focus();
             }
         }
 
