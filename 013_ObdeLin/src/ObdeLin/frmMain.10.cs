@@ -38,8 +38,8 @@ namespace ObdeLin
                 };
                 record.CreatePrecipitationTable(_editManager.RequestCount);
                 rainTbl.RainRecords.Add(record);
-                rainTbl.ReMakeWeatherStationNumber();
             }
+            rainTbl.ReMakeWeatherStationNumber();
             var names = new FeatureDataTable();
             names.Columns.Add("WeatherStationName", typeof(string));
             var points = new Collection<Geometry>();

@@ -200,6 +200,21 @@ namespace ObdeLin.Tests.Program
 		}
 
 		[Fact]
+		public void DeletingARainStationNumbersTheRestFromOneForTheirMeshesAndTakesItsNameOffTheMap()
+		{
+			StartProject(false);
+			Click("tsbToolItems_RainObservation");
+			ClickAt(At(1, 1), At(4, 1), At(6, 4));
+			PressButton(Shown<frmRainData>(), "sbtnCancel");
+			Click("MapSelectItemOfEditObnodorWStation");
+			ClickAt(At(4, 1));
+			PressOnMap(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.Yes));
+			Assert.Equal(new[] { 1, 2 }, Data.RainInfo.RainRecords.Select(r => r.WeatherStationNumber));
+			Assert.Equal(new[] { 1, 2 }, Data.MeshMapData.MeshRecords.Cast<MeshRecord>().Select(m => m.WeatherStationNumber).Distinct().OrderBy(n => n));
+			Assert.Equal(0, ((SharpMap.Layers.LabelLayer)_main.MapViewObj.Map.GetLayerByName("SelectWtrStaName")).DataSource.GetFeatureCount());
+		}
+
+		[Fact]
 		public void IxravioRainAndSeaTideAreEnteredAndTideMeshesLieOnTheOuterRingOnly()
 		{
 			StartProject(true);

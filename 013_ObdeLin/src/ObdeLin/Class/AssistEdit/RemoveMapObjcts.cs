@@ -178,8 +178,8 @@ namespace ObdeLin.Class.AssistEdit
             if (FormManager.FrmRainEdit.Visible)
             {
                 FormManager.FrmRainEdit.DisplayData(DataManager.RainInfo);
-                FormManager.FrmRainEdit.ClearHighLightWeatherStation();
             }
+            FormManager.FrmRainEdit.ClearHighLightWeatherStation();
         }
     }
 }
