@@ -27,6 +27,7 @@ namespace ObdeLin
         return;
       }
 
+      ClearRubberBand();
       psdFlowChart.ChangeFlowPhase(PseudoFlow.PhaseItem.氾濫原水路データ);
       ChangeDisplayGuide(DisplayGuideType.DeleteWaterWayOfRegion);
       ClearAllToolBar();
@@ -54,6 +55,7 @@ namespace ObdeLin
         return;
       }
 
+      ClearRubberBand();
       psdFlowChart.ChangeFlowPhase(PseudoFlow.PhaseItem.下水道管路);
       ChangeDisplayGuide(DisplayGuideType.DeleteSewageOfRegion);
       ClearAllToolBar();
@@ -74,6 +76,7 @@ namespace ObdeLin
     {
       // Embankment deletion has no time-series check and sets its mode under every engine.
       SetToolButtolCheckState(sender, true);
+      ClearRubberBand();
 
       psdFlowChart.ChangeFlowPhase(PseudoFlow.PhaseItem.氾濫原盛土);
       ChangeDisplayGuide(DisplayGuideType.DeleteEmBankOfRegion);
@@ -93,6 +96,7 @@ namespace ObdeLin
 
       SetToolButtolCheckState(sender, true);
       FormManager.AllFormHide();
+      ClearRubberBand();
 
       psdFlowChart.ChangeFlowPhase(PseudoFlow.PhaseItem.氾濫原ポンプデータ);
       ChangeDisplayGuide(DisplayGuideType.DeleteWaterWayPumpBaseOfRegion);
@@ -112,6 +116,7 @@ namespace ObdeLin
 
       SetToolButtolCheckState(sender, true);
       FormManager.AllFormHide();
+      ClearRubberBand();
 
       psdFlowChart.ChangeFlowPhase(PseudoFlow.PhaseItem.下水道排水ポンプ場);
       ChangeDisplayGuide(DisplayGuideType.DeleteSewagePumpBaseOfRegion);

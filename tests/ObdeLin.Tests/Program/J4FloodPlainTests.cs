@@ -476,10 +476,15 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(12, Data.WaterWayData.WaterWayGroup.Count);
 			var tools = new[] { "EditIxravioWaterWayDelete", "EditIxravioSewageDelete", "EditEmBankDelete", "EditIxraVioWwPumpBaseDelete", "EditIxravioSgPumpBaseDelete", "EditManHoleDeleteOfRange" };
 			var kinds = new[] { "排水路", "下水路", "盛土", "排水機場(排水路)", "排水機場(下水路)", "人孔" };
+			// An area answered No is given up when the tool is chosen again.
+			var right = new[] { At(4, 0, -20, -20), At(7, 0, 20, -20), At(7, 5, 20, 20), At(4, 5, -20, 20) };
 			for (var i = 0; i < tools.Length; i++)
 			{
+				var question = "指定した範囲の" + kinds[i] + "を削除してもよろしいですか？";
 				Click(tools[i]);
-				Draw(left, DialogWatcher.Answer("指定した範囲の" + kinds[i] + "を削除してもよろしいですか？", DialogResult.Yes));
+				Draw(right, DialogWatcher.Answer(question, DialogResult.No));
+				Click(tools[i]);
+				Draw(left, DialogWatcher.Answer(question, DialogResult.Yes));
 			}
 			Assert.Equal("13:EW 14:EW 15:EW 21:ES 22:ES 23:ES", WaterWays);
 			Assert.Equal(new[] { 30 }, Data.Enbankment.EnbankmentGroupRecords.Select(g => g.MeshNumber));
