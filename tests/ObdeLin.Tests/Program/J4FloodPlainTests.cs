@@ -134,6 +134,17 @@ namespace ObdeLin.Tests.Program
 			}
 		}
 
+		/// <summary>A key pressed on the keyboard: the message loop hands it to the control holding the focus, which previews it.</summary>
+		private void PressKey(Keys key, params Func<Form, bool>[] dialogs)
+		{
+			Func<System.Windows.Forms.Control, System.Windows.Forms.Control> focused = null;
+			focused = c => c.Focused ? c : c.Controls.Cast<System.Windows.Forms.Control>().Select(focused).FirstOrDefault(f => f != null);
+			var control = focused(_main);
+			Assert.NotNull(control);
+			var message = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+			Answering(() => control.PreProcessControlMessage(ref message), dialogs);
+		}
+
 		[Fact]
 		public void RainStationsArePlacedGivenRainGraphedAndDeletedWithDel()
 		{
@@ -161,6 +172,46 @@ namespace ObdeLin.Tests.Program
 			PressOnMap(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.Yes));
 			Assert.Equal(new[] { 1 }, Data.RainInfo.RainRecords.Select(r => r.WeatherStationNumber));
 			Assert.Equal("観測所1", Data.RainInfo.RainRecords.Single().WeatherStationName);
+		}
+
+		[Fact]
+		public void DelAfterAClickOnTheMapReachesItWithTheRainOrPipeTableOpen()
+		{
+			StartProject(false);
+			Click("tsbToolItems_RainObservation");
+			ClickAt(At(2, 2));
+			Click("MapSelectItemOfEditObnodorWStation");
+			ClickAt(At(2, 2));
+			Shown<frmRainData>();
+			Assert.True(_main.MapViewObj.Focused);
+			PressKey(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.Yes));
+			Assert.Empty(Data.RainInfo.RainRecords);
+
+			ClickFlowItem("マンホール");
+			ClickAt(At(1, 1), At(3, 1));
+			ClickFlowItem("管路");
+			ClickAt(At(1, 1), At(3, 1));
+			Click("MapSelectItemOfEditObnodorSewage");
+			ClickAt(At(2, 1));
+			Shown<frmDuctLineData>();
+			Assert.True(_main.MapViewObj.Focused);
+			PressKey(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.Yes));
+			Assert.Empty(Data.DuctLine.DuctLineRecords);
+		}
+
+		[Fact]
+		public void DeletingARainStationNumbersTheRestFromOneForTheirMeshesAndTakesItsNameOffTheMap()
+		{
+			StartProject(false);
+			Click("tsbToolItems_RainObservation");
+			ClickAt(At(1, 1), At(4, 1), At(6, 4));
+			PressButton(Shown<frmRainData>(), "sbtnCancel");
+			Click("MapSelectItemOfEditObnodorWStation");
+			ClickAt(At(4, 1));
+			PressOnMap(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.Yes));
+			Assert.Equal(new[] { 1, 2 }, Data.RainInfo.RainRecords.Select(r => r.WeatherStationNumber));
+			Assert.Equal(new[] { 1, 2 }, Data.MeshMapData.MeshRecords.Cast<MeshRecord>().Select(m => m.WeatherStationNumber).Distinct().OrderBy(n => n));
+			Assert.Equal(0, ((SharpMap.Layers.LabelLayer)_main.MapViewObj.Map.GetLayerByName("SelectWtrStaName")).DataSource.GetFeatureCount());
 		}
 
 		[Fact]
@@ -425,10 +476,15 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(12, Data.WaterWayData.WaterWayGroup.Count);
 			var tools = new[] { "EditIxravioWaterWayDelete", "EditIxravioSewageDelete", "EditEmBankDelete", "EditIxraVioWwPumpBaseDelete", "EditIxravioSgPumpBaseDelete", "EditManHoleDeleteOfRange" };
 			var kinds = new[] { "排水路", "下水路", "盛土", "排水機場(排水路)", "排水機場(下水路)", "人孔" };
+			// An area answered No is given up when the tool is chosen again.
+			var right = new[] { At(4, 0, -20, -20), At(7, 0, 20, -20), At(7, 5, 20, 20), At(4, 5, -20, 20) };
 			for (var i = 0; i < tools.Length; i++)
 			{
+				var question = "指定した範囲の" + kinds[i] + "を削除してもよろしいですか？";
 				Click(tools[i]);
-				Draw(left, DialogWatcher.Answer("指定した範囲の" + kinds[i] + "を削除してもよろしいですか？", DialogResult.Yes));
+				Draw(right, DialogWatcher.Answer(question, DialogResult.No));
+				Click(tools[i]);
+				Draw(left, DialogWatcher.Answer(question, DialogResult.Yes));
 			}
 			Assert.Equal("13:EW 14:EW 15:EW 21:ES 22:ES 23:ES", WaterWays);
 			Assert.Equal(new[] { 30 }, Data.Enbankment.EnbankmentGroupRecords.Select(g => g.MeshNumber));
