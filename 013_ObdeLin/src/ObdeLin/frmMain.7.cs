@@ -49,6 +49,8 @@ namespace ObdeLin
         private void MapView_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             _mapViewKeyPreviewEvents.Execute(e);
+            // Mono leaves no control focused when the delete question closes: the map keeps the keys.
+            MapView.Focus();
         }
 
         /// <summary>

@@ -184,6 +184,7 @@ namespace ObdeLin.Tests.Program
 			ClickAt(At(2, 2));
 			Shown<frmRainData>();
 			Assert.True(_main.MapViewObj.Focused);
+			PressKey(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.No));
 			PressKey(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.Yes));
 			Assert.Empty(Data.RainInfo.RainRecords);
 
