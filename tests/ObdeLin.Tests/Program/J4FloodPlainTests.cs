@@ -249,7 +249,7 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(new[] { 11 }, Data.Enbankment.EnbankmentGroupRecords.Select(g => g.MeshNumber));
 
 			Click("EditBulkLineOfEditEmBank");
-			Draw(new[] { At(1, 3, -25, -25), At(5, 3, 25, -25) });
+			Draw(new[] { At(1, 3, -20, -20), At(5, 3, 20, -20) });
 			Assert.Equal(new[] { 11, 26, 27, 28, 29, 30 }, Data.Enbankment.EnbankmentGroupRecords.Select(g => g.MeshNumber));
 			Assert.Equal(6, Data.Enbankment.EnbankmentGroupRecords.Sum(g => g.EmbankmentRecords.Count));
 
@@ -267,7 +267,7 @@ namespace ObdeLin.Tests.Program
 			StartProject(true);
 			Click("tsbToolItems_Enbankment");
 			Click("EditBulkLineOfEditEmBank");
-			Draw(new[] { At(1, 3, -25, -25), At(5, 3, 25, -25) });
+			Draw(new[] { At(1, 3, -20, -20), At(5, 3, 20, -20) });
 			foreach (var x in new[] { 2, 3, 4 })
 			{
 				Data.MeshMapData.GetMeshRecord(x, 3).AverageGroundHigher = 10;
