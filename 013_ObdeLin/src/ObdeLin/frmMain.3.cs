@@ -211,6 +211,7 @@ namespace ObdeLin
 
                     // マップのレイヤーを更新
                     FormManager.FrmMapManager.ReBuildMapData(_editManager);
+                    ReDrawMap(false);
 
                     _editManager.ProjectStat.ProjectFileName = pathName;
 

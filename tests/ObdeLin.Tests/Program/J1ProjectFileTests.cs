@@ -57,6 +57,28 @@ namespace ObdeLin.Tests.Program
 		}
 
 		[Fact]
+		public void OpenDrawsTheProjectAtOnceAsItWasSaved()
+		{
+			_main.MapViewObj.Map.Center = new SharpMap.Geometries.Point(1000, 1000);
+			_main.MapViewObj.Map.Zoom = 1000;
+			Click("tsbToolItems_MapDrawMesh");
+			Drag(new Point(100, 100), new Point(300, 250));
+			Click("Menu_File_ReNameWrite", DialogWatcher.SaveAs(_dir, "drawn"));
+			var saved = MapPixels();
+			Click("Menu_File_NewFile", DialogWatcher.Answer("プロジェクトを初期化しますか？", DialogResult.Yes));
+			_main.MapViewObj.Map.Center = new SharpMap.Geometries.Point(5000, 5000);
+
+			OpenProject(Path.Combine(_dir, "drawn.cfp3"));
+			Assert.Equal(saved, MapPixels());
+		}
+
+		private int[] MapPixels()
+		{
+			var image = (Bitmap)_main.MapViewObj.Image;
+			return Enumerable.Range(0, image.Width * image.Height / 7).Select(i => image.GetPixel(i * 7 % image.Width, i * 7 / image.Width).ToArgb()).ToArray();
+		}
+
+		[Fact]
 		public void OpenRefusesXIxravioProjectsAndUnreadableFiles()
 		{
 			Click("Menu_File_ReNameWrite", DialogWatcher.SaveAs(_dir, "okabe"));
