@@ -228,7 +228,7 @@ namespace ObdeLin
 
             layers.Add(new LayerGroup(MapManager.DefaultLayerNameOfMapGrp));
             AddLayer(new VectorLayer("ElevationData"), false);
-            foreach (var name in new[] { "AltitudeTile", "LandCategoryTile", "BuildingRateTile", "ImperviousAreaRate", "Tiles" })
+            foreach (var name in new[] { "AltitudeTile", "LandCategoryTile", "BuildingRateTile", "ImperviousAreaRate" })
             {
                 AddLayer(new TilesViewLayer(name), false);
             }
@@ -237,6 +237,7 @@ namespace ObdeLin
             mesh.SelectedLayer = delayed;
             mesh.DelayedDrawLayer = delayed;
             AddLayer(mesh, true);
+            AddLayer(new VectorLayer("Tiles"), true);
             AddLayer(new DepthPonding("DepthPond"), false);
             AddLayer(new CurrentVelocityLayer("CurrentVelocity"), false);
             AddLayer(new ArrowLineLayer("CurrentDirection"), false);

@@ -74,6 +74,7 @@ namespace ObdeLin.Tests.Program
 			var tiles = (SharpMap.Layers.VectorLayer)_main.MapViewObj.Map.GetLayerByName("Tiles");
 			string refusal = null;
 			var previewed = 0;
+			var previewColor = System.Drawing.Color.Empty;
 			Click("OutflowBorderCondition", dialog =>
 			{
 				var height = dialog.Controls.Find("TargetHeight", true).SingleOrDefault();
@@ -89,12 +90,17 @@ namespace ObdeLin.Tests.Program
 				dialog.ValidateChildren();
 				// The watcher's timer does not tick again while it answers, so the preview can be waited for here.
 				WaitFor(() => (previewed = tiles.DataSource.GetFeatureCount()) == 3);
+				var mesh = Meshes.First(m => m.MeshHorizontalIndex == east);
+				var at = _main.MapViewObj.Map.WorldToImage(new SharpMap.Geometries.Point((mesh.MapWorldTopLeft.X + mesh.MapWorldTopRight.X) / 2, (mesh.MapWorldTopLeft.Y + mesh.MapWorldBottomLeft.Y) / 2));
+				previewColor = ((System.Drawing.Bitmap)_main.MapViewObj.Image).GetPixel((int)at.X, (int)at.Y);
 				dialog.BeginInvoke((Action)(() => PressButton(dialog, "UpdateFixWaterLevel")));
 				return true;
 			}, DialogWatcher.Answer("指定条件で流出境界を設定しますか？", DialogResult.Yes),
 				dialog => dialog.BeginInvoke((Action)(() => PressButton(dialog, "FoemClose"))) != null);
 			Assert.Equal("標高は -10.0 ～ 9999.9m を入力してください。 ", refusal);
 			Assert.Equal(3, previewed);
+			// The preview is drawn over the mesh while the dialog is open.
+			Assert.NotEqual(0, previewColor.A);
 			Assert.Equal(6, Meshes.Count(m => m.IxravioMeshAttribute == IxravioMeshClass.RiverOrLake));
 			Assert.All(Meshes.Where(m => m.MeshHorizontalIndex == east), m => Assert.Equal(IxravioMeshClass.RiverOrLake, m.IxravioMeshAttribute));
 		}
