@@ -72,6 +72,28 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(saved, MapPixels());
 		}
 
+		[Fact]
+		public void SaveSaysSoInAPopupThatCanBeRead()
+		{
+			// Text drawn as the program's Main sets it before its first window (the tests' other windows keep Mono's default).
+			Application.SetCompatibleTextRenderingDefault(false);
+			try
+			{
+				Click("Menu_File_ReNameWrite", DialogWatcher.SaveAs(_dir, "told"));
+			}
+			finally
+			{
+				Application.SetCompatibleTextRenderingDefault(true);
+			}
+			var label = Application.OpenForms.Cast<Form>().Single(f => f.GetType() == typeof(Form)).Controls.OfType<Label>().Single();
+			Assert.Equal("プロジェクトファイルに保存しました。", label.Text);
+			using (var image = new Bitmap(label.Width, label.Height))
+			{
+				label.DrawToBitmap(image, new Rectangle(Point.Empty, label.Size));
+				Assert.Contains(Enumerable.Range(0, label.Width * label.Height), i => image.GetPixel(i % label.Width, i / label.Width).GetBrightness() < 0.5);
+			}
+		}
+
 		private int[] MapPixels()
 		{
 			var image = (Bitmap)_main.MapViewObj.Image;

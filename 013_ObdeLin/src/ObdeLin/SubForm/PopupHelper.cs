@@ -49,6 +49,8 @@ namespace ObdeLin.SubForm
                 ForeColor = SystemColors.InfoText,
                 Padding = new Padding(8),
                 BorderStyle = BorderStyle.FixedSingle,
+                // Mono sizes a framed label without its frame, and then draws no line of its text, unless in this mode.
+                UseCompatibleTextRendering = true,
             };
             popup.Controls.Add(label);
             popup.ClientSize = label.PreferredSize;
