@@ -114,20 +114,24 @@ namespace ObdeLin.Tests.Program
 		[Fact]
 		public void MeshRangeByCountsAndMeshOrigin()
 		{
-			Func<int, int, Action<Form>> counts = (x, y) => f =>
+			// Counts typed into the boxes and confirmed, pair by pair, as a user tries again after a refusal.
+			Func<int[], Action<Form>> counts = typed => f =>
 			{
-				((DevExpress.XtraEditors.SpinEdit)f.Controls.Find("spneXCount", true)[0]).Value = x;
-				((DevExpress.XtraEditors.SpinEdit)f.Controls.Find("spneYCount", true)[0]).Value = y;
-				((Button)f.Controls.Find("sbtnUpdate", true)[0]).PerformClick();
+				for (var i = 0; i < typed.Length && f.DialogResult != DialogResult.OK; i += 2)
+				{
+					f.Controls.Find("spneXCount", true)[0].Controls.OfType<TextBox>().Single().Text = typed[i].ToString();
+					f.Controls.Find("spneYCount", true)[0].Controls.OfType<TextBox>().Single().Text = typed[i + 1].ToString();
+					((Button)f.Controls.Find("sbtnUpdate", true)[0]).PerformClick();
+				}
 				if (f.DialogResult != DialogResult.OK)
 				{
 					((Button)f.Controls.Find("sbtnCancel", true)[0]).PerformClick();
 				}
 			};
-			Click("tsbToolItems_MapDrawMesh2", DialogWatcher.Fill("frmMeshArea", counts(400, 400)));
+			Click("tsbToolItems_MapDrawMesh2", DialogWatcher.Fill("frmMeshArea", counts(new[] { 400, 400 })));
 			Assert.Equal(frmMain.EditMode.Pointer, _main.EditState);
 
-			Click("tsbToolItems_MapDrawMesh2", DialogWatcher.Fill("frmMeshArea", counts(3, 2)));
+			Click("tsbToolItems_MapDrawMesh2", DialogWatcher.Fill("frmMeshArea", counts(new[] { 400, 400, 3, 2 })));
 			ShowMap();
 			ClickOnMap(900, 900);
 			var div = _main.EditManager.MeshDivInfo;

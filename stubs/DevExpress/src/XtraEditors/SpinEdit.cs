@@ -26,5 +26,12 @@ namespace DevExpress.XtraEditors {
 			base.OnValueChanged(e);
 			EditValueChanged?.Invoke(this, e);
 		}
+
+		// Mono's NumericUpDown leaves ChangingText set when the value's text is the text already shown, and then
+		// takes the next typed text for its own (not the user's): the box showed it but the value kept the old one.
+		protected override void UpdateEditText() {
+			base.UpdateEditText();
+			ChangingText = false;
+		}
 	}
 }
