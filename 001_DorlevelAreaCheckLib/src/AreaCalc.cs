@@ -549,7 +549,10 @@ namespace Dorlevel.AreaCheckLib
 
                     // Meshes where the query found no rows keep whatever InitRoughRate left in
                     // this value.
-                    mrRecord.NotBuildingRoughRate = Math.Sqrt(tmpRate);
+                    if (totalArea > 0)
+                    {
+                        mrRecord.NotBuildingRoughRate = Math.Sqrt(tmpRate);
+                    }
                 }
             }
 
