@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
@@ -19,20 +20,20 @@ namespace Dorlevel.GlobalMethod
         }
 
         /// <summary>
-        /// Every field is a 32-bit int, including the window handle and WParam/LParam, so this
-        /// layout matches only a 32-bit process.
+        /// The window handle and WParam/LParam are pointer-sized, so this layout matches both
+        /// 32-bit and 64-bit processes.
         /// </summary>
         [StructLayout(LayoutKind.Sequential)]
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal struct MSG
         {
-            public int HWnd;
+            public IntPtr HWnd;
 
             public int Msg;
 
-            public int WParam;
+            public IntPtr WParam;
 
-            public int LParam;
+            public IntPtr LParam;
 
             public int Time;
 
