@@ -73,6 +73,17 @@ namespace RenvoZa.Collections {
 				this.SelectedIndex--;
 			return this.SelectedItem;
 		}
+
+		protected override void RemoveItem(int index) {
+			base.RemoveItem(index);
+			if (this.SelectedIndex >= this.Count)
+				this.SelectedIndex = this.Count - 1;
+		}
+
+		protected override void ClearItems() {
+			base.ClearItems();
+			this.SelectedIndex = -1;
+		}
 	}
 
 }
