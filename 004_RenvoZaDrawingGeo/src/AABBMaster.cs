@@ -207,17 +207,17 @@ namespace RenvoZa.Drawing.Geo
 		{
 			double cenX=(p1.X+p2.X)*0.5;
 			double tempLen0X=cenX - aabb.GetCenter().X;
-			double eX=Math.Abs(cenX);
+			double eX=Math.Abs((p2.X-p1.X)*0.5);
 			if (Math.Abs(tempLen0X) > aabb.GetHalfSize().Width + eX) 
 				return false;
 			double cenY=(p1.Y+p2.Y)*0.5;
 			double tempLen0Y=cenY - aabb.GetCenter().Y;
-			double eY=Math.Abs(cenY);
+			double eY=Math.Abs((p2.Y-p1.Y)*0.5);
 			if (Math.Abs(tempLen0Y) > aabb.GetHalfSize().Height + eY) 
 				return false;
 			eX+=double.Epsilon;
 			eY+=double.Epsilon;
-			double tempLen1 = cenX * tempLen0Y-cenY*tempLen0Y;
+			double tempLen1 = tempLen0X * (p2.Y-p1.Y)*0.5-tempLen0Y*(p2.X-p1.X)*0.5;
 			if(Math.Abs(tempLen1) > (aabb.GetHalfSize().Width * eY+aabb.GetHalfSize().Height * eX))
 				return false;
 			return true;
