@@ -63,7 +63,23 @@ namespace RenvoZa.Drawing.Geo
 				if(node[i]!=null)
 					this.RemoveNode(node[i]);
 			}
-			node=null;
+			this.Unlink(this.root,node);
+		}
+		private bool Unlink(QuadNode<T> parent,QuadNode<T> node)
+		{
+			if(parent==null)
+				return false;
+			for(int cx=0;cx<2;cx++){
+				for(int cy=0;cy<2;cy++){
+					if(parent[cx,cy]==node){
+						parent[cx,cy]=null;
+						return true;
+					}
+					if(this.Unlink(parent[cx,cy],node))
+						return true;
+				}
+			}
+			return false;
 		}
 		private QuadNode<T> InsertEntity(QuadNode<T> node,T obj,IAABBMaster bvMaster)
 		{
