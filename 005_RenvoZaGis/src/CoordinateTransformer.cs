@@ -120,7 +120,7 @@ namespace RenvoZa.Gis
                       0.75 * Math.Pow(e, 2.0) +
                       0.703125 * Math.Pow(e, 4.0) +
                       0.68359375 * Math.Pow(e, 6.0) +
-                      0 * Math.Pow(e, 8.0) +
+                      0.67291259765625 * Math.Pow(e, 8.0) +
                       0.6661834716796875 * Math.Pow(e, 10.0) +
                       0.6615571975708008 * Math.Pow(e, 12.0) +
                       0.65818190574646 * Math.Pow(e, 14.0) +
@@ -335,7 +335,7 @@ namespace RenvoZa.Gis
 
             // etaの算出
             var eta = vsq * Math.Cos(geoditLat) * Math.Cos(geoditLat);
-            var lsq = eta * eta;
+            var lsq = eta;
             var l4th = lsq * lsq;
 
             // tの算出
@@ -413,15 +413,15 @@ namespace RenvoZa.Gis
             var es7 = es * es6;
             var es8 = es * es7;
 
-            double ca1 = 1 + 0 * es + 0 * es2 + 0 * es3 + 0 * es4 + 0 * es5 + 0 * es6 + 0 * es7 + 0 * es8;
-            double ca2 = 0 * es + 0 * es2 + 1 * es3 + 1 * es4 + 1 * es5 + 1 * es6 + 1 * es7 + 1 * es8;
-            double ca4 = 0 * es2 + 0 * es3 + 0 * es4 + 0 * es5 + 0 * es6 + 0 * es7 + 0 * es8;
-            double ca6 = 0 * es3 + 0 * es4 + 0 * es5 + 0 * es6 + 0 * es7 + 0 * es8;
-            double ca8 = 0 * es4 + 0 * es5 + 0 * es6 + 0 * es7 + 0 * es8;
-            double ca10 = 0 * es5 + 0 * es6 + 0 * es7 + 0 * es8;
-            double ca12 = 0 * es6 + 0 * es7 + 0 * es8;
-            double ca14 = 0 * es7 + 0 * es8;
-            double ca16 = 0 * es8;
+            double ca1 = 1 + 0.75 * es + 0.703125 * es2 + 0.68359375 * es3 + 0.67291259765625 * es4 + 0.6661834716796875 * es5 + 0.6615571975708008 * es6 + 0.65818190574646 * es7 + 0.6556108826771379 * es8;
+            double ca2 = 0.75 * es + 0.9375 * es2 + 1.025390625 * es3 + 1.07666015625 * es4 + 1.1103057861328125 * es5 + 1.1340980529785156 * es6 + 1.151818335056305 * es7 + 1.1655304580926895 * es8;
+            double ca4 = 0.234375 * es2 + 0.41015625 * es3 + 0.538330078125 * es4 + 0.63446044921875 * es5 + 0.7088112831115723 * es6 + 0.7678788900375366 * es7 + 0.8158713206648827 * es8;
+            double ca6 = 0.068359375 * es3 + 0.15380859375 * es4 + 0.23792266845703125 * es5 + 0.31502723693847656 * es6 + 0.3839394450187683 * es7 + 0.44502072036266327 * es8;
+            double ca8 = 0.01922607421875 * es4 + 0.0528717041015625 * es5 + 0.09450817108154297 * es6 + 0.13961434364318848 * es7 + 0.1854253001511097 * es8;
+            double ca10 = 0.00528717041015625 * es5 + 0.017183303833007812 * es6 + 0.03490358591079712 * es7 + 0.05705393850803375 * es8;
+            double ca12 = 0.0014319419860839844 * es6 + 0.005369782447814941 * es7 + 0.012225843966007233 * es8;
+            double ca14 = 0.00038355588912963867 * es7 + 0.0016301125288009644 * es8;
+            double ca16 = 0.00010188203305006027 * es8;
 
             // rr(1 − e²), the meridian radius of curvature at the equator, scaling every term.
             var ro = rr * (1 - es);
@@ -463,7 +463,7 @@ namespace RenvoZa.Gis
             var markNum = CalcMeridianLength(inBreita, rr, e) + xPos / 0.9999;
             var meridiansKyoku = CalcMeridianLength(inBreita, rr, e);
 
-            var n = Math.Pow(2 * (meridiansKyoku - markNum) * (1 - es * Math.Sin(inBreita) * Math.Sin(inBreita)), 1);
+            var n = 2 * (meridiansKyoku - markNum) * Math.Pow(1 - es * Math.Sin(inBreita) * Math.Sin(inBreita), 1.5);
             var m = 3 * e * e * (meridiansKyoku - markNum) *
                     Math.Sin(inBreita) * Math.Cos(inBreita) *
                     Math.Sqrt(1 - es * Math.Sin(inBreita) * Math.Sin(inBreita)) -
