@@ -49,6 +49,13 @@ namespace Dorlevel.RouteCreater
                     // route keeps its first cell.
                     if( i > 0 )
                     {
+                        // A segment that stays inside the last cell adds nothing to the route.
+                        CellBound.Center = GetMeshCenterPos( GetMeshTopLeftPos( startPos ) );
+                        if( AABBMaster.IsInPoint( CellBound, endPos ) )
+                        {
+                            continue;
+                        }
+
                         int lastRouteIndex = Routes.Count - 1;
                         if( lastRouteIndex > 0 )
                         {
@@ -166,12 +173,12 @@ namespace Dorlevel.RouteCreater
                                       };
 
             // セルの左上座標から差分格子座標を取得
-            int x = (int)( Math.Abs( MeshRegion.Left - firstLeft ) / MeshSize.Width );
+            int x = (int)Math.Round( Math.Abs( MeshRegion.Left - firstLeft ) / MeshSize.Width );
             if( x < 0 )
             {
                 x = 0;
             }
-            int y = (int)( Math.Abs( MeshRegion.Top - firstTop ) / MeshSize.Height );
+            int y = (int)Math.Round( Math.Abs( MeshRegion.Top - firstTop ) / MeshSize.Height );
             if( y < 0 )
             {
                 y = 0;
@@ -184,11 +191,12 @@ namespace Dorlevel.RouteCreater
             // Kept so the starting cell's position can be set after the loop, when its direction
             // is known.
             Cell lastCell = firstCell;
-            bool isEndPoint;
+            CellBound.Center = firstCenterPos;
+            bool isEndPoint = AABBMaster.IsInPoint( CellBound, endPos );
 
             // Steps one cell at a time until the next centre is within a cell of endPos; there is
             // no step limit, so if that never happens the loop does not end.
-            do
+            while( !isEndPoint )
             {
                 Cell lastRouteCell = Routes.Last();
 
@@ -209,7 +217,7 @@ namespace Dorlevel.RouteCreater
                 {
                     x = 0;
                 }
-                y = (int)( Math.Abs( regionTopLeft.Y - meshTop ) / MeshSize.Height );
+                y = (int)Math.Round( Math.Abs( regionTopLeft.Y - meshTop ) / MeshSize.Height );
                 if( y < 0 )
                 {
                     y = 0;
@@ -229,7 +237,7 @@ namespace Dorlevel.RouteCreater
                 SetPosition( currentCell, endPos );
 
                 Routes.Add( currentCell );
-            } while( !isEndPoint );
+            }
 
             // 始点セルの通過方向情報をセット
             SetPosition( lastCell, endPos );
