@@ -95,6 +95,8 @@ namespace Dorlevel.ShortestRouteNavi
                 return;
             }
 
+            IsWall = false;
+
             // かぶりが無いよう値を他のフラグとバッティングしない値を確保
             // AND演算して、それぞれのフラグが上がっているかどうか見抜く
             IsMoveUpper = ((dec & Convert.ToInt32("00001000", 2)) == 8);
@@ -189,7 +191,7 @@ namespace Dorlevel.ShortestRouteNavi
             }
 
             CellMoveDirection = _directionStack.Pop();
-            // Recompute the move flags from the restored string. IsWall is not cleared here.
+            // Recompute the move flags and IsWall from the restored string.
             SetMoveDirection( CellMoveDirection );
         }
     }
