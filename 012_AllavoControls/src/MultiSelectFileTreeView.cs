@@ -169,13 +169,19 @@ namespace Allavo.Controls
 
 					TreeNode begin, end;
 
+					// Top-level nodes have no parent, so their siblings are the tree's own nodes.
+					TreeNodeCollection siblings = SelectedNode.Parent != null ? SelectedNode.Parent.Nodes : Nodes;
+
+					// With no earlier selection the range starts at the new node.
+					if (_prevNode == null) _prevNode = SelectedNode;
+
 					// If we're selecting different levels of the tree
 					// set the range from the first item in the level to the new node.
 					if (_prevNode.Level != SelectedNode.Level)
 					{
 						// When the levels differ, the range runs from the first sibling of the new
 						// node to the new node itself. The previous node is ignored in that case.
-						begin = SelectedNode.Parent.Nodes[0];
+						begin = siblings[0];
 						end = e.Node;
 					}
 					// Chose a sequential range from the previously
@@ -193,7 +199,7 @@ namespace Allavo.Controls
 					for (int i = begin.Index; i <= end.Index; i++)
 					{
 						// Get the TreeNode
-						TreeNode node = SelectedNode.Parent.Nodes[i];
+						TreeNode node = siblings[i];
 
 						// Check it
 						node.Checked = true;
