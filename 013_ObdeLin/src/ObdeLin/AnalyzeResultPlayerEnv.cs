@@ -219,9 +219,8 @@ namespace ObdeLin
             nodeItem.Nodes.Add(Node);
 
 
-            // nodeItem is an out parameter, so the base call must assign it. The node handed back
-            // to the caller is whatever that call produces.
-            return base.CreateNode(out nodeItem);
+            // The node built above is handed back to the caller.
+            return new MethodResult(true);
         }
 
 
