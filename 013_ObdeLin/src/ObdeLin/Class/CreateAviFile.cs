@@ -101,7 +101,10 @@ namespace ObdeLin.Class
 
 			var flds = new frmAviOptions(depthMkr.AnalyzeOrderTime.Count);
 			if (flds.ShowDialog(_parentCallBack) != DialogResult.OK)
+			{
+				ruler.Enabled = true;
 				return;
+			}
 
 			var isMp4Export = flds.IsMp4Export;
 			var isPlayMoveFile = flds.IsPlayMoveFile;
@@ -122,7 +125,10 @@ namespace ObdeLin.Class
 			ofdAviFileSave.FileName = extension;
 			ofdAviFileSave.FilterIndex = filterIndex;
 			if (ofdAviFileSave.ShowDialog() != DialogResult.OK)
+			{
+				ruler.Enabled = true;
 				return;
+			}
 
 			var lyrMkr = _parentCallBack.DepthLayerMkr;
 
@@ -139,7 +145,7 @@ namespace ObdeLin.Class
 			string fileName = fileNameWithoutExtension + ".avi";
 			var writeFileName = ofdAviFileSave.FileName;
 
-			var orgBackColor = MapView.BackColor;
+			var orgBackColor = MapView.Map.BackColor;
 			MapView.Map.BackColor = Color.White;
 
 			lyrMkr.DrawFirst();
@@ -225,6 +231,9 @@ namespace ObdeLin.Class
 				})
 					.ContinueWith(parent =>
 					{
+						if (parent.Exception != null)
+							fileCreate = false;
+
 						if (fileCreate)
 						{
 							MessageBox.Show(@"MP4ファイルを出力しました。", "動画出力", MessageBoxButtons.OK,
@@ -264,7 +273,7 @@ namespace ObdeLin.Class
 
 			//元の状態に戻す
 			ruler.Enabled = true;
-			MapView.BackColor = orgBackColor;
+			MapView.Map.BackColor = orgBackColor;
 			dpMkr.TimeOrderIndex = orgIndex;
 			dp.DisplayState = orgState;
 			_parentCallBack.ReDrawMap(false);
