@@ -49,7 +49,7 @@ namespace ObdeLin.Class.DataBind
                             // the order right.
                             return;
                         }
-                        else _errors.Remove(csFieldName_WaterLvEnd);
+                        else if (WaterLvEnd <= 999999999.999M) _errors.Remove(csFieldName_WaterLvEnd);
                     }
                     // Fixing the order from this side also clears the end field's order error, so
                     // each error is shown on only one field.
