@@ -47,8 +47,10 @@ namespace ObdeLin.Class.DataChecker
         {
             var wwTbl = this._mgr.WaterWayData;
 
-            // The lambda calls AddPipeDiameterZeroFailRecord, which adds to Result from worker
-            // threads, unlike the later steps that stage failures in a concurrent bag first.
+            // Failures are staged in a concurrent bag and added to Result after the loop, as in
+            // the later steps.
+            var step1Fails = new System.Collections.Concurrent.ConcurrentBag<WaterWayDataRecord>();
+
             System.Threading.Tasks.Parallel.ForEach(wwTbl.WaterWayGroup, (wwGrpRec) =>
             {
                 // n counts the records in this group that carry a sewer; with 0 or more than 2
@@ -59,11 +61,12 @@ namespace ObdeLin.Class.DataChecker
                 {
                     case 1:
                         double width;
-                        // With one sewer, the width is taken from the direction of the first
-                        // record in the group, not from the record that has the sewer. A north
+                        // With one sewer, the width is taken from the direction of the record
+                        // that has the sewer. A north
                         // record uses the Y width, an east record the X width; any other direction
                         // throws.
-                        switch (wwGrpRec.WaterWayRecords[0].WaterWayPosition)
+                        var sewRec = wwGrpRec.WaterWayRecords.First(t => t.HasIxravioSewage);
+                        switch (sewRec.WaterWayPosition)
                         {
                             case MeshBase.MeshDirection.北側:
                                 width = wwGrpRec.IxravioSewageWidthY;
@@ -78,22 +81,26 @@ namespace ObdeLin.Class.DataChecker
                         // 0.0, so a width such as 0.0001 passes.
                         if (Math.Abs(width - 0.0) < double.Epsilon)
                         {
-                            this.AddPipeDiameterZeroFailRecord(wwGrpRec.WaterWayRecords[0]);
+                            step1Fails.Add(sewRec);
                         }
                         break;
                     case 2:
-                        // With sewers on both sides only the Y width is tested, and the failure is
-                        // reported against the north record; First throws if the group has no
-                        // north record.
+                        // With sewers on both sides the north and east widths are each tested.
                         if (Math.Abs(wwGrpRec.IxravioSewageWidthY - 0.0) < double.Epsilon)
                         {
                             var candRec = wwGrpRec.WaterWayRecords.First(t => t.WaterWayPosition == MeshBase.MeshDirection.北側);
-                            this.AddPipeDiameterZeroFailRecord(candRec);
+                            step1Fails.Add(candRec);
+                        }
+                        if (Math.Abs(wwGrpRec.IxravioSewageWidthX - 0.0) < double.Epsilon)
+                        {
+                            var candRec = wwGrpRec.WaterWayRecords.First(t => t.WaterWayPosition == MeshBase.MeshDirection.東側);
+                            step1Fails.Add(candRec);
                         }
                         break;
                 }
             } );
 
+            step1Fails.ToList().ForEach(this.AddPipeDiameterZeroFailRecord);
         }
 
 
@@ -159,6 +166,10 @@ namespace ObdeLin.Class.DataChecker
                 if (n == 1)
                 {
                     var mesh = Utils.GetMeshRecord(meshTbl, wwGrpRec.MeshNumber);
+                    if (mesh == null)
+                    {
+                        return;
+                    }
                     var centerWwRec = wwGrpRec.WaterWayRecords.First(t => t.HasIxravioSewage);
                     // sideWws is indexed by position: 0 is west, 1 east, 2 north, 3 south, and an
                     // entry is null when that side has no water-way group.
@@ -278,8 +289,7 @@ namespace ObdeLin.Class.DataChecker
                             case IxravioWaterWayAttr.FlowDownInGroundSurface:
                             {
                                 // For outflow to the ground surface, a bed lower than the mesh's
-                                // average ground height is reported. mesh is null here if the mesh
-                                // number has no record, and this line then throws.
+                                // average ground height is reported.
                                 if (centerWwRec.IxravioSewageHeight < mesh.AverageGroundHigher)
                                 {
                                     step4Fails.Add(centerWwRec);
@@ -372,10 +382,10 @@ namespace ObdeLin.Class.DataChecker
                 var wwCand = wwCands[0];
                 if (wwCand.WaterWayRecords != null)
                 {
-                    // Every record in the group whose water-way outflow setting is not
-                    // WaterWayorSewageOnly is reported, whether or not that record has a sewer.
+                    // Every sewer record in the group whose sewer outflow setting is not
+                    // WaterWayorSewageOnly is reported.
                     invalidPbs.AddRange(from ww in wwCand.WaterWayRecords
-                                        where ww.IxravioWaterWayAttribute != IxravioWaterWayAttr.WaterWayorSewageOnly
+                                        where ww.HasIxravioSewage && ww.IxravioSewageAttribute != IxravioWaterWayAttr.WaterWayorSewageOnly
                                         select ww);
 
                     // A tank volume of zero or below counts as not set; this is only checked when
@@ -435,8 +445,8 @@ namespace ObdeLin.Class.DataChecker
                 TargetClass = DefaultClass,
                 TargetClassName = DataCheckObjectClassification.ToStringValue(DefaultClass),
             };
-            // Result is shared by every check; in step 1 this is called from parallel worker
-            // threads.
+            // Result is shared by every check; in step 1 this is called after the parallel loop
+            // ends.
             this.Result.Add(f);
         }
         /// <summary>
