@@ -26,18 +26,20 @@ namespace ObdeLin.Class.DataChecker
 		private void ValidateOfWidthIsZero()
 		{
 			var wwTbl = _mgr.WaterWayData;
-			// Groups are visited in parallel; failures go straight to Result through the Add
-			// methods, so the order of records is not fixed.
+			// Groups are visited in parallel; failures are collected in a concurrent bag and added
+			// to Result afterwards, so the order of records is not fixed.
+			var step1Fails = new System.Collections.Concurrent.ConcurrentBag<WaterWayDataRecord>();
 			Parallel.ForEach(wwTbl.WaterWayGroup, wwGrpRec =>
 			{
 				var cnt = wwGrpRec.WaterWayRecords.Count(t => t.HasIxravioWaterWay);
 				switch (cnt)
 				{
-					// With one channel present, width is read by the position of the first record,
-					// so that record is assumed to be the channel itself.
+					// With one channel present, width is read by the position of the record that
+					// holds the channel.
 					case 1:
 						double width;
-						switch (wwGrpRec.WaterWayRecords[0].WaterWayPosition)
+						var chRec = wwGrpRec.WaterWayRecords.First(r => r.HasIxravioWaterWay);
+						switch (chRec.WaterWayPosition)
 						{
 							case MeshBase.MeshDirection.北側:
 								width = wwGrpRec.IxravioWaterWayWidthY;
@@ -54,19 +56,25 @@ namespace ObdeLin.Class.DataChecker
 						// Only an exact zero width is reported; any nonzero value, even a tiny
 						// one, passes.
 						if (Math.Abs(width - 0.0) < double.Epsilon)
-							AddWidthZeroFailRecord(wwGrpRec.WaterWayRecords[0]);
+							step1Fails.Add(chRec);
 						break;
-					// With both channels present, only the north width is tested, and the east
-					// width is never checked here.
+					// With both channels present, the north and east widths are each tested.
 					case 2:
 						if (Math.Abs(wwGrpRec.IxravioWaterWayWidthY - 0.0) < double.Epsilon)
 						{
 							var t = wwGrpRec.WaterWayRecords.First(t1 => t1.WaterWayPosition == MeshBase.MeshDirection.北側);
-							AddWidthZeroFailRecord(t);
+							step1Fails.Add(t);
+						}
+						if (Math.Abs(wwGrpRec.IxravioWaterWayWidthX - 0.0) < double.Epsilon)
+						{
+							var t = wwGrpRec.WaterWayRecords.First(t1 => t1.WaterWayPosition == MeshBase.MeshDirection.東側);
+							step1Fails.Add(t);
 						}
 						break;
 				}
 			});
+
+			step1Fails.ToList().ForEach(AddWidthZeroFailRecord);
 		}
 
 		/// <summary>
@@ -144,6 +152,10 @@ namespace ObdeLin.Class.DataChecker
 				{
 					//③底高勾配Ｖ字チェック
 					var centerMeshRec = Utils.GetMeshRecord(meshTbl, wwGrpRec.MeshNumber);
+					if (centerMeshRec == null)
+					{
+						return;
+					}
 					var centerWwRec = wwGrpRec.WaterWayRecords.First(t => t.HasIxravioWaterWay);
 					// The side lists are indexed by direction: 0 and 2 pair with a north channel,
 					// 1 and 3 with an east channel.
@@ -295,7 +307,7 @@ namespace ObdeLin.Class.DataChecker
 						// channel-or-sewage-only; each other record is reported.
 						step7Fails.AddRange(
 							tmpWwGrp.WaterWayRecords.Where(
-							ww => ww.IxravioWaterWayAttribute != ObdeLin.Class.Ixravio.IxravioWaterWayAttr.WaterWayorSewageOnly));
+							ww => ww.HasIxravioWaterWay && ww.IxravioWaterWayAttribute != ObdeLin.Class.Ixravio.IxravioWaterWayAttr.WaterWayorSewageOnly));
 						// A zero or negative tank volume counts as unset, but only when the group
 						// has records.
 						if (rec.IxravioRecvTankVolume <= 0)
