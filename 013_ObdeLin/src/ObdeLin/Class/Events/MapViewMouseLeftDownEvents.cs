@@ -104,7 +104,8 @@ namespace ObdeLin.Class.Events
                 case frmMain.EditMode.RiversAndLakesMeshEditFixWaterLevel:
 
                     //河川、湖沼地編集
-                    this.MeshAttrEdit(location, EditMeshType.RiverOrLake);
+                    this.MeshAttrEdit(location, EditMeshType.RiverOrLake,
+                        MyInstance.EditState == frmMain.EditMode.RiversAndLakesMeshEditFixWaterLevel);
                     break;
 
                 case frmMain.EditMode.IxravioEditSeaSideArea:
@@ -548,8 +549,11 @@ namespace ObdeLin.Class.Events
                 }
                 eManager.MeshMapData.GetMeshRecord(mr.MeshRealXIndex + colIndex, mr.MeshRealYIndex + rowIndex, out mr2);
                 MeshBase.MeshDirection cdir;
-                WaterWayDataRecord nwr;
-                MyInstance.GetWaterWayRecordFromWorldPoint(mr2.MapWorldCenterLocation, out mr, out cdir, out nwr);
+                WaterWayDataRecord nwr = null;
+                if (mr2 != null)
+                {
+                    MyInstance.GetWaterWayRecordFromWorldPoint(mr2.MapWorldCenterLocation, out mr, out cdir, out nwr);
+                }
                 // A neighbour with no record counts as 0 and fails the check below. The neighbour
                 // must hold exactly two records of the edited kind before a cut is accepted.
                 if (nwr == null)
