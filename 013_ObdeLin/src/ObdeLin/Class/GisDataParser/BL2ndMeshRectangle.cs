@@ -15,8 +15,9 @@ namespace ObdeLin.Class.GisDataParser
         public BL2ndMeshRectangle(BLPoint topLeft, BLPoint topRight, BLPoint bottomRight, BLPoint bottomLeft)
             : base(bottomLeft, topRight)
         {
-            // TopRight is not set here. BottomRight is set only by the Empty initializer.
+            // TopRight is not set here.
             this.TopLeft = topLeft;
+            this.BottomRight = bottomRight;
             this.BottomLeft = bottomLeft;
         }
 
