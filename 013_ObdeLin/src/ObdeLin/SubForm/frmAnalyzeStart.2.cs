@@ -45,7 +45,10 @@ namespace ObdeLin.SubForm
                     return;
                 }
                 var enginePath = Path.Combine(appFolder, "XIxravio");
-                new IxravioWriter(dataManager).ExportIxravioData(enginePath, stat.InputSaveFolderPath, stat.OutputSaveFolderPath, dataManager.IxravioCalcConitions);
+                if (!new IxravioWriter(dataManager).ExportIxravioData(enginePath, stat.InputSaveFolderPath, stat.OutputSaveFolderPath, dataManager.IxravioCalcConitions).IsSuccess)
+                {
+                    return;
+                }
                 engine = new ProcessStartInfo(Path.Combine(enginePath, "XIxravio.exe")) { WorkingDirectory = enginePath };
             }
             else

@@ -104,8 +104,9 @@ namespace ObdeLin.Class.Ixravio.Export
                 msg.Append(e.Message);
                 msg.Append(Environment.NewLine);
                 MessageBox.Show(msg.ToString());
+                return new MethodResult(false);
             }
-            // Callers get true here whether or not an exception was caught above.
+            // Callers get true here only when no exception was caught above.
             return new MethodResult(true);
         }
 
@@ -1329,8 +1330,8 @@ namespace ObdeLin.Class.Ixravio.Export
                 workTxt.Append(Environment.NewLine);
                 num++;
             }
-            // This writes the count of all pumps in PumpData, not the count of sluices.
-            csvTxt.Append(Convert.ToString(pumpRecords.PumpDataRecords.Count));
+            // This writes the sluice state count.
+            csvTxt.Append(Convert.ToString(calcTime));
             csvTxt.Append(Environment.NewLine);
 
             // 時間集計        
