@@ -28,7 +28,7 @@ namespace ObdeLin.Class.Ixravio
         /// </summary>
         public static string[] ToStringArray()
         {
-            return new string[] { "排水", "吸水" };
+            return new string[] { IxravioPumpDrainage.WaterReceiving.ToStringValue(), IxravioPumpDrainage.Drainage.ToStringValue() };
         }
 
         /// <summary>
