@@ -13,6 +13,7 @@ using System.Drawing;
 using ObdeLin.Class.Ixravio;
 using FileHelpers;
 using System.IO;
+using System.Globalization;
 using Point = SharpMap.Geometries.Point;
 
 
@@ -359,7 +360,7 @@ namespace ObdeLin.Class.LayerMaker
                         newRecord.IsMaxcDepth = false;
                         // Values that fail to parse are treated as dry, at zero depth, instead of
                         // failing the whole load.
-                        if (Single.TryParse(dataArray[dataRecordIndex], out changeData))
+                        if (Single.TryParse(dataArray[dataRecordIndex], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out changeData))
                         {
                             newRecord.DepthPondWaterLevel = changeData;
                         }
@@ -441,7 +442,7 @@ namespace ObdeLin.Class.LayerMaker
                     {
                         DepthPondingRecord newRecord = new DepthPondingRecord();
                         Single changeData = 0;
-                        if (Single.TryParse(dataArray[dataRecordIndex], out changeData))
+                        if (Single.TryParse(dataArray[dataRecordIndex], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out changeData))
                         {
                             newRecord.DepthPondWaterLevel = changeData;
                         }
@@ -1088,9 +1089,9 @@ namespace ObdeLin.Class.LayerMaker
                 return;
             }
 
-            // When no maximum records are loaded, nothing is drawn and the totals keep their
-            // previous values. A file holding only time-series rows therefore displays nothing.
-            if (MaxDepthPondingRecords.Count > 0)
+            // When no records are loaded for the requested view, nothing is drawn and the totals
+            // keep their previous values.
+            if (isMaxDepthPonding ? MaxDepthPondingRecords.Count > 0 : TimeOrderCalculationResult.Count > 0)
             {
                 newGeomCollect.Collection.Clear();
                 depthLayer.DataSource = new GeometryProvider(newGeomCollect);
