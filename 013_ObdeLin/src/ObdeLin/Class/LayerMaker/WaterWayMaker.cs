@@ -432,6 +432,14 @@ namespace ObdeLin.Class.LayerMaker
                 });
             }
 
+            // Sorting by position puts the lowest-valued record at index 0, and the cross geometry
+            // below is drawn from that record. All groups are sorted here, before the parallel
+            // loop, because each iteration also reads its neighbours' lists.
+            foreach (WaterWayDataGroup sortGrp in wtrWayTbl.WaterWayGroup)
+            {
+                sortGrp.WaterWayRecords.Sort((src, desc) => (int)src.WaterWayPosition - (int)desc.WaterWayPosition);
+            }
+
             // A group with two waterway or two sewage records is drawn as a cross. Any group with
             // fewer records falls to the per-record branch.
             Parallel.For(0, grpCount,
@@ -452,12 +460,6 @@ namespace ObdeLin.Class.LayerMaker
                              int sewageCnt = grp.WaterWayRecords.Count(t => t.HasIxravioSewage);
                              highWayRec.AddRange(grp.WaterWayRecords.Where(t => t.HasIxravioWaterWay));
                              sewageRec.AddRange(grp.WaterWayRecords.Where(t => t.HasIxravioSewage));
-
-                             // Sorting by position puts the lowest-valued record at index 0, and
-                             // the cross geometry below is drawn from that record. Each group is
-                             // handled by one iteration only, so sorting its own list here does
-                             // not race.
-                             grp.WaterWayRecords.Sort((src, desc) => (int)src.WaterWayPosition - (int)desc.WaterWayPosition);
 
                              // 水路と下水の両方が接続している場合
                              if (sewageCnt == 2 || waterWayCnt == 2)
@@ -735,14 +737,14 @@ namespace ObdeLin.Class.LayerMaker
 
                 // A sewage cross, or a neighbour with two waterway records, is looked up at 北側
                 // whatever side is asked for.
-                if (target.IxravioIsSewageCross || (!isSewage && target.WaterWayRecords.Count == 2))// 両方設定されている場合は南側の出力方向は必ず北側
+                if (target.IxravioIsSewageCross || (!isSewage && target.WaterWayRecords.Count(t => t.HasIxravioWaterWay) == 2))// 両方設定されている場合は南側の出力方向は必ず北側
                 {
                     compareDirectipon = MeshBase.MeshDirection.北側;
                 }
 
                 // Only the first matching record's height is used. If no record matches, the value
                 // stays at Double.MinValue, the marker for "no line".
-                List<WaterWayDataRecord> waterWayRec = target.WaterWayRecords.Where(t => t.WaterWayPosition == compareDirectipon).ToList();
+                List<WaterWayDataRecord> waterWayRec = target.WaterWayRecords.Where(t => t.WaterWayPosition == compareDirectipon && (isSewage ? t.HasIxravioSewage : t.HasIxravioWaterWay)).ToList();
 
                 foreach (WaterWayDataRecord recRef in waterWayRec)
                 {
@@ -1302,23 +1304,24 @@ namespace ObdeLin.Class.LayerMaker
                         }
                     }
 
-                    row = fdt.NewRow();
                     if (sewageCnt == 2)
                     {
+                        row = fdt.NewRow();
                         CreateDirectionInfo(grp, true, canMoveList);
                         newGeometry = GetWaterWayGeometryIxravio(grp.WaterWayRecords[0], true, true, false, canMoveList);
                         row["IxravioWtrWayDrawColor"] = Color.Magenta.ToArgb();
                         row.Geometry = newGeometry;
+                        fdt.AddRow(row);
                     }
-                    else
+                    if (waterWayCnt == 2)
                     {
+                        row = fdt.NewRow();
                         CreateDirectionInfo(grp, false, canMoveList);
                         newGeometry = GetWaterWayGeometryIxravio(grp.WaterWayRecords[0], true, false, false, canMoveList);
                         row["IxravioWtrWayDrawColor"] = Color.Blue.ToArgb();
                         row.Geometry = newGeometry;
-
+                        fdt.AddRow(row);
                     }
-                    fdt.AddRow(row);
                     if (sewageRec.Count == 1)
                     {
                         row = fdt.NewRow();
@@ -1345,6 +1348,7 @@ namespace ObdeLin.Class.LayerMaker
                         {
                             case AnalyzeEngine.Obnodor2:
                                 newGeometry = GetWaterWayGeometryObnodor(rec);
+                                geoColl.Collection.Add(newGeometry);
                                 break;
                             case AnalyzeEngine.XIxravio:
                                 if (grp.IxravioIsSulice)// 通水開始セル
@@ -1554,9 +1558,8 @@ namespace ObdeLin.Class.LayerMaker
             // ロケーションから矩形区域を取得
             GlobalMethod.MakeSearchRectArea(setLocation, 0.1, out mouseRect);
             bool hit = _myParent.GetMeshRecord(mouseRect, out meshRec);
-            // Returns when adding and no mesh was hit. When not adding, the method goes on even
-            // without a hit.
-            if (!(hit | !addDataClassFlg)) return;
+            // Returns when no mesh was hit.
+            if (!hit) return;
             
             // Cell centres are set up lazily, and they must exist before IntersectsWith can pick a
             // side.
