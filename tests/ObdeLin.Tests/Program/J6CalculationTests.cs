@@ -66,9 +66,11 @@ namespace ObdeLin.Tests.Program
 			Assert.True(_main.ToolBarDict["EditOutflowBorder"].Visible);
 
 			Click("OutflowBorderAuto", DialogWatcher.Answer("外周部を流出境界に設定しますか？", DialogResult.Yes));
+			// The edge of the calculation area: every calculation mesh but the middle one, which has calculation meshes on its four sides.
 			var border = Meshes.Where(m => m.IxravioMeshAttribute == IxravioMeshClass.RiverOrLake).ToList();
-			Assert.Equal(3, border.Count);
-			Assert.All(border, m => Assert.True(m.MeshHorizontalIndex == west + 1 && m.IxravioIsFixedDepth && m.IxravioInitDepth == 0));
+			Assert.Equal(8, border.Count);
+			Assert.All(border, m => Assert.True(m.MeshHorizontalIndex != west && m.IxravioIsFixedDepth && m.IxravioInitDepth == 0));
+			Meshes.Where(m => m.MeshHorizontalIndex == east).ToList().ForEach(m => m.IxravioMeshAttribute = IxravioMeshClass.CalculationMesh);
 
 			// The east column is the lowest: a height below the range is refused, then its meshes are previewed and set.
 			var tiles = (SharpMap.Layers.VectorLayer)_main.MapViewObj.Map.GetLayerByName("Tiles");
@@ -101,7 +103,7 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(3, previewed);
 			// The preview is drawn over the mesh while the dialog is open.
 			Assert.NotEqual(0, previewColor.A);
-			Assert.Equal(6, Meshes.Count(m => m.IxravioMeshAttribute == IxravioMeshClass.RiverOrLake));
+			Assert.Equal(8, Meshes.Count(m => m.IxravioMeshAttribute == IxravioMeshClass.RiverOrLake));
 			Assert.All(Meshes.Where(m => m.MeshHorizontalIndex == east), m => Assert.Equal(IxravioMeshClass.RiverOrLake, m.IxravioMeshAttribute));
 		}
 

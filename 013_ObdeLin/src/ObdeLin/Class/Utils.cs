@@ -426,18 +426,18 @@ namespace ObdeLin.Class
         public static bool ValidateDoubleValue(this Double chkValue, int integerDegit, int decimalDigits)
         {
 
-            // Trailing zeros are trimmed so 1.50 counts as one decimal place. A whole number such
-            // as 100 also loses its zeros and becomes "1", so the integer length check sees fewer
-            // digits. The split relies on '.' as the decimal separator of the current culture; a
-            // leading minus sign counts toward the integer digits.
-            string[] valueStrings = chkValue.ToString().TrimEnd(new char[] {'0'}).Split(new char[] {'.'});
+            // Trailing zeros of the decimal part are trimmed so 1.50 counts as one decimal place;
+            // the integer part keeps all its digits. The split relies on '.' as the decimal
+            // separator of the current culture; a leading minus sign counts toward the integer
+            // digits.
+            string[] valueStrings = chkValue.ToString().Split(new char[] {'.'});
             if (valueStrings.Length == 1)
             {
                 //整数のみ入力されているかチェック
                 return valueStrings[0].Length <= integerDegit;
             }
 
-            return valueStrings[0].Length <= integerDegit && !(valueStrings[1].Length > decimalDigits);
+            return valueStrings[0].Length <= integerDegit && !(valueStrings[1].TrimEnd(new char[] {'0'}).Length > decimalDigits);
         }
 
         #region 部品
@@ -948,18 +948,17 @@ namespace ObdeLin.Class
             if (rec == null)
                 return false;
 
-            // This returns true when the attribute is not CalculationMesh, which is the reverse of
-            // what the name suggests; callers get the count of neighbours that are not calculation
-            // meshes.
+            // This returns true when the attribute is CalculationMesh; callers get the count of
+            // neighbours that are calculation meshes.
             if (isIxravio)
             {
-                if (rec.IxravioMeshAttribute != IxravioMeshClass.CalculationMesh)
+                if (rec.IxravioMeshAttribute == IxravioMeshClass.CalculationMesh)
                     return true;
 
                 return false;
             }
 
-            if (rec.MeshType != MeshDataTable.MeshType.CalculationMesh)
+            if (rec.MeshType == MeshDataTable.MeshType.CalculationMesh)
                 return true;
 
             return false;
