@@ -21,11 +21,11 @@ namespace ObdeLin.Data
 
         ~BreakDikeTable()
         {
-            // The list is cleared from the finalizer; the records it holds stay intact for any
-            // other code that still references them.
+            // The reference is dropped from the finalizer; the list and the records it holds stay
+            // intact for any other code that still references them.
             if (BreakDikeRecords != null)
             {
-                BreakDikeRecords.Clear();
+                BreakDikeRecords = null;
             }
         }
 
@@ -43,6 +43,16 @@ namespace ObdeLin.Data
         }
 
 
+
+        private static string FitDouble(double value, int fieldLen)
+        {
+            string text = value.ToString();
+            for (int precision = fieldLen; text.Length > fieldLen && precision > 0; precision--)
+            {
+                text = value.ToString("G" + precision);
+            }
+            return text;
+        }
 
         /// <summary>
         /// 初期化
@@ -121,25 +131,25 @@ namespace ObdeLin.Data
                     // Doubles go through ToString() with the current culture, so the decimal
                     // separator and digit count follow the machine settings. For example, 12.5 is
                     // written as "      12.5" in a 10-wide field.
-                    tempputstr = BreakDikeRecords[RecNo].BreakStartLv.ToString().PadLeft(fieldLen, ' ');
+                    tempputstr = FitDouble(BreakDikeRecords[RecNo].BreakStartLv, fieldLen).PadLeft(fieldLen, ' ');
                     tempstr = AnsiRightB(tempputstr, fieldLen);
                     builder.Append(tempstr);
 
                     //破堤幅
                     fieldLen = (int)FieldLength.破堤幅;
-                    tempputstr = BreakDikeRecords[RecNo].BreakWidth.ToString().PadLeft(fieldLen, ' ');
+                    tempputstr = FitDouble(BreakDikeRecords[RecNo].BreakWidth, fieldLen).PadLeft(fieldLen, ' ');
                     tempstr = AnsiRightB(tempputstr, fieldLen);
                     builder.Append(tempstr);
 
                     //破堤直後破堤幅
                     fieldLen = (int)FieldLength.破堤直後破堤幅;
-                    tempputstr = BreakDikeRecords[RecNo].BreakJustWidth.ToString().PadLeft(fieldLen, ' ');
+                    tempputstr = FitDouble(BreakDikeRecords[RecNo].BreakJustWidth, fieldLen).PadLeft(fieldLen, ' ');
                     tempstr = AnsiRightB(tempputstr, fieldLen);
                     builder.Append(tempstr);
 
                     //破堤幅進行速度
                     fieldLen = (int)FieldLength.破堤幅進行速度;
-                    tempputstr = BreakDikeRecords[RecNo].BreakWidthProgressSpeed.ToString().PadLeft(fieldLen, ' ');
+                    tempputstr = FitDouble(BreakDikeRecords[RecNo].BreakWidthProgressSpeed, fieldLen).PadLeft(fieldLen, ' ');
                     tempstr = AnsiRightB(tempputstr, fieldLen);
                     builder.Append(tempstr);
 
@@ -147,19 +157,19 @@ namespace ObdeLin.Data
                     fieldLen = (int)FieldLength.破堤敷高;
                     // BreakJustHeight is not among the written fields; each row holds only the 14
                     // values listed here, in this order.
-                    tempputstr = BreakDikeRecords[RecNo].BreakHeight.ToString().PadLeft(fieldLen, ' ');
+                    tempputstr = FitDouble(BreakDikeRecords[RecNo].BreakHeight, fieldLen).PadLeft(fieldLen, ' ');
                     tempstr = AnsiRightB(tempputstr, fieldLen);
                     builder.Append(tempstr);
 
                     //破堤敷高進行速度
                     fieldLen = (int)FieldLength.破堤敷高進行速度;
-                    tempputstr = BreakDikeRecords[RecNo].BreakHeightProgressSpeed.ToString().PadLeft(fieldLen, ' ');
+                    tempputstr = FitDouble(BreakDikeRecords[RecNo].BreakHeightProgressSpeed, fieldLen).PadLeft(fieldLen, ' ');
                     tempstr = AnsiRightB(tempputstr, fieldLen);
                     builder.Append(tempstr);
 
                     //河床勾配
                     fieldLen = (int)FieldLength.河床勾配;
-                    tempputstr = BreakDikeRecords[RecNo].RiverbedIncline.ToString().PadLeft(fieldLen, ' ');
+                    tempputstr = FitDouble(BreakDikeRecords[RecNo].RiverbedIncline, fieldLen).PadLeft(fieldLen, ' ');
                     tempstr = AnsiRightB(tempputstr, fieldLen);
                     builder.Append(tempstr);
 
