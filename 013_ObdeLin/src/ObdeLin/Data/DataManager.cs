@@ -676,8 +676,8 @@ namespace ObdeLin.Data
             MethodResult result = new MethodResult();
             layerInfo = null;
 
-            // Length cannot be both under 3 and over 6, so this branch never runs.
-            if (itemKey.Trim().Length < 3 && 6 < itemKey.Trim().Length)
+            // Keys shorter than 3 or longer than 6 characters are rejected.
+            if (itemKey.Trim().Length < 3 || 6 < itemKey.Trim().Length)
             {
                 result.IsSuccess = false;
                 result.Message = "不正なキーです。";
@@ -686,17 +686,25 @@ namespace ObdeLin.Data
             else
             {
                 int analysisClassification = -1;
-                this.DecodeLayerKey(itemKey, out analysisClassification);
 
                 try
                 {
-                    // Only checks that the index exists, and layerInfo stays null. An out-of-range
+                    this.DecodeLayerKey(itemKey, out analysisClassification);
+
+                    // Returns the layer through layerInfo. An out-of-range
                     // index on a List throws ArgumentOutOfRangeException, which is a subclass of
                     // ArgumentException and lands in the catch.
-                    LayerBase item = this.MapManager[analysisClassification];
+                    layerInfo = this.MapManager[analysisClassification];
 
                 }
                 catch (ArgumentException e)
+                {
+                    result.IsSuccess = false;
+                    result.FailReason = MethodResult.FailResultEnum.ArgumentException;
+                    result.Message = "InvalidateKey:" + itemKey;
+                    return result;
+                }
+                catch (FormatException e)
                 {
                     result.IsSuccess = false;
                     result.FailReason = MethodResult.FailResultEnum.ArgumentException;
