@@ -30,9 +30,10 @@ namespace ObdeLin.Data
         /// <param name="drainageWardNumber"></param>
         public DuctLineRecord(int drainageWardNumber)
         {
-            // The ward number argument is not used; Init sets ward 1, and callers must call
-            // SetDrainageWardNumber to apply their own value.
+            // Init sets ward 1, then the given ward number is applied to this record and its
+            // bottom record.
             Init();
+            SetDrainageWardNumber(drainageWardNumber);
         }
 
         /// <summary>
