@@ -208,13 +208,13 @@ namespace ObdeLin.Data
         private struct MSG
         {
             ///<summary>メッセージを受け取るウィンドウのハンドル</summary>
-            public int HWnd;
+            public IntPtr HWnd;
             ///<summary>メッセージ</summary>
             public int Msg;
             ///<summary>メッセージパラメータ1</summary>
-            public int WParam;
+            public IntPtr WParam;
             ///<summary>メッセージパラメータ2</summary>
-            public int LParam;
+            public IntPtr LParam;
             ///<summary>メッセージの引き渡しが行なわれた時間</summary>
             public int Time;
             ///<summary><see cref="POINTAPI"/>構造体のポインタ変数</summary>
