@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using FileHelpers;
 using System.IO;
+using System.Globalization;
 using System.Windows.Forms;
 using RenvoZa;
 
@@ -240,47 +241,46 @@ namespace ObdeLin.Data.Graph
                             queryRecord.DrainWardNumber02 = item.DrainWardNumber02;
                             queryRecord.DuctNumber = item.DuctNumber;
                             queryRecord.DuctTypeNumber = item.DuctTypeNumber;
-                            // Unlike the other text columns, the length is converted without a
-                            // fallback, so a blank or malformed length throws out of this method
-                            // instead of becoming 0.
-                            queryRecord.DuctLength = Convert.ToDouble(item.DuctLength);
+                            // Like the other text columns, a blank or malformed length
+                            // becomes 0.
+                            double ductLength;
+                            queryRecord.DuctLength = (double.TryParse(item.DuctLength, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out ductLength) == true) ? ductLength : 0d;
                             queryRecord.UpperManHoleNumber = item.UpperManHoleNumber;
                             float uppagerManHoleElevation;
                             // Level and flow columns are kept as text and parsed here, so a blank
                             // or malformed column becomes 0 instead of failing the whole file;
-                            // parsing uses the current culture, so a comma-decimal culture would
-                            // misread values.
-                            queryRecord.UpperManHoleElevation = (float.TryParse(item.UpperManHoleElevation, out uppagerManHoleElevation) == true) ? uppagerManHoleElevation : 0f;
+                            // parsing uses the invariant culture's number format.
+                            queryRecord.UpperManHoleElevation = (float.TryParse(item.UpperManHoleElevation, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out uppagerManHoleElevation) == true) ? uppagerManHoleElevation : 0f;
                             float uppagerDuctBottomElevation;
-                            queryRecord.UpperDuctBottomElevation = (float.TryParse(item.UpperDuctBottomElevation, out uppagerDuctBottomElevation) == true) ? uppagerDuctBottomElevation : 0f;
+                            queryRecord.UpperDuctBottomElevation = (float.TryParse(item.UpperDuctBottomElevation, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out uppagerDuctBottomElevation) == true) ? uppagerDuctBottomElevation : 0f;
                             float uppagerDuctPipeTopElevation;
-                            queryRecord.UpperDuctPipeTopElevation = (float.TryParse(item.UpperDuctPipeTopElevation, out uppagerDuctPipeTopElevation) == true) ? uppagerDuctPipeTopElevation : 0f;
+                            queryRecord.UpperDuctPipeTopElevation = (float.TryParse(item.UpperDuctPipeTopElevation, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out uppagerDuctPipeTopElevation) == true) ? uppagerDuctPipeTopElevation : 0f;
                             float upperDuctDischarge;
-                            queryRecord.UpperDuctDischarge = (float.TryParse(item.UpperDuctDischarge, out upperDuctDischarge) == true) ? upperDuctDischarge : 0f;
+                            queryRecord.UpperDuctDischarge = (float.TryParse(item.UpperDuctDischarge, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out upperDuctDischarge) == true) ? upperDuctDischarge : 0f;
                             float upperDuctDepth;
-                            queryRecord.UpperDuctDepth = (float.TryParse(item.UpperDuctDepth, out upperDuctDepth) == true) ? upperDuctDepth : 0f;
+                            queryRecord.UpperDuctDepth = (float.TryParse(item.UpperDuctDepth, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out upperDuctDepth) == true) ? upperDuctDepth : 0f;
                             float upperDuctDepthPonding;
-                            queryRecord.UpperDuctDepthPonding = (float.TryParse(item.UpperDuctDepthPonding, out upperDuctDepthPonding) == true) ? upperDuctDepthPonding : 0f;
+                            queryRecord.UpperDuctDepthPonding = (float.TryParse(item.UpperDuctDepthPonding, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out upperDuctDepthPonding) == true) ? upperDuctDepthPonding : 0f;
                             float upperDuctOverflow;
-                            queryRecord.UpperDuctOverflow = (float.TryParse(item.UpperDuctOverflow, out upperDuctOverflow) == true) ? upperDuctOverflow : 0f;
+                            queryRecord.UpperDuctOverflow = (float.TryParse(item.UpperDuctOverflow, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out upperDuctOverflow) == true) ? upperDuctOverflow : 0f;
                             queryRecord.BottomManHoleNumber = item.BottomManHoleNumber;
                             float bottomManHoleElevation;
-                            queryRecord.BottomManHoleElevation = (float.TryParse(item.BottomManHoleElevation, out bottomManHoleElevation) == true) ? bottomManHoleElevation : 0f;
+                            queryRecord.BottomManHoleElevation = (float.TryParse(item.BottomManHoleElevation, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out bottomManHoleElevation) == true) ? bottomManHoleElevation : 0f;
                             float bottomDuctBottomElevation;
-                            queryRecord.BottomDuctBottomElevation = (float.TryParse(item.BottomDuctBottomElevation, out bottomDuctBottomElevation) == true) ? bottomDuctBottomElevation : 0f;
+                            queryRecord.BottomDuctBottomElevation = (float.TryParse(item.BottomDuctBottomElevation, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out bottomDuctBottomElevation) == true) ? bottomDuctBottomElevation : 0f;
                             float bottomDuctPipeTopElevation;
-                            queryRecord.BottomDuctPipeTopElevation = (float.TryParse(item.BottomDuctPipeTopElevation, out bottomDuctPipeTopElevation) == true) ? bottomDuctPipeTopElevation : 0f;
+                            queryRecord.BottomDuctPipeTopElevation = (float.TryParse(item.BottomDuctPipeTopElevation, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out bottomDuctPipeTopElevation) == true) ? bottomDuctPipeTopElevation : 0f;
                             float bottomDuctDischarge;
-                            queryRecord.BottomDuctDischarge = (float.TryParse(item.BottomDuctDischarge, out bottomDuctDischarge) == true) ? bottomDuctDischarge : 0f;
+                            queryRecord.BottomDuctDischarge = (float.TryParse(item.BottomDuctDischarge, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out bottomDuctDischarge) == true) ? bottomDuctDischarge : 0f;
                             float bottomDuctDepth;
-                            queryRecord.BottomDuctDepth = (float.TryParse(item.BottomDuctDepth, out bottomDuctDepth) == true) ? bottomDuctDepth : 0f;
+                            queryRecord.BottomDuctDepth = (float.TryParse(item.BottomDuctDepth, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out bottomDuctDepth) == true) ? bottomDuctDepth : 0f;
                             float bottomDuctDepthPonding;
-                            queryRecord.BottomDuctDepthPonding = (float.TryParse(item.BottomDuctDepthPonding, out bottomDuctDepthPonding) == true) ? bottomDuctDepthPonding : 0f;
+                            queryRecord.BottomDuctDepthPonding = (float.TryParse(item.BottomDuctDepthPonding, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out bottomDuctDepthPonding) == true) ? bottomDuctDepthPonding : 0f;
                             float bottomoDuctOverflow;
-                            queryRecord.BottomoDuctOverflow = (float.TryParse(item.BottomoDuctOverflow, out bottomoDuctOverflow) == true) ? bottomoDuctOverflow : 0f;
+                            queryRecord.BottomoDuctOverflow = (float.TryParse(item.BottomoDuctOverflow, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out bottomoDuctOverflow) == true) ? bottomoDuctOverflow : 0f;
                             queryRecord.Missing01 = item.Missing01;
                             float missing02;
-                            queryRecord.Missing02 = (float.TryParse(item.Missing02, out missing02) == true) ? missing02 : 0f;
+                            queryRecord.Missing02 = (float.TryParse(item.Missing02, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out missing02) == true) ? missing02 : 0f;
                         }
                     }
                 }
