@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using RenvoZa.Drawing;
@@ -231,7 +232,7 @@ namespace ObdeLin.Class.LayerMaker
                         DepthPondingRecord depthRec = new DepthPondingRecord
                         {
                             IsMaxcDepth = false,  // 最大かどうか
-                            DepthPondWaterLevel = float.Parse(datas[indDepth]),
+                            DepthPondWaterLevel = float.Parse(datas[indDepth], CultureInfo.InvariantCulture),
                             DepthColor = Color.Transparent,
                             MeshNumber = meshNumber,
                         };
@@ -302,7 +303,7 @@ namespace ObdeLin.Class.LayerMaker
                         DepthPondingRecord depthRec = new DepthPondingRecord
                         {
                             IsMaxcDepth = true,  // 最大かどうか
-                            DepthPondWaterLevel = float.Parse(datas[depthInd]),
+                            DepthPondWaterLevel = float.Parse(datas[depthInd], CultureInfo.InvariantCulture),
                             DepthColor = Color.Transparent,
                         };
                         depthRec.VolumePondWater = (float)(depthRec.DepthPondWaterLevel * divArea);
@@ -354,8 +355,8 @@ namespace ObdeLin.Class.LayerMaker
                     // mesh indices, 15–26 the direction and 26–37 the speed.
                     var yLine = int.Parse(data.Substring(1, 7));
                     var xRow = int.Parse(data.Substring(7, 8));
-                    var direction = float.Parse(data.Substring(15, 11));
-                    var curentVelocity = float.Parse(data.Substring(26, 11));
+                    var direction = float.Parse(data.Substring(15, 11), CultureInfo.InvariantCulture);
+                    var curentVelocity = float.Parse(data.Substring(26, 11), CultureInfo.InvariantCulture);
 
                     // 下側が盛り上がるので、上から詰めて格納するために一番したの計算メッシュ番号で計算し、上から詰める
                     int meshNumber = yLine + (meshDiv.DivisionCountY - xRow) * meshDiv.DivisionCountX; // ((下限)メッシュ番号の上のメッシュ番号)
@@ -448,7 +449,7 @@ namespace ObdeLin.Class.LayerMaker
                         CurrentVelocityRecord rec = new CurrentVelocityRecord
                         {
                             IsMaxCurrentVelocity = true,  // 最大流速かどうか
-                            CurrentVelocityValue = float.Parse(datas[depthInd]),
+                            CurrentVelocityValue = float.Parse(datas[depthInd], CultureInfo.InvariantCulture),
                             CurrentDirection = 0,
                             MeshNumber = meshNumber
                         };
@@ -510,7 +511,7 @@ namespace ObdeLin.Class.LayerMaker
                     for (int j = 1; j < datas.Count() + 1; j++)
                     {
                         int depthInd = j - 1;
-                        var dirValue = float.Parse(datas[depthInd]);
+                        var dirValue = float.Parse(datas[depthInd], CultureInfo.InvariantCulture);
 
                         int meshNumber = j + (meshDiv.DivisionCountY - divY) * meshDiv.DivisionCountX; // ((下限)メッシュ番号の上のメッシュ番号)
                         MeshRecord meshRec = Utils.GetMeshRecord(meshInfoTable, meshNumber);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.IO;
+using System.Globalization;
 using FileHelpers;
 
 namespace ObdeLin.Data.Graph
@@ -60,9 +61,9 @@ namespace ObdeLin.Data.Graph
                 record.ManHoleNumber = hole.ManHoleNumber;
                 // A value column that is blank or unparsable becomes 0 instead of failing the
                 // record, so a genuine zero cannot be told apart from missing data. float.TryParse
-                // uses the current culture's number format.
+                // uses the invariant culture's number format.
                 float tempdata = 0.0f;
-                isSuccess = float.TryParse(hole.ManHoleGroundHeight, out tempdata);
+                isSuccess = float.TryParse(hole.ManHoleGroundHeight, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tempdata);
                 if (isSuccess)
                 {
                     record.ManHoleElevationt = tempdata;
@@ -71,7 +72,7 @@ namespace ObdeLin.Data.Graph
                 {
                     record.ManHoleElevationt = 0;
                 }
-                isSuccess = float.TryParse(hole.ManHoleWaterLevel, out tempdata);
+                isSuccess = float.TryParse(hole.ManHoleWaterLevel, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tempdata);
                 if (isSuccess)
                 {
                     record.ManHoleWaterLevel = tempdata;
@@ -80,7 +81,7 @@ namespace ObdeLin.Data.Graph
                 {
                     record.ManHoleWaterLevel = 0;
                 }
-                isSuccess = float.TryParse(hole.ManHoleFlowQuantity, out tempdata);
+                isSuccess = float.TryParse(hole.ManHoleFlowQuantity, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tempdata);
                 if (isSuccess)
                 {
                     record.ManHoleFlowQuantity = tempdata;
@@ -89,7 +90,7 @@ namespace ObdeLin.Data.Graph
                 {
                     record.ManHoleFlowQuantity = 0;
                 }
-                isSuccess = float.TryParse(hole.ManHoleOverflowWater, out tempdata);
+                isSuccess = float.TryParse(hole.ManHoleOverflowWater, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tempdata);
                 if (isSuccess)
                 {
                     record.ManHoleOverflowWater = tempdata;
@@ -98,7 +99,7 @@ namespace ObdeLin.Data.Graph
                 {
                     record.ManHoleOverflowWater = 0;
                 }
-                isSuccess = float.TryParse(hole.RainSpillage, out tempdata);
+                isSuccess = float.TryParse(hole.RainSpillage, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tempdata);
                 if (isSuccess)
                 {
                     record.RainSpillage = tempdata;
@@ -107,7 +108,7 @@ namespace ObdeLin.Data.Graph
                 {
                     record.RainSpillage = 0;
                 }
-                isSuccess = float.TryParse(hole.RainSurfaceSpillage, out tempdata);
+                isSuccess = float.TryParse(hole.RainSurfaceSpillage, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tempdata);
                 if (isSuccess)
                 {
                     record.RainSurfaceSpillage = tempdata;
