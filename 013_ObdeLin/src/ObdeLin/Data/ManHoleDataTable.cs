@@ -190,14 +190,13 @@ namespace ObdeLin.Data {
     /// <returns></returns>
     public int GetManholeNumber(double posX, double posY, double revisionValue
       ,out ManHoleRecord findRecord) {
-      // Returns -1 and a null record when nothing lies within the tolerance. Coordinates are
-      // compared by absolute value, so a point and its sign-mirrored counterpart match equally. On
-      // several matches the first in list order wins, not the nearest.
+      // Returns -1 and a null record when nothing lies within the tolerance. On several matches
+      // the first in list order wins, not the nearest.
       int matchNumber = -1;
       var macthManholes = this.ManHoleRecords.Where(record => {
         return 
-        Math.Abs(Math.Abs(record.ManHoleLocationX) - Math.Abs(posX)) <= revisionValue &&
-           Math.Abs(Math.Abs(record.ManHoleLocationY) - Math.Abs(posY)) <= revisionValue;
+        Math.Abs(record.ManHoleLocationX - posX) <= revisionValue &&
+           Math.Abs(record.ManHoleLocationY - posY) <= revisionValue;
       });
       var count=macthManholes.Count();
       if (count > 0) {                
@@ -247,8 +246,8 @@ namespace ObdeLin.Data {
       bool funcResult=false;
       var matchManholes = this.ManHoleRecords.Where(record => {
         return 
-          Math.Abs(Math.Abs(record.ManHoleLocationX) - Math.Abs(requestManHolePos.X)) <= revisionValue &&
-          Math.Abs(Math.Abs(record.ManHoleLocationY) - Math.Abs(requestManHolePos.Y)) <= revisionValue;
+          Math.Abs(record.ManHoleLocationX - requestManHolePos.X) <= revisionValue &&
+          Math.Abs(record.ManHoleLocationY - requestManHolePos.Y) <= revisionValue;
       });
       if (matchManholes.Count() > 0) {
         manholeRecord=matchManholes.ToList()[0];
@@ -332,6 +331,8 @@ namespace ObdeLin.Data {
           // Mesh number 0 or less is written as 0 without any mesh lookup.
           if (this.ManHoleRecords[index].ManHoleMeshNumber>0) {
             meshDataTable.GetMeshRecord(this.ManHoleRecords[index].ManHoleMeshNumber, out meshRecord);
+            // A mesh number missing from the mesh table is written as 0.
+            if (meshRecord != null) {
             // Uses the editor's mesh numbering at the record's grid indices. When that is 0, falls
             // back to the conversion table if there is one, or to the record's own mesh number.
             meshNumber=meshDataTable.ObnodorMeshNumber[meshRecord.MeshRealXIndex, meshRecord.MeshRealYIndex];
@@ -351,6 +352,7 @@ namespace ObdeLin.Data {
             // A mesh of type Empty is always written as 0, whatever number was resolved above.
             if (meshRecord.MeshType==MeshDataTable.MeshType.Empty) {
               meshNumber=0;
+            }
             }
           }
           dataString=meshNumber.ToString();
