@@ -615,13 +615,16 @@ namespace ObdeLin.Data.Map
                     System.IO.File.WriteAllBytes(folder + rasterFilele[2], this.gdalProjectionFile);
                 }
             }
-            // Clears the three raster buffers after every call, whatever targetFileClass was, so a
-            // second write from the same pack writes nothing until SetGDALData reloads it.
+            // Clears the three raster buffers after a GDALAllFile write, so a second write from the
+            // same pack writes nothing until SetGDALData reloads it.
             try
             {
-                Array.Resize(ref this.gdalRasterFile, 0);
-                Array.Resize(ref this.gdalWorldFile, 0);
-                Array.Resize(ref this.gdalProjectionFile, 0);
+                if (targetFileClass == FileClass.GDALAllFile)
+                {
+                    Array.Resize(ref this.gdalRasterFile, 0);
+                    Array.Resize(ref this.gdalWorldFile, 0);
+                    Array.Resize(ref this.gdalProjectionFile, 0);
+                }
             }
             finally
             {
