@@ -32,12 +32,12 @@ namespace ObdeLin.Data.Map
         public static readonly decimal NewCommomPlane10 = 140.8333333333333M;
 
         /// <summary>
-        /// These three are scale-like values near 1.4, not longitudes, so they must not be used as
-        /// a grid origin longitude.
+        /// These three are the grid origin longitudes for zones 11 to 13, each on a quarter
+        /// degree.
         /// </summary>
-        public static readonly decimal NewCommomPlane11 = 1.4025M;
-        public static readonly decimal NewCommomPlane12 = 1.4225M;
-        public static readonly decimal NewCommomPlane13 = 1.4425M;
+        public static readonly decimal NewCommomPlane11 = 140.25M;
+        public static readonly decimal NewCommomPlane12 = 142.25M;
+        public static readonly decimal NewCommomPlane13 = 144.25M;
 
         /// <summary>
         /// Longitudes from here repeat some earlier entries, e.g. 131 and 136, so equal values do
