@@ -593,6 +593,14 @@ namespace ObdeLin.Data
                                  orderby meshRecord.MeshVerticalIndex descending
                                  select meshRecord;
                 var origin0TopYRec = leftOrigin.FirstOrDefault();
+                if (addOrigin0TopXRec == null || origin0TopYRec == null)
+                {
+                    rst.IsSuccess = false;
+                    rst.ExceptionObject = new InvalidOperationException("計算対象メッシュを指定してください");
+                    rst.FailReason = MethodResult.FailResultEnum.InvalidOperationException;
+                    rst.Message = "";
+                    return rst;
+                }
                 int addOrigin0TopX;
                 int addOrigin0TopY;
                 if (addOrigin0TopXRec.MeshHorizontalIndex >= 0)
