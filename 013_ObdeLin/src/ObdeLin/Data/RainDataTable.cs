@@ -235,11 +235,10 @@ namespace ObdeLin.Data
         {
             bool ret = false;
             // A station matches when both coordinate offsets are within five pixels at the current
-            // map scale. Absolute values are compared, so a point mirrored across an axis also
-            // matches.
+            // map scale. The offsets are the signed coordinate differences taken as magnitudes.
             var wsRecord = from record in RainRecords
-                           where Math.Abs(Math.Abs(record.LocationX) - Math.Abs(requestWeatherStationPos.X)) <= map.PixelWidth * 5 &&
-                                 Math.Abs(Math.Abs(record.LocationY) - Math.Abs(requestWeatherStationPos.Y)) <= map.PixelHeight * 5
+                           where Math.Abs(record.LocationX - requestWeatherStationPos.X) <= map.PixelWidth * 5 &&
+                                 Math.Abs(record.LocationY - requestWeatherStationPos.Y) <= map.PixelHeight * 5
                            select record;
 
             if (wsRecord.Count() > 0)
