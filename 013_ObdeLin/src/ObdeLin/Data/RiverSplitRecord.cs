@@ -178,6 +178,7 @@ namespace ObdeLin.Data
 
             LeftBankHigherGround = 0;
             RightBankHigherGround = 0;
+            DeepestRiverbed = 0;
 
             SectionCharacteristicCount = 0;
             // The existing list is cleared rather than replaced, so any caller that kept a
