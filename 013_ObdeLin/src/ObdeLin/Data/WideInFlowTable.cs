@@ -126,9 +126,9 @@ namespace ObdeLin.Data
                             sb2.Append(System.Environment.NewLine);
                         }
                     }
-                    // Ends a partial last line; an empty flow list leaves the name line unended,
-                    // so the next record starts on that same line.
-                    if (this.WideInFlowRecords[i].FlowQuantity.Count % LineDataReverseCount != 0)
+                    // Ends a partial last line, or the name line when the flow list is empty.
+                    if (this.WideInFlowRecords[i].FlowQuantity.Count == 0 ||
+                        this.WideInFlowRecords[i].FlowQuantity.Count % LineDataReverseCount != 0)
                     {
                         sb2.Append(System.Environment.NewLine);
                     }
