@@ -41,10 +41,9 @@ namespace ObdeLin {
       }
       string[] vs = new string[0];
       try {
-        // Removing LF and then splitting on CR handles both CRLF and bare-LF line endings. With
-        // bare LF, however, all lines merge into one and only the first pair is read. Blank lines
+        // Splitting on both CR and LF handles CRLF, bare-LF and bare-CR line endings. Blank lines
         // are dropped.
-        vs = str.Replace("\n", "").Split(new char[] { '\r'}, StringSplitOptions.RemoveEmptyEntries);
+        vs = str.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
       } catch (ArgumentException){
         state =false;
       }
