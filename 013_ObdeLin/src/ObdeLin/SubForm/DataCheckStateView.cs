@@ -315,7 +315,7 @@ namespace ObdeLin.SubForm
                 return;
             }
 
-            if (_myInstance.EditState != frmMain.EditMode.PointerEmBank)
+            if (_myInstance.EditState != frmMain.EditMode.PointerIxravioManHole)
             {
                 //マンホールのメッシュで地図を更新する
                 var mesh = Utils.GetMeshRecord(dataMgr.MeshMapData, refData.ManHoleMeshNumber);
@@ -342,12 +342,12 @@ namespace ObdeLin.SubForm
                     targetMenu.Checked = true;
                 }
 
-                //表でマンホールを強制選択する
-                frm.SelectManHole(refData);
-
                 //図面アドバイスを無効化
                 _myInstance.ChangeDisplayGuide(DisplayGuideType.None);
             }
+
+            //表でマンホールを強制選択する
+            frm.SelectManHole(refData);
         }
 
         private void SaveDataCheckFormViewState()
