@@ -48,7 +48,8 @@ namespace ObdeLin.SubForm.その他
             // Captured here, on the UI thread, so CreateTileView gets a scheduler that can run
             // work back on the form's thread from inside the background task.
             var uiTask = TaskScheduler.FromCurrentSynchronizationContext();
-            double height = Convert.ToDouble(this.TargetHeight.Text);
+            double height;
+            if (!double.TryParse(this.TargetHeight.Text, out height)) height = double.NaN;
             // Both limits are inclusive. Out-of-range input shows the error and cancels validation
             // so focus stays in the box.
             if (height <= 9999.9 & height >= -10)
