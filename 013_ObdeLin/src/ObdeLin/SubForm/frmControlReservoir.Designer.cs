@@ -333,7 +333,8 @@ namespace ObdeLin.SubForm
                 }
 
                 //該当の河道断面に設定されている、調節池設定レコードを取得する。
-                if (myForm.currentRegResRecord.IsEmpty)
+                ObdeLin.Data.RegulatingReservoir regResRec = funcResult.Value.LinkedRegulatingReservoir;
+                if (regResRec.IsEmpty)
                 {
                     return;
                 }
@@ -342,19 +343,19 @@ namespace ObdeLin.SubForm
                 switch (col)
                 {
                     case 1:
-                        myForm.currentRegResRecord.DisplayName = newValue;
+                        regResRec.DisplayName = newValue;
                         break;
                     case 2:
-                        myForm.currentRegResRecord.OverFlowWidth = Convert.ToDouble(newValue);
+                        regResRec.OverFlowWidth = Convert.ToDouble(newValue);
                         break;
                     case 3:
-                        myForm.currentRegResRecord.OverFlowHeight = Convert.ToDouble(newValue);
+                        regResRec.OverFlowHeight = Convert.ToDouble(newValue);
                         break;
                     case 4:
-                        myForm.currentRegResRecord.LimitedStorageVolume= Convert.ToDouble(newValue);
+                        regResRec.LimitedStorageVolume= Convert.ToDouble(newValue);
                         break;
                     case 5:
-                        myForm.currentRegResRecord.ChannelFloorSlope = Convert.ToDouble(newValue);
+                        regResRec.ChannelFloorSlope = Convert.ToDouble(newValue);
                         break;
                     case 0:
                         // 0列めは河川ＩＤであるから、触らない。
