@@ -84,9 +84,6 @@ namespace ObdeLin.SubForm
                 //時系列で編集
                 grpcChronological.Visible = true;
                 grpcRiverChannel.Visible = false;
-                // Time-series mode clears the outflow section link on the shown record, even if
-                // the user then cancels.
-                _referenceRecord.OutflowRiverSectionID = ObjectId<RiverSection>.Empty;
             }
             else
             {
@@ -352,6 +349,8 @@ namespace ObdeLin.SubForm
                 else
                 {
                     record.InputWaterLevelClass = DuctLineBottomDataTable.InputWaterLvClass.時系列水位;
+                    // Time-series mode clears the outflow section link on the shown record when saved.
+                    record.OutflowRiverSectionID = ObjectId<RiverSection>.Empty;
                     #region データ数更新
                     // Data count and interval are shared by every drainage-pipe bottom end, as the
                     // on-form warning says, so all records are updated, not only the one shown.
