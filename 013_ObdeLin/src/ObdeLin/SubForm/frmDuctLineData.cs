@@ -425,6 +425,9 @@ namespace ObdeLin.SubForm
             var dValue = 0.0;
 
             var tmpDLT = new DuctLineTable();
+            List<DuctLineRecord> savedDuctRecords = null;
+            List<DuctLineBottomDataRecord> savedBottomRecords = null;
+            var isRebuilt = false;
 
             try
             {
@@ -434,6 +437,8 @@ namespace ObdeLin.SubForm
 
                 //リストの参照を維持してクリア
                 var myComputingFields = dataRootClass.DuctLine;
+                savedDuctRecords = myComputingFields.DuctLineRecords.ToList();
+                savedBottomRecords = dataRootClass.DuctLineBottomData.DuctLineBottomRecords.ToList();
                 // Clear keeps the same list object, so anything else holding this list sees the
                 // rebuilt contents.
                 myComputingFields.DuctLineRecords.Clear();
@@ -581,11 +586,24 @@ namespace ObdeLin.SubForm
                 ParentCallBack.MakeDuctLineLayer(myPoint, myPoint, myRecord, myRecord, false);
 
                 ParentCallBack.ReDrawMap(false);
+                isRebuilt = true;
                 retVal.IsSuccess = true;
             }
             catch (ArgumentOutOfRangeException)
             {
                 retVal.IsSuccess = false;
+            }
+            finally
+            {
+                if (!isRebuilt && savedDuctRecords != null && savedBottomRecords != null)
+                {
+                    dataRootClass.DuctLine.DuctLineRecords.Clear();
+                    foreach (var savedDuct in savedDuctRecords)
+                        dataRootClass.DuctLine.DuctLineRecords.Add(savedDuct);
+                    dataRootClass.DuctLineBottomData.DuctLineBottomRecords.Clear();
+                    foreach (var savedBottom in savedBottomRecords)
+                        dataRootClass.DuctLineBottomData.DuctLineBottomRecords.Add(savedBottom);
+                }
             }
 
             return retVal;
@@ -901,6 +919,7 @@ namespace ObdeLin.SubForm
 
 
             var deleteTargetRecords = new List<DuctLineRecord>();
+            var matchedRows = new HashSet<int>();
             //本当は String(整列番号）指定を使いたいが　TableClass の管轄にして煩雑化するよりここで比較する
             foreach (var currentData in ParentCallBack.EditManager.DuctLine.DuctLineRecords)
             {
@@ -909,8 +928,9 @@ namespace ObdeLin.SubForm
                 {
                     var tstHouseIndex = Convert.ToInt32(grdDuctLine[r, 1].Value);
                     var tstAxisIndex = Convert.ToInt32(grdDuctLine[r, 2].Value);
-                    if (currentData.DrainageWardNumber == tstHouseIndex && currentData.DuctLineNumber == tstAxisIndex)
+                    if (currentData.DrainageWardNumber == tstHouseIndex && currentData.DuctLineNumber == tstAxisIndex && !matchedRows.Contains(r))
                     {
+                        matchedRows.Add(r);
                         IsExists = true;
                         break;
                     }
