@@ -324,6 +324,7 @@ namespace ObdeLin.SubForm
                 sesSeriesDepth.Points.Clear();
                 sesSeriesPipeBottom.Points.Clear();
                 sesSeriesDepthPond.Points.Clear();
+                crtDuctGraph.ChartAreas[DefnameChartName].AxisX.CustomLabels.Clear();
                 //各ラインにポイントを追加
                 foreach (DuctLineWaterLvTable ductLine in DrawDuctData)
                 {
@@ -412,8 +413,8 @@ namespace ObdeLin.SubForm
                     string strNumLabel =
                         ductLine.DrainWardNumber.ToString() + "-" + ductLine.DuctNumber.ToString();
                     // One custom label per pipe spans that pipe's X range on label row 1 and shows
-                    // "drain ward-pipe number". These labels are added on every redraw and are
-                    // never cleared in this method.
+                    // "drain ward-pipe number". These labels are cleared and added again on every
+                    // redraw.
                     crtDuctGraph.ChartAreas[DefnameChartName].AxisX.CustomLabels.Add(tmpAxisXMin, tmpAxisXMax + addDistance, strNumLabel, 1, LabelMarkStyle.LineSideMark);
                 }
 
