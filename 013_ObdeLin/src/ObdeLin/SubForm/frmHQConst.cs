@@ -49,7 +49,11 @@ namespace ObdeLin.SubForm
                 // The grid has one header row, so grid row 1 maps to HQConsts index 0 and grid row
                 // 3 to index 2.
                 int iDTNo = iRow - _myInstance.csMaxHeaderRowCount_HQConst;
-                double newValue = Convert.ToDouble(sender.Value);
+                double newValue;
+                if (!double.TryParse(Convert.ToString(sender.Value), out newValue))
+                {
+                    return;
+                }
                 bool bValue = true;
                 // HQConst is a value type (it is built from default(HQConst) and its fields are
                 // then set), so hqd is a copy and the edit stays local until written back.
@@ -322,6 +326,19 @@ namespace ObdeLin.SubForm
                 return result;
             }
 
+            // A cell that is not a number leaves dataClass as it was and the form open.
+            double cellValue;
+            for (int r = row; r < row + maxCnt; r++)
+            {
+                for (int c = 0; c < csMaxHeaderColCount_HQConst; c++)
+                {
+                    if (!double.TryParse(Convert.ToString(this.grdHQConst[r, c].Value), out cellValue))
+                    {
+                        return result;
+                    }
+                }
+            }
+
             // The list is rebuilt from the grid, so the grid must already show maxCnt data rows
             // starting at the row below the header.
             dataClass.HQConsts.Clear();
@@ -389,10 +406,10 @@ namespace ObdeLin.SubForm
                 // once an item is selected.
                 int hqCount = Convert.ToInt32(cmbeHQCount.Text);
 
-                // Empty data always starts from a single zero record, whatever count was picked.
+                // Empty data starts from zero records, one for each range of the picked count.
                 if (LowStreamEditData.IsEmpty)
                 {
-                    ReBuildeHqRecord(1);
+                    ReBuildeHqRecord(hqCount);
                 }
                 else if (hqCount != LowStreamEditData.HQConsts.Count)
                 {
