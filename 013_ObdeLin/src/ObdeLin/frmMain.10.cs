@@ -763,8 +763,8 @@ namespace ObdeLin
                 EmbankmentGroup group;
                 if (_editManager.Enbankment.SearchGroup(cellMesh.MeshNumber, out group))
                 {
-                    // 盛土高は標高。地盤からの高さで入れた時はメッシュの地盤高に足す
-                    group.IxravioBankHeight = Math.Round(config.IsEmbankHeightOfAlti ? heights[i] : cellMesh.AverageGroundHigher + heights[i], 3);
+                    // 盛土高は標高（地盤からの高さで入れた時も入力画面が標高にしている）
+                    group.IxravioBankHeight = Math.Round(heights[i], 3);
                 }
             }
             FormManager.ShowEnbankEdit(true);

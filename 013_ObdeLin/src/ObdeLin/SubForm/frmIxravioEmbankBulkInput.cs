@@ -66,7 +66,7 @@ namespace ObdeLin.SubForm
                 // double.MinValue marks an unset value, which leaves the field blank.
                 if (Math.Abs(_config.EmbankHeightStart - double.MinValue) > double.Epsilon)
                 {
-                    double dblEmbankHeight = _config.GroundAltiStart - _config.EmbankHeightStart;
+                    double dblEmbankHeight = _config.EmbankHeightStart - _config.GroundAltiStart;
                     strValue = Convert.ToString(dblEmbankHeight);
                 }
                 HeightStart.Text = strValue;
@@ -74,7 +74,7 @@ namespace ObdeLin.SubForm
                 strValue = "";
                 if (Math.Abs(_config.EmbankHeightEnd - double.MinValue) > double.Epsilon)
                 {
-                    var dblEmbankHeight = _config.GroundAltiEnd - _config.EmbankHeightEnd;
+                    var dblEmbankHeight = _config.EmbankHeightEnd - _config.GroundAltiEnd;
                     strValue = Convert.ToString(dblEmbankHeight);
                 }
                 HeightEnd.Text = strValue;
@@ -109,11 +109,11 @@ namespace ObdeLin.SubForm
                 case 0:
                     if (double.TryParse(HeightStart.Text, out value))
                     {
-                        _config.EmbankHeightStart = value;
+                        _config.EmbankHeightStart = _config.GroundAltiStart + value;
                     }
                     if (double.TryParse(HeightEnd.Text, out value))
                     {
-                        _config.EmbankHeightEnd = value;
+                        _config.EmbankHeightEnd = _config.GroundAltiEnd + value;
                     }
                     break;
                 case 1:
