@@ -114,7 +114,7 @@ namespace ObdeLin.SubForm
         }
 
         /// <summary>
-        /// Each call adds another edit-ended controller to both grids.
+        /// The edit-ended controllers are added to both grids only when not already present.
         /// </summary>
         private void ChangeIxravioLayout()
         {
@@ -124,8 +124,14 @@ namespace ObdeLin.SubForm
             CloseForm.Location = new Point(564, 551);
             Size = new Size(668, 627);
             InitIxravioHeader();
-            IxravioPumpDetails.Controller.AddController(new PumpDetailEditEnded(this));
-            IxravioOpeStateOf60M.Controller.AddController(new PumpOpeState60MEditEnded(this));
+            if (IxravioPumpDetails.Controller.FindController(typeof(PumpDetailEditEnded)) == null)
+            {
+                IxravioPumpDetails.Controller.AddController(new PumpDetailEditEnded(this));
+            }
+            if (IxravioOpeStateOf60M.Controller.FindController(typeof(PumpOpeState60MEditEnded)) == null)
+            {
+                IxravioOpeStateOf60M.Controller.AddController(new PumpOpeState60MEditEnded(this));
+            }
         }
 
         /// <summary>
@@ -1203,13 +1209,25 @@ namespace ObdeLin.SubForm
                         }
                         break;
                     case UpdatePumpField.排水樋管断面積:
-                        record.DrainageSluicePipeArea = Convert.ToDouble(txeCrossSection.Text);
+                        double area;
+                        if (double.TryParse(txeCrossSection.Text, out area))
+                        {
+                            record.DrainageSluicePipeArea = area;
+                        }
                         break;
                     case UpdatePumpField.排水樋管敷高:
-                        record.DrainageSluicePipeHeight = Convert.ToDouble(txeFloorHeight.Text);
+                        double height;
+                        if (double.TryParse(txeFloorHeight.Text, out height))
+                        {
+                            record.DrainageSluicePipeHeight = height;
+                        }
                         break;
                     case UpdatePumpField.ポンプ能力:
-                        record.PumpAbility = Convert.ToDouble(txePumpAbility.Text);
+                        double ability;
+                        if (double.TryParse(txePumpAbility.Text, out ability))
+                        {
+                            record.PumpAbility = ability;
+                        }
                         break;
                 }
             }
@@ -1686,9 +1704,9 @@ namespace ObdeLin.SubForm
                     if (cellPos.Column >= fixHeaderSpace)
                     {
                         var keyTagIndex = Convert.ToString(srcCtrl[cellPos.Row, cellPos.Column].Tag).Split(new[] { ',' }, StringSplitOptions.None);
-                        if (keyTagIndex.Length == 0 )
+                        if (keyTagIndex.Length < 2)
                         {
-                            return;
+                            continue;
                         }
                         var opeArrayIndex = Convert.ToInt32(keyTagIndex[1]);
                         if (opeArrayIndex != -1)

@@ -45,6 +45,8 @@ namespace SourceGrid.Cells.Controllers
 
 		public void RemoveController(IController controller) => controllers.Remove(controller);
 
+		public IController FindController(Type type) => controllers.Find(type.IsInstanceOfType);
+
 		internal IController[] Items => controllers.ToArray();
 	}
 
