@@ -80,6 +80,9 @@ namespace ObdeLin.SubForm
         //降雨グラフの表示がOn/Off
         private bool _isViewRainGraph = true;
 
+        //観測所グリッドのコントローラ登録済み
+        private bool _isObnodorControllerAdded;
+
         public frmRainData(frmMain parentInstance)
         {
             InitializeComponent();
@@ -130,6 +133,10 @@ namespace ObdeLin.SubForm
 
             //時間雨量引強度の入力チェック
             grdObnodorPrecipitation.Controller.RemoveController(new RainInputKeyEvent(this));
+
+            // Controllers stay on the grids once added, so they are added only on the first call.
+            if (_isObnodorControllerAdded) { return; }
+            _isObnodorControllerAdded = true;
 
             grdWeatherStation.Controller.AddController(new WtrStationRecordKeyEvent(this));
 
@@ -538,17 +545,13 @@ namespace ObdeLin.SubForm
 
         public void SetGridFocus(RainDataRecord rainData)
         {
-            var x = -1;
-            var y = -1;
+            double x = -1;
+            double y = -1;
 
-            // Coordinates are compared as integers after the decimal point is removed. For
-            // example, 139.75 becomes 13975. The grid cells are turned into text the same way, so
-            // matching depends on both sides formatting with the same digits.
-            var workx = rainData.LocationX.ToString().Replace(".", "");
-            var worky = rainData.LocationY.ToString().Replace(".", "");
-
-            x = Convert.ToInt32(workx);
-            y = Convert.ToInt32(worky);
+            // Coordinates are compared as numbers with the values held in the grid cells, so
+            // matching depends on both sides holding the same value.
+            x = rainData.LocationX;
+            y = rainData.LocationY;
 
             //対応する位置を見つけて、選択状態にする
             var rowCount = grdWeatherStation.Rows.Count;
@@ -556,11 +559,8 @@ namespace ObdeLin.SubForm
             // matching grid row back to a record index.
             for (var index = 2; index < rowCount; index++)
             {
-                var lon = grdWeatherStation[index, 1].Value.ToString().Replace(".", "");
-                var lat = grdWeatherStation[index, 2].Value.ToString().Replace(".", "");
-
-                var cellLon = Convert.ToInt32(lon);
-                var cellLat = Convert.ToInt32(lat);
+                var cellLon = Convert.ToDouble(grdWeatherStation[index, 1].Value);
+                var cellLat = Convert.ToDouble(grdWeatherStation[index, 2].Value);
 
                 if (x == cellLon && y == cellLat)
                 {
@@ -1900,6 +1900,9 @@ namespace ObdeLin.SubForm
                 // detail grid, map highlight or chart.
                 if (workPosition.Y == row) { return; }
 
+                // A header row has no record.
+                if (row < 0) { return; }
+
                 var tableIndex = sender.Grid.Selection.ActivePosition.Row;
                 // A null cell in the longitude column means the row has no station cells. In that
                 // case only the station labels are cleared and nothing else is refreshed.
@@ -1975,6 +1978,9 @@ namespace ObdeLin.SubForm
                 var workPosition = _myInstance._beforeActivePos;
 
                 if (workPosition.Y == row) { return; }
+
+                // A header row has no record.
+                if (row < 0) { return; }
 
                 // The detail grid is refreshed before the null check, so even a row without a
                 // station cell updates the detail grid and the stored index.
