@@ -212,9 +212,14 @@ namespace ObdeLin.SubForm
             switch (_editManager.EngineClass)
             {
                 case AnalyzeEngine.Obnodor2:
-                    // For Obnodor2 this counts stations rather than the selected station's
-                    // points, so a station with no precipitation values still passes this check.
+                    // For Obnodor2 this counts stations. A station with no precipitation values
+                    // has nothing to draw: the chart is emptied and the station list stays usable.
                     dataCount = _editManager.RainInfo.RainRecords.Count;
+                    if (_editManager.RainInfo.RainRecords[displayIndex].Precipitation.Count == 0)
+                    {
+                        crtRainFall.Series.Clear();
+                        return;
+                    }
                     break;
                 case AnalyzeEngine.XIxravio:
                     dataCount = _editManager.IxravioRainFall.Values.Count;
@@ -431,22 +436,22 @@ namespace ObdeLin.SubForm
                 //--{カウント用時刻}
                 dateLast = dateEndList[0].dataDateTime;
 
-                // endIndex counts entries, not data points, and a label from startIndex to
-                // endIndex is added only when the date changes; the axis is indexed from 1 because
-                // IsXValueIndexed is set.
+                // endIndex follows the recorded point index of each entry, and a label from
+                // startIndex to endIndex is added only when the date changes; the axis is indexed
+                // from 1 because IsXValueIndexed is set.
                 foreach (DateEndList dateData in dateEndList)
                 {
                     //--{カスタムラベルの追加}
                     if(dateLast != dateData.dataDateTime)
                     {
-                        chartArea.AxisX.CustomLabels.Add(startIndex, endIndex, dateData.dataDateTime.ToString("yyyy/MM/dd"), 1, LabelMarkStyle.LineSideMark);
+                        chartArea.AxisX.CustomLabels.Add(startIndex, endIndex, dateLast.ToString("yyyy/MM/dd"), 1, LabelMarkStyle.LineSideMark);
                         startIndex = endIndex;
                         dateLast = dateData.dataDateTime;
                     }
-                    endIndex++;
+                    endIndex = dateData.startIndex;
                 }
                 //--{最後の1データ分は足りないのでプログラムで足す}
-                chartArea.AxisX.CustomLabels.Add(startIndex, endIndex - 1, dateLast.ToString("yyyy/MM/dd"), 1, LabelMarkStyle.LineSideMark);
+                chartArea.AxisX.CustomLabels.Add(startIndex, endIndex, dateLast.ToString("yyyy/MM/dd"), 1, LabelMarkStyle.LineSideMark);
 
 
                 //X軸目盛倍率を選んだグラフによって変える
@@ -478,7 +483,7 @@ namespace ObdeLin.SubForm
                 // the 5% headroom keeps the tallest bar below the top of the area, e.g. 40 mm
                 // gives a maximum of 42.
                 double maxValue = precipitatin.OrderByDescending(t => t).First();
-                pChartArea.AxisY.Maximum = maxValue * 1.05;
+                pChartArea.AxisY.Maximum = maxValue > 0 ? maxValue * 1.05 : double.NaN;
 
                 //グラフ左に表示する最大24データ分を指定してズームする
                 pChartArea.AxisX.ScaleView.Zoom(1, displayDataCount);
