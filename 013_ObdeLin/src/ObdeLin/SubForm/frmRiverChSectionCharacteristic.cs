@@ -919,6 +919,10 @@ namespace ObdeLin.SubForm
             if (isInsertUpper)
             {
                 insertStartIndex = currentRiverChrRecord.Index;
+                if (insertStartIndex > bottomOfIndex)
+                {
+                    insertStartIndex = bottomOfIndex;
+                }
                 if (insertStartIndex < 0)
                 {
                     insertStartIndex = 0;
