@@ -477,9 +477,9 @@ namespace ObdeLin.SubForm
                             }
                             else
                             {
-                                // From one hour on, Hours wraps at 24, so 25 hours 10 minutes
-                                // reads "01:10" and labels repeat from the second day.
-                                time = calcIntervalTimeSpan.Hours.ToString("00") + ":" + calcIntervalTimeSpan.Minutes.ToString("00");
+                                // From one hour on, the whole elapsed hours are shown, so 25 hours
+                                // 10 minutes reads "25:10".
+                                time = ((int)calcIntervalTimeSpan.TotalHours).ToString("00") + ":" + calcIntervalTimeSpan.Minutes.ToString("00");
                             }
                             break;
                         default:
