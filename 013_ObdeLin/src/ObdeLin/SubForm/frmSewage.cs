@@ -875,11 +875,21 @@ namespace ObdeLin.SubForm
                 groupIndex++;
             }
 
-            SelectWaterWayGroup(groupIndex);
+            int listRow = -1;
+            foreach (var pair in listIndexDict)
+            {
+                if (pair.Value == groupIndex)
+                {
+                    listRow = pair.Key;
+                    break;
+                }
+            }
+
+            SelectWaterWayGroup(listRow >= 0 ? listRow : EditBuffer.WaterWayGroup.Count);
             // Setting the list row with events suppressed keeps lstWaterWay_SelectedIndexChanged
             // from selecting the group a second time.
             EventStopFlg = true;
-            lstWaterWay.SelectedIndex = groupIndex;
+            lstWaterWay.SelectedIndex = listRow;
             EventStopFlg = false;
         }
 
@@ -926,8 +936,8 @@ namespace ObdeLin.SubForm
             // Inputs are already reset by this point, so a negative row leaves them cleared.
             if (selectedIndex >= 0)
             {
-                // The group is indexed by the list row here, not through listIndexDict.
-                int iWaterWayGroup = lstWaterWay.SelectedIndex;
+                int iWaterWayGroup;
+                listIndexDict.TryGetValue(lstWaterWay.SelectedIndex, out iWaterWayGroup);
                 int meshNumber = EditBuffer.WaterWayGroup[iWaterWayGroup].MeshNumber;
 
                 WaterWayDataGroup wwGroup;
@@ -1323,6 +1333,7 @@ namespace ObdeLin.SubForm
 
             // 縦横切り替え時は下流接続端の選択に基づいた水路線形の描画が行われる
             GetSelectedWaterWayDataRecord(out selectedWtrWayGrp, out selectedWtrWayRec);
+            if (selectedWtrWayGrp == null || selectedWtrWayRec == null) return;
             ParentCallBack.WaterWayMaker.DisplaySelectedWaterWayFeature(selectedWtrWayRec);
 
             // 地盤高等の表示も更新する
