@@ -154,6 +154,8 @@ namespace ObdeLin.SubForm
                     iEnd = iStart + AddRowCount;
                 }
 
+                if (iEnd > iStart) this.grdDrainageDistinctionEdit.Rows.InsertRange(iStart, iEnd - iStart);
+
                 // Only column 0 of each new row gets a cell, set to 0.0, because iCol is reset to
                 // 0 on every pass.
                 for (int iRow = iStart; iRow < iEnd; iRow++)
@@ -308,7 +310,7 @@ namespace ObdeLin.SubForm
                         //連番の表示
                         iRowNum++;
                         // The serial number starts at 1 and follows list order. It is not the
-                        // ward's own number, although UpdateFields stores it back as
+                        // ward's own number, which UpdateFields keeps from the stored
                         // DrainWardNumber.
                         this.grdDrainageDistinctionEdit[iCol_i, iInd_i] = new Cell(Convert.ToInt32(iRowNum), typeof(Int32));
                         this.grdDrainageDistinctionEdit[iCol_i, iInd_i].Editor = ctxNum;
@@ -427,6 +429,12 @@ namespace ObdeLin.SubForm
 
                 //一旦排水区情報クリア（基底流量フラグが「全排水区間一定」は場合に分けて値入力のため） 
 
+                List<int> drainWardNumbers = new List<int>();
+                foreach (SewerDrainageWardInfo inf in sewerCalcParam.DrainageWardInfo)
+                {
+                    drainWardNumbers.Add(inf.DrainWardNumber);
+                }
+
                 int cnt = sewerCalcParam.DrainageWardInfo.Count + 1;
                 sewerCalcParam.DrainageWardInfo.Clear();
 
@@ -441,8 +449,7 @@ namespace ObdeLin.SubForm
                     SewerDrainageWardInfo info = new SewerDrainageWardInfo();
 
                     //排水区以外の情報は基底流量フラグごとに使用するセルの列が異なるため、正しいセルに入っているか確かめながら代入
-                    iValue = Convert.ToInt32(this.grdDrainageDistinctionEdit[i, iCol].Value);
-                    info.DrainWardNumber = iValue;
+                    info.DrainWardNumber = drainWardNumbers[i - 1];
                     iCol++;
                     iValue = Convert.ToInt32(this.grdDrainageDistinctionEdit[i, iCol].Value);
                     info.DuctLineCount = iValue;
@@ -531,6 +538,10 @@ namespace ObdeLin.SubForm
             {
                 result.IsSuccess = false;
                 result.FailReason = MethodResult.FailResultEnum.ArgumentException;
+            }
+            catch (System.FormatException)
+            {
+                result.IsSuccess = false;
             }
             return result;
         }
@@ -675,6 +686,18 @@ namespace ObdeLin.SubForm
         protected override bool ValidateData()
         {
             bool bResult = true;
+            double dCheck;
+
+            if (radgRuleFlowQuantity.SelectedIndex == 1)
+            {
+                bResult &= double.TryParse(this.txeUnitAreaBaseFlow.Text, out dCheck);
+                bResult &= double.TryParse(this.txeNoCatchAreaBaseFlow.Text, out dCheck);
+            }
+            bResult &= double.TryParse(this.txePenetrationAbility.Text, out dCheck);
+            bResult &= double.TryParse(this.txeManholeLossCoefficient.Text, out dCheck);
+            bResult &= double.TryParse(this.txeConvergenceTolerance.Text, out dCheck);
+            bResult &= double.TryParse(this.txeWaveSpeed.Text, out dCheck);
+            bResult &= double.TryParse(this.txeDwDx.Text, out dCheck);
 
 
 
