@@ -807,12 +807,17 @@ namespace ObdeLin
 		        
 				Utils.ForceGarbageCollect();
 				Thread.Sleep(200);
-				using ( var fs = new FileStream( fileName, FileMode.Create, FileAccess.Write ) )
+				var tmpFileName = fileName + ".tmp";
+				using ( var fs = new FileStream( tmpFileName, FileMode.Create, FileAccess.Write ) )
 				{
 					var o = _editManager;
 					var f = new BinaryFormatter();
 					f.Serialize( fs, o );
 				}
+				if ( File.Exists( fileName ) )
+					File.Replace( tmpFileName, fileName, null );
+				else
+					File.Move( tmpFileName, fileName );
 				SetOverWriteSaveLockStat( true );
 				SetFileTitle( fileName );
 				ViewEngileClassToToolBar();
