@@ -114,6 +114,7 @@ namespace ObdeLin
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmSplash));
             this.tmrFormClose = new System.Windows.Forms.Timer(this.components);
+            this.tmrFormClose.Tick += new System.EventHandler(this.tmrFormClose_Tick);
             this.SuspendLayout();
             // 
             // frmSplash
