@@ -99,15 +99,15 @@ namespace SharpMap.Layers
                         // treats index 0 and anything at or past the count as outside.
                         refy = refrecord.MeshRealYIndex - 1;      
                         meshheights[0,0].Direction = 0;
-                        // A neighbour outside the range gets height 0, so an edge mesh with
-                        // positive height will point off the grid toward it.
+                        // A neighbour outside the range gets the largest height, so an edge
+                        // mesh never points off the grid toward it.
                         if (refx > 0 && refy > 0 && refx < MeshXCountMax && refy < MeshYCountMax)
                         {
                             meshheights[0,0].Height = tblRefer.MeshRecords[refx, refy].AverageGroundHigher;                            
                         }
                         else
                         {
-                            meshheights[0,0].Height = 0;
+                            meshheights[0,0].Height = double.MaxValue;
                         }
                        
                         // レコード
@@ -120,7 +120,7 @@ namespace SharpMap.Layers
                         }
                         else
                         {
-                            meshheights[1, 0].Height = 0;
+                            meshheights[1, 0].Height = double.MaxValue;
                         }
                         
                         // レコード
@@ -133,7 +133,7 @@ namespace SharpMap.Layers
                         }
                         else
                         {
-                            meshheights[2,0].Height = 0;
+                            meshheights[2,0].Height = double.MaxValue;
                         }
                        
                         // レコード
@@ -146,7 +146,7 @@ namespace SharpMap.Layers
                         }
                         else
                         {
-                            meshheights[0,1].Height = 0;
+                            meshheights[0,1].Height = double.MaxValue;
                         }
                         
                         // レコード
@@ -165,7 +165,7 @@ namespace SharpMap.Layers
                         }
                         else
                         {
-                            meshheights[2,1].Height = 0;
+                            meshheights[2,1].Height = double.MaxValue;
                         }
                                                
                         // レコード
@@ -178,7 +178,7 @@ namespace SharpMap.Layers
                         }
                         else
                         {
-                            meshheights[0,2].Height = 0;
+                            meshheights[0,2].Height = double.MaxValue;
                         }
                         
                         // レコード
@@ -191,7 +191,7 @@ namespace SharpMap.Layers
                         }
                         else
                         {
-                            meshheights[1,2].Height = 0;
+                            meshheights[1,2].Height = double.MaxValue;
                         }
                         
                         // レコード
@@ -204,7 +204,7 @@ namespace SharpMap.Layers
                         }
                         else
                         {
-                            meshheights[2,2].Height = 0;
+                            meshheights[2,2].Height = double.MaxValue;
                         }
                         
                         // 一緒の場合書かない
