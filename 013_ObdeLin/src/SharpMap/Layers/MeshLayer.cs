@@ -289,10 +289,10 @@ namespace SharpMap.Layers
 
 			sp[0] = drawData.SidePoint[0].TransformToImage(map);
 			sp[1] = drawData.SidePoint[1].TransformToImage(map);
-			// Corners 2 and 3 are swapped, so the 90° turns follow the corners around the cell in
-			// order.
-			sp[2] = drawData.SidePoint[3].TransformToImage(map);
-			sp[3] = drawData.SidePoint[2].TransformToImage(map);
+			// Corners are taken in stored clockwise order, so the 90° turns follow the corners
+			// around the cell in order.
+			sp[2] = drawData.SidePoint[2].TransformToImage(map);
+			sp[3] = drawData.SidePoint[3].TransformToImage(map);
 
 			// The bar thickness is a tenth of the cell width but at least 4 px, e.g. a 30 px cell
 			// gives 4 and an 80 px cell gives 8; the arm is a fifth of the width.
