@@ -36,7 +36,7 @@ namespace SourceGrid.Cells
         {
             base.OnKeyPress(sender, e);
 
-            if (sender.Cell.Editor != null && (sender.Cell.Editor.EditableMode & (EditableMode.Focus | EditableMode.AnyKey)) == (EditableMode.Focus | EditableMode.AnyKey))
+            if (sender.Cell.Editor != null && (sender.Cell.Editor.EditableMode & EditableMode.AnyKey) == EditableMode.AnyKey)
             {
                 //If the editor is already open the key is redirected to the editor by the base classes
 
