@@ -212,10 +212,20 @@ namespace ObdeLin.Tests.Program
 			});
 			Assert.Equal(new[] { 0, 5.0, 0 }, river.Sections[0].SideInflow.Discharges);
 
+			ClickCell(grid, 3, 20, dialog =>
+			{
+				Find<DevExpress.XtraEditors.SpinEdit>(dialog, "speInserRowCount").Value = 2;
+				Press(dialog, "sbtnInsertBottomNewRow");
+				Press(dialog, "sbtnClose");
+				return true;
+			});
 			ClickCell(grid, 2, 20, dialog =>
 			{
 				var characteristics = Find<SourceGrid.Grid>(dialog, "grdRiverSectionChar");
-				Press(dialog, "sbtnInsertBottomNewRow");
+				// Inserting above the second row of another section adds the row at the end of this one.
+				Find<DevExpress.XtraEditors.CheckEdit>(dialog, "chkeShowAnotherRecord").Checked = true;
+				ClickCell(characteristics, 3, 2);
+				Press(dialog, "sbtnInsertUpperNewRow");
 				characteristics[2, 2].Value = 4.5;
 				characteristics[2, 3].Value = 20.0;
 				Press(dialog, "sbtnClose");
@@ -253,6 +263,10 @@ namespace ObdeLin.Tests.Program
 				Find<ComboBox>(dialog, "cmbeHQCount").SelectedIndex = 1;
 				var grid = Find<SourceGrid.Grid>(dialog, "grdHQConst");
 				grid[1, 0].Value = 50.0;
+				// A cleared cell is passed over, and OK keeps the form open until it holds a number.
+				grid[1, 1].Value = "";
+				Press(dialog, "sbtnUpdate");
+				Assert.True(dialog.Visible);
 				grid[1, 1].Value = 2.0;
 				grid[2, 2].Value = 0.5;
 				Press(dialog, "sbtnUpdate");
@@ -310,7 +324,8 @@ namespace ObdeLin.Tests.Program
 		public void RegulatingReservoirWithHVDataIsSavedWithTheProject()
 		{
 			NewOutsideWaterProject();
-			var section = DrawRiver(Bend).Sections[1];
+			var river = DrawRiver(Bend);
+			var section = river.Sections[1];
 			ContextMenu(section, _main.AddRegulatingReservoirPointToolStripMenuItem);
 			var form = Open<frmControlReservoir>();
 			var reservoir = section.LinkedRegulatingReservoir;
@@ -320,8 +335,12 @@ namespace ObdeLin.Tests.Program
 			var grid = Find<SourceGrid.Grid>(form, "grdRegulatingReservoir");
 			Assert.Equal("1-2", grid[1, 0].Value);
 
+			// Each row takes its own value while another row has the focus.
+			ContextMenu(river.Sections[2], _main.AddRegulatingReservoirPointToolStripMenuItem);
 			ClickCell(grid, 1, 2);
 			grid[1, 2].Value = 7.5;
+			grid[2, 2].Value = 9.0;
+			Assert.Equal(9.0, river.Sections[2].LinkedRegulatingReservoir.OverFlowWidth);
 			var hvCount = Find<TextBox>(form, "txeHvCount");
 			Action enter = () => typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
 				.Invoke(hvCount, new object[] { new KeyEventArgs(Keys.Return) });
@@ -349,7 +368,7 @@ namespace ObdeLin.Tests.Program
 			Assert.True(Rivers[0].Sections[0].LinkedRegulatingReservoir.IsEmpty);
 			Item(8).PerformClick();
 			Assert.Equal("1-2", Find<SourceGrid.Grid>(Open<frmControlReservoir>(), "grdRegulatingReservoir")[1, 0].Value);
-			Assert.Equal(1, FeatureCount("RegulatingReservoir"));
+			Assert.Equal(2, FeatureCount("RegulatingReservoir"));
 		}
 	}
 }

@@ -218,6 +218,13 @@ namespace ObdeLin.Tests.Program
 			ClickOn(table, "sbtnRemoveRow", DialogWatcher.Answer("削除するともとに戻す事は出来ません。\n選択されている項目を削除しますか？", DialogResult.Yes));
 			Assert.Empty(Pipes);
 			Assert.Equal(0, ((VectorLayer)_main.MapViewObj.Map.GetLayerByName("DuctLine")).DataSource.GetFeatureCount());
+
+			// Deleting one of several new rows takes one record.
+			Find<System.Windows.Forms.Control>(table, "speInserRowCount").Text = "3";
+			ClickOn(table, "sbtnInsertBottomNewRow");
+			ClickCell(grid, 3, 2);
+			ClickOn(table, "sbtnRemoveRow", DialogWatcher.Answer("削除するともとに戻す事は出来ません。\n選択されている項目を削除しますか？", DialogResult.Yes));
+			Assert.Equal(2, Pipes.Length);
 		}
 
 		[Fact]
@@ -274,6 +281,13 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(river.Sections[1].ObjId, bottom.OutflowRiverSectionID);
 			Assert.Equal(DuctLineBottomDataTable.InputWaterLvClass.河道水位, bottom.InputWaterLevelClass);
 			Assert.True(table.Visible);
+
+			// Switching to the time series and cancelling keeps the section.
+			ClickCell(grid, 2, 0);
+			outlet = Shown<frmDuctLineBottomData>();
+			Find<DevExpress.XtraEditors.RadioGroup>(outlet, "rgrpEditClass").SelectedIndex = 0;
+			ClickOn(outlet, "sbtnCancel");
+			Assert.Equal(river.Sections[1].ObjId, Pipes.Single().DuctLineBottom.OutflowRiverSectionID);
 		}
 
 		[Fact]
@@ -347,6 +361,9 @@ namespace ObdeLin.Tests.Program
 		public void DrainageWardDetailsAreStoredPerWard()
 		{
 			NewProjectWithManholes(false, Upper, Lower);
+			var manholes = Find<DataGridView>(Shown<frmMHoleEdit>(), "grdManHole");
+			TypeInto(manholes, 0, "DrainageWardNumber", "2");
+			TypeInto(manholes, 1, "DrainageWardNumber", "2");
 			ClickFlowItem("管路");
 			LinkPipe(Upper, Lower);
 			ClickFlowItem("排水区画");
@@ -356,12 +373,17 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(new object[] { 1, 1, 2 }, Enumerable.Range(0, 3).Select(c => grid[1, c].Value));
 			grid[1, 3].Value = 55.5;
 			grid[1, 4].Value = 0.25;
-			Find<System.Windows.Forms.Control>(form, "txeWaveSpeed").Text = "3.5";
+			// An emptied number box is refused and keeps the form open.
+			var waveSpeed = Find<System.Windows.Forms.Control>(form, "txeWaveSpeed");
+			waveSpeed.Text = "";
+			ClickOn(form, "sbtnUpdate", DialogWatcher.Answer("不正な値が設定されています。", DialogResult.OK));
+			Assert.True(form.Visible);
+			waveSpeed.Text = "3.5";
 			ClickOn(form, "sbtnUpdate");
 
 			var param = _main.EditManager.SewerCalcParam;
 			var ward = param.DrainageWardInfo.Single();
-			Assert.Equal(new[] { 1, 1, 2 }, new[] { ward.DrainWardNumber, ward.DuctLineCount, ward.ManHoleCount });
+			Assert.Equal(new[] { 2, 1, 2 }, new[] { ward.DrainWardNumber, ward.DuctLineCount, ward.ManHoleCount });
 			Assert.Equal(55.5, ward.DrainagePlanRainfall);
 			Assert.Equal(0.25, ward.DrainageBaseFlow);
 			Assert.Equal(3.5, param.WaveSpeed);
