@@ -172,6 +172,11 @@ namespace ObdeLin.Tests.Program
 			PressOnMap(Keys.Delete, DialogWatcher.Answer(DeleteQuestion, DialogResult.Yes));
 			Assert.Equal(new[] { 1 }, Data.RainInfo.RainRecords.Select(r => r.WeatherStationNumber));
 			Assert.Equal("観測所1", Data.RainInfo.RainRecords.Single().WeatherStationName);
+
+			// A station clicked on the map far out, at an easting with its zone number in front, is found in the table too.
+			_main.MapViewObj.Map.Center = new SharpMap.Geometries.Point(32500000, 1000);
+			ClickAt(new Point(300, 300), new Point(300, 300));
+			Assert.Equal(1, form.WeatherStationGridRowIndex);
 		}
 
 		[Fact]
@@ -316,6 +321,8 @@ namespace ObdeLin.Tests.Program
 			ClickAt(At(2, 2, 0, -20), At(3, 2, 0, -20), At(4, 2, 20, 0));
 			Press(Keys.Control | Keys.ControlKey);
 			RightClickOnMap(At(4, 2));
+			// Ctrl and a right click off the mesh are passed over.
+			RightClickOnMap(new Point(50, 50));
 			Click("EditSewageOfEditIxravioSewage");
 			ClickAt(At(3, 2, 20, 0));
 			Assert.Equal("19:NW 20:NW/ES 21:EW", WaterWays);
@@ -355,6 +362,8 @@ namespace ObdeLin.Tests.Program
 			// A cut needs a crossing beside it.
 			Answering(() => ClickAt(At(4, 1, 22, 0)), DialogWatcher.Answer("隣がクロスしていないので設定できません。", DialogResult.OK));
 			Assert.Empty(Data.WaterWayData.WaterWayGroup.Single(g => g.MeshNumber == 13).IxravioCutDirectionOfWaterWay);
+			// A cut on the outer edge of the mesh has no crossing beside it either.
+			Answering(() => ClickAt(At(3, 0, 0, -22)), DialogWatcher.Answer("隣がクロスしていないので設定できません。", DialogResult.OK));
 		}
 
 		[Fact]
@@ -421,6 +430,8 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(1.5, lower.PumpData.PumpDisplacement);
 			Assert.Equal(MeshBase.DrainageClass.域外, lower.PumpData.DrainageDivision);
 			Assert.Equal(2, lower.SluiceData.SluiceWidth);
+			// The waterways stay on the map after the change.
+			Assert.Equal(2, ((SharpMap.Layers.VectorLayer)_main.MapViewObj.Map.GetLayerByName("WaterWay")).DataSource.GetFeatureCount());
 		}
 
 		[Fact]
@@ -442,12 +453,20 @@ namespace ObdeLin.Tests.Program
 			form.IxravioGridPumpBase60M.Selection.Focus(new SourceGrid.Position(2, 1), true);
 			Press(form, "PumpDuringOperation");
 			Assert.Equal(new[] { false, true }, Data.IxravioSewagePumpBase.PumpDataRecords[0].IxravioPumpOpeStatus.Select(o => o.IsOperation));
+			// A selection that takes in the header row sets the cells below it.
+			form.IxravioGridPumpBase60M.Selection.SelectRange(new SourceGrid.Range(0, 1, 1, 1), true);
+			Press(form, "PumpDuringOperation");
+			Assert.Equal(new[] { true, true }, Data.IxravioSewagePumpBase.PumpDataRecords[0].IxravioPumpOpeStatus.Select(o => o.IsOperation));
 
 			StartProject(false);
 			ClickFlowItem("内外水接合施設");
 			ClickAt(At(1, 1));
 			form = Shown<frmPumpData>();
 			Find<TextBox>(form, "txePumpName").Text = "第1ポンプ";
+			// A cleared number box keeps the value it had.
+			Find<TextBox>(form, "txePumpAbility").Text = "2.5";
+			Find<TextBox>(form, "txePumpAbility").Text = "";
+			Assert.Equal(2.5, Data.PumpData.PumpDataRecords.Single().PumpAbility);
 			Press(form, "CloseForm");
 			Assert.Equal("第1ポンプ", Data.PumpData.PumpDataRecords.Single().PumpName);
 		}
