@@ -74,6 +74,11 @@ namespace ObdeLin.Tests.AreaCheckLib {
 				meshes.Select(m => m.IxravioLandCategoryMain).ToArray());
 			Assert.Equal(new[] { IxravioLandCategory.HouseOrBuilding, IxravioLandCategory.Unestablished, IxravioLandCategory.Unestablished },
 				meshes.Select(m => m.IxravioLandCategorySub).ToArray());
+
+			// A land use that only touches the last mesh's edge gives it no area, so its rate stays 0 instead of NaN
+			string edge = WriteShapefile(_dir, "edge", (30, 0, 32, 20, "0100"));
+			RunWithProgress(() => calc.GetGroundAttributeRecords(edge));
+			Assert.Equal(new[] { 0D, 0D, 0D }, meshes.Select(m => m.NotBuildingRoughRate));
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace ObdeLin.Tests.RenvoZaGis {
 			Assert.Equal(9249, xy.X, 0);
 			Assert.Equal(7505, xy.Y, 0);
 			var back = CoordinateTransformer.BLFromRectangular(GeoditicSystemType.World, 9, xy);
-			Assert.Equal(36.0833, back.Latitude.ToDecimalNumber(), 3);
+			Assert.Equal(36 + 5 / 60D, back.Latitude.ToDecimalNumber(), 1e-5);
 			Assert.Equal(139.9167, back.Longitude.ToDecimalNumber(), 3);
 			Assert.NotEqual(xy, CoordinateTransformer.RectangularFromBL(GeoditicSystemType.Japanese, bl, 9));
 			Assert.Throws<System.IndexOutOfRangeException>(() => CoordinateTransformer.RectangularFromBL(GeoditicSystemType.World, bl, 20));

@@ -28,6 +28,20 @@ namespace ObdeLin.Tests.RouteCreater {
 			Assert.Equal(MoveDirectionAttr.TopToBottom, c.Route[6].VerticalDirection);
 			c.GetRouteAlongEdges(Path);
 			Assert.Equal("0,0 1,0 2,0 3,0 3,0 3,1 3,2 3,3", Cells(c));
+
+			// A segment staying inside the last cell adds no cell and keeps that cell's direction
+			var inCell = new List<PointD> { new PointD(5, 95), new PointD(35, 95), new PointD(36, 96) };
+			c.GetRoute(inCell);
+			Assert.Equal("0,0 1,0 2,0 3,0", Cells(c));
+			Assert.Equal(MoveDirectionAttr.LeftToRight, c.Route[3].HorizontalDirection);
+			c.GetRouteAlongEdges(inCell);
+			Assert.Equal("0,0 1,0 2,0 3,0 3,0", Cells(c));
+
+			// With a non-integer cell size a line along row 2 stays in row 2
+			c = new Creater(EngineAttr.Ixravio, new RectangleD(-12345.678, 35012.31, 1230, 1230), new SizeD(12.3, 12.3));
+			c.GetRoute(new List<PointD> { new PointD(-12339.5, 34981.5), new PointD(-12302.6, 34981.5) });
+			Assert.Equal("0,2 1,2 2,2 3,2", Cells(c));
+			Assert.Equal(MoveDirectionAttr.None, c.Route[0].VerticalDirection);
 		}
 
 		[Fact]
