@@ -147,6 +147,13 @@ namespace ObdeLin.Tests.Program
 			RunAnalysis(DialogWatcher.Answer("データチェックで問題が見つかりました。解析を開始しますか？", DialogResult.No));
 			Assert.Empty(Directory.GetFiles(In));
 			Assert.True(_main.FormManager.FrmAnalyzeStart.Dcv.Visible);
+
+			// A new project with no mesh drawn: the mesh file is refused with the reason and nothing is written.
+			Click("Menu_File_NewFile", DialogWatcher.Answer("プロジェクトを初期化しますか？", DialogResult.Yes));
+			_main.EditManager.ProjectStat.InputSaveFolderPath = In;
+			_main.EditManager.ProjectStat.OutputSaveFolderPath = Out;
+			RunAnalysis(DialogWatcher.Answer("Mesh.dat を書き出せませんでした。" + Environment.NewLine + "計算対象メッシュを指定してください", DialogResult.OK));
+			Assert.Empty(Directory.GetFiles(In));
 		}
 	}
 }

@@ -72,9 +72,9 @@ namespace ObdeLin.Tests.Program
 			Assert.All(border, m => Assert.True(m.MeshHorizontalIndex != west && m.IxravioIsFixedDepth && m.IxravioInitDepth == 0));
 			Meshes.Where(m => m.MeshHorizontalIndex == east).ToList().ForEach(m => m.IxravioMeshAttribute = IxravioMeshClass.CalculationMesh);
 
-			// The east column is the lowest: a height below the range is refused, then its meshes are previewed and set.
+			// The east column is the lowest: a height below the range or none is refused, then its meshes are previewed and set.
 			var tiles = (SharpMap.Layers.VectorLayer)_main.MapViewObj.Map.GetLayerByName("Tiles");
-			string refusal = null;
+			var refusals = new System.Collections.Generic.List<string>();
 			var previewed = 0;
 			var previewColor = System.Drawing.Color.Empty;
 			Click("OutflowBorderCondition", dialog =>
@@ -84,9 +84,13 @@ namespace ObdeLin.Tests.Program
 				{
 					return false;
 				}
-				height.Text = "-11";
-				dialog.ValidateChildren();
-				refusal = ((ErrorProvider)dialog.GetType().GetField("dxErrorProvider1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).GetError(height);
+				var errors = (ErrorProvider)dialog.GetType().GetField("dxErrorProvider1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+				foreach (var text in new[] { "-11", "" })
+				{
+					height.Text = text;
+					dialog.ValidateChildren();
+					refusals.Add(errors.GetError(height));
+				}
 				PressButton(dialog, "UpdateFixWaterLevel");
 				height.Text = (10 - east).ToString();
 				dialog.ValidateChildren();
@@ -99,7 +103,7 @@ namespace ObdeLin.Tests.Program
 				return true;
 			}, DialogWatcher.Answer("指定条件で流出境界を設定しますか？", DialogResult.Yes),
 				dialog => dialog.BeginInvoke((Action)(() => PressButton(dialog, "FoemClose"))) != null);
-			Assert.Equal("標高は -10.0 ～ 9999.9m を入力してください。 ", refusal);
+			Assert.Equal(Enumerable.Repeat("標高は -10.0 ～ 9999.9m を入力してください。 ", 2), refusals);
 			Assert.Equal(3, previewed);
 			// The preview is drawn over the mesh while the dialog is open.
 			Assert.NotEqual(0, previewColor.A);
@@ -217,6 +221,24 @@ namespace ObdeLin.Tests.Program
 			Meshes.ToList().ForEach(m => m.IxravioLandCategoryMain = IxravioLandCategory.HouseOrBuilding);
 			PressButton(view, "UpdateFailList");
 			Assert.Equal(DataCheckObecjt.ManHole, row(Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Index).TargetClass);
+
+			// A mesh with a channel and a sewer on its north and east sides, given their north widths only: each east side is listed.
+			ClickFlowItem("時系列", DialogWatcher.Input("解析期間(時間)", "1"));
+			var center = _main.MapViewObj.Map.WorldToImage(_main.EditManager.MeshMapData.MeshRecords[1, 1].MapWorldCenterLocation);
+			Action<string> northAndEast = item =>
+			{
+				ClickFlowItem(item);
+				MouseOnMap("OnMouseDown", new System.Drawing.Point((int)center.X, (int)center.Y - 20));
+				MouseOnMap("OnMouseDown", new System.Drawing.Point((int)center.X + 20, (int)center.Y));
+			};
+			northAndEast("流水流路");
+			northAndEast("管路");
+			var group = _main.EditManager.WaterWayData.WaterWayGroup.Single();
+			group.IxravioWaterWayWidthY = 1;
+			group.IxravioSewageWidthY = 0.6;
+			PressButton(view, "UpdateFailList");
+			Assert.Equal(new[] { "水路幅に 0.0m が設定されています。東側", "管径に 0.0m が設定されています。東側" }, grid.Rows.Cast<DataGridViewRow>().Select(r => row(r.Index))
+				.Where(f => f.Description.Contains(" 0.0m ")).Select(f => f.Description + ((WaterWayDataRecord)f.Reference).WaterWayPosition));
 		}
 
 		private static void DoubleClick(DataGridView grid, int row)

@@ -57,9 +57,10 @@ namespace ObdeLin.Tests.Program
 
 		/// <summary>
 		/// OBNODOR results (of the mesh) every 10 min for 30 min: mesh 1 0.15 m at 10 min, 0.35 m at 20 min, mesh 2 0.6 m at 20 min,
-		/// dry at 30 min; with manhole 1 and pipe 1 of ward 1 when the sewer is given.
+		/// dry at 30 min, and their maxima unless left out; with manhole 1 and pipe 1 of ward 1 (80 m long, or its length left blank)
+		/// when the sewer is given.
 		/// </summary>
-		private void LoadObnodorResults(bool sewer = false, bool fromFlowChart = false)
+		private void LoadObnodorResults(bool sewer = false, bool fromFlowChart = false, bool blankPipeLength = false, bool maxima = true)
 		{
 			var time = _main.EditManager.TimeDefinition;
 			time.DataStartTime = Start;
@@ -67,13 +68,13 @@ namespace ObdeLin.Tests.Program
 			time.OutputTimeDistance = 10;
 			Func<int, int, int, double, string> depth = (flag, second, mesh, m) => $"{flag,5}{0,5}{0,5}{0,5}{0,5}{second,10}{1,5}{1,5}"
 				+ $"{10 + m,10:F3}{m,10:F3}{string.Concat(Enumerable.Repeat($"{0,10:F3}", 5))}{10,10:F3}{0,10:F3}{0,10:F3}{0.04,10:F4}{mesh,10}";
-			Write("Flood_depth_pon.dat", "OBNODOR", $"{4,5}{3,5}{50,10:F3}{50,10:F3}{1,5}{1,5}{10,5}{2020,5}{7,5}{1,5}{0,5}{0,5}{0,5}",
-				depth(1, 600, 1, 0.15), depth(1, 1200, 1, 0.35), depth(1, 1200, 2, 0.6), depth(2, 1200, 1, 0.35), depth(2, 1200, 2, 0.6));
+			Write("Flood_depth_pon.dat", new[] { "OBNODOR", $"{4,5}{3,5}{50,10:F3}{50,10:F3}{1,5}{1,5}{10,5}{2020,5}{7,5}{1,5}{0,5}{0,5}{0,5}",
+				depth(1, 600, 1, 0.15), depth(1, 1200, 1, 0.35), depth(1, 1200, 2, 0.6) }.Concat(maxima ? new[] { depth(2, 1200, 1, 0.35), depth(2, 1200, 2, 0.6) } : new string[0]).ToArray());
 			if (sewer)
 			{
 				Write("qh_man.dat", new[] { "manholes" }.Concat(new[] { 0, 600, 1200, 1800 }.Select(s => $"{s,8}{1,8}{1,8}{10,12:F4}{8 + s / 600,12:F4}{s / 1200.0,12:F4}{0,12:F4}{0,12:F4}{0,12:F4}")).ToArray());
 				Write("qh_kan.dat", new[] { "pipes" }.Concat(new[] { 0, 600, 1200, 1800 }.Select(s => $"{s,8}{1,8}{1,8}{1,8}{2,8}"
-					+ string.Concat(new[] { 10, 9.5, 7, 6.5, 8, 7.5, 0.1, 0.1, 0.2 + s / 6000.0, 0.2, 0, 0, 0, 0 }.Select(v => $"{v,12:F4}")) + $"{1,4}{80,12:F3}{1,2}{"",5}{"",12}")).ToArray());
+					+ string.Concat(new[] { 10, 9.5, 7, 6.5, 8, 7.5, 0.1, 0.1, 0.2 + s / 6000.0, 0.2, 0, 0, 0, 0 }.Select(v => $"{v,12:F4}")) + $"{1,4}{(blankPipeLength ? "" : "80.000"),12}{1,2}{"",5}{"",12}")).ToArray());
 			}
 			var file = DialogWatcher.OpenFile(Path.Combine(_out, "Flood_depth_pon.dat"));
 			if (fromFlowChart)
@@ -128,7 +129,8 @@ namespace ObdeLin.Tests.Program
 		public void DepthMapLoadsFromTheFlowChartWithItsLegendAndDisplaySettings()
 		{
 			Mesh(AnalyzeEngine.Obnodor2);
-			LoadObnodorResults(false, true);
+			// A file without the maxima: the times are drawn all the same.
+			LoadObnodorResults(fromFlowChart: true, maxima: false);
 			Assert.True(_main.DepthPondToolBarObj.Visible);
 			var bar = _main.DepthPondToolBarObj.RectangleToScreen(_main.DepthPondToolBarObj.ClientRectangle);
 			var map = Control<ToolStripContainer>("TopToolBarContainer").ContentPanel;
@@ -230,6 +232,17 @@ namespace ObdeLin.Tests.Program
 			{
 				var depth = ((Chart)graph.Controls.Find("crtDuctGraph", true)[0]).Series[2];
 				Assert.Equal(new[] { 0.0, 80 }, Values(depth, "XValue"));
+				Assert.Equal(new[] { 7.5, 6.7 }, Values(depth, "YValue"));
+			}
+
+			// A blank pipe length loads as 0: the results still show.
+			LoadObnodorResults(true, blankPipeLength: true);
+			TimeOrder.SelectedIndex = 3;
+			Click("tsbDepthPond_DuctWaterLvGraph");
+			using (var graph = Application.OpenForms.OfType<frmDuctWaterLvGraph>().Single())
+			{
+				var depth = ((Chart)graph.Controls.Find("crtDuctGraph", true)[0]).Series[2];
+				Assert.Equal(new[] { 0.0, 0 }, Values(depth, "XValue"));
 				Assert.Equal(new[] { 7.5, 6.7 }, Values(depth, "YValue"));
 			}
 		}
