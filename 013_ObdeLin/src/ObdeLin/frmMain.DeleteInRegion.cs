@@ -13,7 +13,7 @@ namespace ObdeLin
 {
   public partial class frmMain : Form
   {
-    #region TthukJ
+    #region 範囲指定の削除
 
     //////////////////////////////////////////////////////////////////////0.氾濫原水路削除  
     private void EditIxravioWaterWayDelete_Click(object sender, EventArgs e)

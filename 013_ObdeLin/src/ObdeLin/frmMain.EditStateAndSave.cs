@@ -536,9 +536,9 @@ namespace ObdeLin
 					// 計算範囲設定モード
 				case EditMode.UnCalculateAreaCreating:
 					EditUnCalcMeshArea.Visible = true;
-					var eUCMA = EditUnCalcMeshArea.Location;
-					int left = eUCMA.X + EditUnCalcMeshArea.Width;
-					EditMeshAttr.Location = new Point( left, eUCMA.Y );
+					var uncalcAreaLocation = EditUnCalcMeshArea.Location;
+					int left = uncalcAreaLocation.X + EditUnCalcMeshArea.Width;
+					EditMeshAttr.Location = new Point( left, uncalcAreaLocation.Y );
 					EditMeshAttr.Visible = true;
 					_toolbarMgr.SetToolBarViewState( ToolBarClass.EditMeshAttr );
 					UnCalcMeshRangeOfEditUnCalcMeshArea.PerformClick();

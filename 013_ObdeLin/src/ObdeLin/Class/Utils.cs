@@ -1123,7 +1123,7 @@ namespace ObdeLin.Class
         }
 
 
-        #region Regions
+        #region 計算メッシュ判定
 
 
         /// <summary>

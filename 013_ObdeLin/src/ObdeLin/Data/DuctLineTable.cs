@@ -419,8 +419,8 @@ namespace ObdeLin.Data
 
         public void UpdateManHoleLocation(ManHoleDataTable manholeData)
         {
-            var ductManHoleRecord = new ManHoleRecord();
-            var sutbManHoleRecord = new ManHoleRecord();
+            var upperManHoleRecord = new ManHoleRecord();
+            var bottomManHoleRecord = new ManHoleRecord();
 
             if (DuctLineRecords.Count == 0)
             {
@@ -431,20 +431,20 @@ namespace ObdeLin.Data
             {
                 bool upperManHoleQuery = manholeData.GetManholeRecord(ductRecord.DrainageWardNumber,
                                                                       ductRecord.UpManHoleNumber,
-                                                                      out ductManHoleRecord);
+                                                                      out upperManHoleRecord);
 
                 bool bottomManHoleQuery = manholeData.GetManholeRecord(ductRecord.DrainageWardNumber,
                                                                        ductRecord.BottomManHoleNumber,
-                                                                       out sutbManHoleRecord);
+                                                                       out bottomManHoleRecord);
 
                 // Positions change only when both manholes are found. Otherwise the pipe keeps its
                 // old end points.
                 if (upperManHoleQuery & bottomManHoleQuery)
                 {
-                    ductRecord.UpperDuctPos = new Point(ductManHoleRecord.ManHoleLocationX,
-                                                        ductManHoleRecord.ManHoleLocationY);
-                    ductRecord.BottomDuctPos = new Point(sutbManHoleRecord.ManHoleLocationX,
-                                                         sutbManHoleRecord.ManHoleLocationY);
+                    ductRecord.UpperDuctPos = new Point(upperManHoleRecord.ManHoleLocationX,
+                                                        upperManHoleRecord.ManHoleLocationY);
+                    ductRecord.BottomDuctPos = new Point(bottomManHoleRecord.ManHoleLocationX,
+                                                         bottomManHoleRecord.ManHoleLocationY);
                 }
             }
         }

@@ -28,7 +28,7 @@ namespace ObdeLin.SubForm
     /// </summary>
     public class SelectEngineForm : Form
     {
-        private const string GetSeaTideTitle = "解析エンジンの特徴";
+        private const string EngineFeaturesLinkText = "解析エンジンの特徴";
         private readonly string _helpHomePage;
 
         private System.ComponentModel.IContainer components;
@@ -264,11 +264,11 @@ namespace ObdeLin.SubForm
         /// </summary>
         private void LinkInit()
         {
-            JumpEngineDetailLink.Text = GetSeaTideTitle;
-            int intTextStart = JumpEngineDetailLink.Text.IndexOf(GetSeaTideTitle, 0,
+            JumpEngineDetailLink.Text = EngineFeaturesLinkText;
+            int intTextStart = JumpEngineDetailLink.Text.IndexOf(EngineFeaturesLinkText, 0,
                                                                  JumpEngineDetailLink.Text.Length,
                                                                  StringComparison.Ordinal);
-            JumpEngineDetailLink.Links.Add(intTextStart, GetSeaTideTitle.Length, _helpHomePage);
+            JumpEngineDetailLink.Links.Add(intTextStart, EngineFeaturesLinkText.Length, _helpHomePage);
         }
 
         /// <summary>
@@ -433,7 +433,7 @@ namespace ObdeLin.SubForm
             this.JumpEngineDetailLink.Size = new System.Drawing.Size(203, 31);
             this.JumpEngineDetailLink.TabIndex = 4;
             this.JumpEngineDetailLink.TabStop = true;
-            this.JumpEngineDetailLink.Text = GetSeaTideTitle;
+            this.JumpEngineDetailLink.Text = EngineFeaturesLinkText;
             this.JumpEngineDetailLink.Visible = false;
             this.JumpEngineDetailLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.JumpEngineDetailLinklicked);
             // 

@@ -259,7 +259,7 @@ namespace ObdeLin.SubForm
                 int chIndex;
                 int chSecIndex;
 
-                #region theths
+                #region 選択した調節池の表示
 
                 GlobalMethod.GetRvSecIndex(myForm.grdRegulatingReservoir, sender.Position, 0, myForm.editManager, out chIndex, out chSecIndex);
 

@@ -37,7 +37,7 @@ namespace ObdeLin.SubForm
         // 選択中の調節池レコード
         private ObdeLin.Data.RegulatingReservoir currentRegResRecord = ObdeLin.Data.RegulatingReservoir.Empty;
 
-        #region このフォームの月読み書き気プロパティ
+        #region このフォームのプロパティ
 
         #region frmMain
 

@@ -947,8 +947,8 @@ namespace ObdeLin.SubForm
                 ParentCallBack.EditManager.DuctLine.DuctLineRecords.Remove(oldRecord);
             }
 
-            var IhateTypeError = ParentCallBack.EditManager.ManHoleData;
-            ParentCallBack.EditManager.DuctLine.ConsistencyCheck(ref IhateTypeError);
+            var manHoleData = ParentCallBack.EditManager.ManHoleData;
+            ParentCallBack.EditManager.DuctLine.ConsistencyCheck(ref manHoleData);
             var myRecord = new ManHoleRecord() ;
             var myPoint = new Point( 0, 0);
             ParentCallBack.ClearSelectedLayer(false);

@@ -60,16 +60,16 @@ namespace ObdeLin.SubForm
                 {
                     // Depth shown to the user is ground altitude minus bottom height, e.g. ground
                     // 10.5 and bottom 8.25 give 2.25.
-                    double dummy = this._config.GroundAltiStart - this._config.WaterWayHeightStart;
-                    strText = Convert.ToString(dummy);
+                    double depth = this._config.GroundAltiStart - this._config.WaterWayHeightStart;
+                    strText = Convert.ToString(depth);
                 }
                 this.HeightDepthStart.Text = strText;
 
                 strText = "";
                 if (Math.Abs(this._config.WaterWayHeightEnd - double.MinValue) > double.Epsilon)
                 {
-                    double dummy = this._config.GroundAltiEnd - this._config.WaterWayHeightEnd;
-                    strText = Convert.ToString(dummy);
+                    double depth = this._config.GroundAltiEnd - this._config.WaterWayHeightEnd;
+                    strText = Convert.ToString(depth);
                 }
                 this.HeightDepthEnd.Text = strText;
 

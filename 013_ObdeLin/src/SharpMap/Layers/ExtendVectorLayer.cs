@@ -23,7 +23,7 @@ namespace SharpMap.Layers
         public ExtendVectorLayer(string layername) : base(layername) { GeometryRenderer = RenderGeometry; }
         public ExtendVectorLayer(string layername, SharpMap.Data.Providers.IProvider dataSource) : base(layername, dataSource) { GeometryRenderer = RenderGeometry; }
 
-        #region deleata
+        #region delegates
 
         /// <summary>
         /// 図形を表示するデリゲートを実装した場合に使用してください

@@ -74,17 +74,17 @@ namespace ObdeLin.Class.AssistEdit
 		{
 			// Both the river/lake and outflow-border choices mark the mesh as having a river or
 			// lake.
-			var b = newMeshAttr == IxravioMeshClass.RiverOrLake || newMeshAttr == IxravioMeshClass.OutFlowBOrder;
-			var c = newMeshAttr == IxravioMeshClass.OutFlowBOrder;
+			var hasRiverOrLake = newMeshAttr == IxravioMeshClass.RiverOrLake || newMeshAttr == IxravioMeshClass.OutFlowBOrder;
+			var isOutflowBorder = newMeshAttr == IxravioMeshClass.OutFlowBOrder;
 
 			foreach (var rec in meshTbl)
 			{
 				rec.IxravioMeshAttribute = newMeshAttr;
-				rec.IxravioHasRiverOrLake = b;
+				rec.IxravioHasRiverOrLake = hasRiverOrLake;
 
 				// An outflow-border mesh is stored as a river/lake with a fixed depth of zero; the
 				// outflow-border attribute is never kept on the record.
-				if (c)
+				if (isOutflowBorder)
 				{
 					rec.IxravioMeshAttribute = IxravioMeshClass.RiverOrLake;
 					rec.IxravioInitDepth = 0.0;

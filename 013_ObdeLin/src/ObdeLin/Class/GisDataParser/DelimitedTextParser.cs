@@ -111,12 +111,12 @@ namespace ObdeLin.Class.GisDataParser
             Point3D maxX = orderX[orderX.Count() - 1];
             Point3D minX = orderX[0];
             List<Point3D> orderY = height.OrderBy(record => ((Point)record).Y).ToList();
-            Point3D mixY = orderY[0];
+            Point3D minY = orderY[0];
             Point3D maxY = orderY[orderY.Count() - 1];
 
             // Arguments are min X, max Y, max X, min Y. For points (1,5), (3,2) and (2,9) this
             // gives 1, 9, 3, 2.
-            boundary = new BoundingBox(((Point)minX).X, ((Point)maxY).Y, ((Point)maxX).X, ((Point)mixY).Y);
+            boundary = new BoundingBox(((Point)minX).X, ((Point)maxY).Y, ((Point)maxX).X, ((Point)minY).Y);
 
             return true;
         }

@@ -11,7 +11,7 @@ namespace ObdeLin.SubForm.その他
 {
     public partial class EditOutFlowBorderCondition : Form
     {
-        #region [ PorParties ]
+        #region [ Fields ]
         readonly frmMain _parentForm;
         readonly OutflowBorderBuilder _ofbBuilder;
         MeshRecord[] _targetMeshs;
