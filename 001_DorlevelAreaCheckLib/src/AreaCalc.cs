@@ -484,7 +484,7 @@ namespace Dorlevel.AreaCheckLib
 
                         #region "地目コードの取得"
 
-                        // 2016/02/22 【障害番号42770】
+                        // 地目コードは1文字か4文字の属性値
                         var targetObjectCodes = ItemArray.Where((object t) => Convert.ToString(t).Length == 4 || Convert.ToString(t).Length == 1).ToList();
                         if (targetObjectCodes.Any())
                         {
@@ -982,7 +982,7 @@ namespace Dorlevel.AreaCheckLib
 
                         #region "地目コードの取得"
 
-                        // 2016/02/22 【障害番号42770】
+                        // 地目コードは1文字か4文字の属性値
                         var targetObjectCodes = ItemArray.Where((object t) => Convert.ToString(t).Length == 4 || Convert.ToString(t).Length == 1).ToList();
                         if (targetObjectCodes.Any())
                         {

@@ -128,7 +128,7 @@ namespace SharpMap.Layers
             pen.Dispose();
         }
 
-        //Issueナンバー2828参照
+        //描画する座標をこの値までに抑える
         private const float extremeValueLimit = 1e+8f;
         /// <summary>
         /// Clamps in place and returns the same array, so the second call on screenVertices sees
