@@ -12,9 +12,9 @@ using Xunit;
 namespace ObdeLin.Tests.Program
 {
 	/// <summary>
-	/// The map actions of the [J2] jobs: a view in whole metres, a mesh, clicks on the map.
+	/// The map actions of the basic-data tests: a view in whole metres, a mesh, clicks on the map.
 	/// </summary>
-	public abstract class J2TestBase : MainWindowTestBase
+	public abstract class BasicDataTestBase : MainWindowTestBase
 	{
 		/// <summary>The image point of a world position.</summary>
 		protected System.Drawing.Point At(double x, double y)
@@ -87,9 +87,9 @@ namespace ObdeLin.Tests.Program
 	}
 
 	/// <summary>
-	/// Jobs 24–32: mesh range and origin, calculation area, mesh attributes of clicked meshes and of drawn regions.
+	/// Mesh range and origin, calculation area, mesh attributes of clicked meshes and of drawn regions.
 	/// </summary>
-	public class J2MeshTests : J2TestBase
+	public class MeshTests : BasicDataTestBase
 	{
 		[Fact]
 		public void MeshRangeAsksBeforeResettingMeshDependentData()

@@ -14,10 +14,10 @@ using Xunit;
 namespace ObdeLin.Tests.Program
 {
 	/// <summary>
-	/// Job 62: the analysis run from flow-chart item 26 (解析開始): the engine input written, the engine
+	/// The analysis run from flow-chart item 26 (解析開始): the engine input written, the engine
 	/// started and waited for, its result files in the output folder.
 	/// </summary>
-	public class J6AnalysisRunTests : MainWindowTestBase
+	public class AnalysisRunTests : MainWindowTestBase
 	{
 		private const string Finished = "解析が終了しました。解析結果を表示できます。";
 

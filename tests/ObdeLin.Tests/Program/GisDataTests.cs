@@ -11,10 +11,10 @@ using Xunit;
 namespace ObdeLin.Tests.Program
 {
 	/// <summary>
-	/// Job 33: the flow-chart items 9–12 make the meshes' ground height from a DEM file and their roughness
+	/// The flow-chart items 9–12 make the meshes' ground height from a DEM file and their roughness
 	/// (land category), building rate and impervious-area rate from shapefiles.
 	/// </summary>
-	public class J2GisDataTests : J2TestBase
+	public class GisDataTests : BasicDataTestBase
 	{
 		/// <summary>Waits until the progress windows of the area calculation have closed.</summary>
 		private static void WaitForProgress()

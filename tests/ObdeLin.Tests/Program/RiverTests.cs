@@ -12,10 +12,10 @@ using DPoint = System.Drawing.Point;
 namespace ObdeLin.Tests.Program
 {
 	/// <summary>
-	/// Jobs 35–38: the river network of the OBNODOR outside-water analysis, its cross sections,
+	/// The river network of the OBNODOR outside-water analysis, its cross sections,
 	/// dike-break points and regulating reservoirs.
 	/// </summary>
-	public class J3RiverTests : MainWindowTestBase
+	public class RiverTests : MainWindowTestBase
 	{
 		/// <summary>Three points of a bending river, in image coordinates.</summary>
 		private static readonly DPoint[] Bend = { new DPoint(120, 120), new DPoint(200, 150), new DPoint(280, 230) };

@@ -15,10 +15,10 @@ using Xunit;
 namespace ObdeLin.Tests.Program
 {
 	/// <summary>
-	/// Jobs 52–57, the sewer: manholes, their catchment areas, pipes, mesh drainage wards, ward
+	/// The sewer: manholes, their catchment areas, pipes, mesh drainage wards, ward
 	/// details and pump stations, on a project whose mesh covers the image rectangle (100,100)–(300,250).
 	/// </summary>
-	public class J5SewerTests : MainWindowTestBase
+	public class SewerTests : MainWindowTestBase
 	{
 		private static readonly Point Upper = new Point(150, 150), Lower = new Point(250, 200), OnPipe = new Point(200, 175);
 

@@ -11,9 +11,9 @@ using Xunit;
 namespace ObdeLin.Tests.Program
 {
 	/// <summary>
-	/// Jobs 1–13: project files, recent files, demo data, exit, print, help, version, test screens, sub-window positions.
+	/// Project files, recent files, demo data, exit, print, help, version, test screens, sub-window positions.
 	/// </summary>
-	public class J1ProjectFileTests : MainWindowTestBase
+	public class ProjectFileTests : MainWindowTestBase
 	{
 		/// <summary>The open-file dialog, given a file name and confirmed.</summary>
 		private static Func<Form, bool> OpenDialog(string file)

@@ -13,9 +13,9 @@ using Xunit;
 namespace ObdeLin.Tests.Program
 {
 	/// <summary>
-	/// Jobs 21–23 and 34: engine, analysis class and site, background maps, time series.
+	/// Engine, analysis class and site, background maps, time series.
 	/// </summary>
-	public class J2BasicTests : J2TestBase
+	public class BasicDataTests : BasicDataTestBase
 	{
 		[Fact]
 		public void EngineChoiceStartsAnIxravioProjectWhoseToolsNeedTheAnalysisPeriod()

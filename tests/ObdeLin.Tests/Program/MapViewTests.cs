@@ -14,13 +14,13 @@ using DrawingPoint = System.Drawing.Point;
 namespace ObdeLin.Tests.Program
 {
 	/// <summary>
-	/// Jobs 14–20: selecting with the pointer tools, pan, zoom, the status-bar read-out, layer display, map image.
+	/// Selecting with the pointer tools, pan, zoom, the status-bar read-out, layer display, map image.
 	/// </summary>
-	public class J1MapViewTests : MainWindowTestBase
+	public class MapViewTests : MainWindowTestBase
 	{
 		private readonly Map _map;
 
-		public J1MapViewTests()
+		public MapViewTests()
 		{
 			_map = _main.MapViewObj.Map;
 			_map.Center = new SharpMap.Geometries.Point(1000, 1000);

@@ -11,11 +11,11 @@ using Point = System.Drawing.Point;
 namespace ObdeLin.Tests.Program
 {
 	/// <summary>
-	/// Jobs 39–51, the flood plain: rain and its graph, sea tide, embankments, dummy meshes, waterways
+	/// The flood plain: rain and its graph, sea tide, embankments, dummy meshes, waterways
 	/// and sewers, pumps and the deletes, on a project whose 8 × 6 mesh covers the image rectangle
 	/// (100,100)–(500,400).
 	/// </summary>
-	public class J4FloodPlainTests : MainWindowTestBase
+	public class FloodPlainTests : MainWindowTestBase
 	{
 		private const string DeleteQuestion = "削除すると元に戻す事は出来ません。\r\n選択中の項目を削除しますか？";
 
@@ -36,7 +36,7 @@ namespace ObdeLin.Tests.Program
 			_main.MapViewObj.Map.Zoom = 1000;
 			Click("tsbToolItems_MapDrawMesh");
 			Drag(new Point(100, 100), new Point(500, 400));
-			// The time series (job 34) as its dialogs would set it: 3 hourly steps from 1 July 2020.
+			// The time series as its dialogs would set it: 3 hourly steps from 1 July 2020.
 			Data.InputOrderCount.InputCount = 3;
 			Data.InputOrderCount.TimeDistance = 60;
 			Data.UpdateDataCount(3);
@@ -160,7 +160,7 @@ namespace ObdeLin.Tests.Program
 			TypeIn(Find<SourceGrid.Grid>(form, "grdObnodorPrecipitation"), 1, 2, "12.5");
 			Assert.Equal(new[] { 0, 12.5, 0 }, Data.RainInfo.RainRecords[1].Precipitation);
 
-			// The rain graph (job 40) sits in a hidden menu item.
+			// The rain graph sits in a hidden menu item.
 			Control<ToolStripItem>("Menu_Indication_ShowRainFall").Visible = true;
 			Click("Menu_Indication_ShowRainFall");
 			using (var graph = Shown<frmRainFallGraph>())

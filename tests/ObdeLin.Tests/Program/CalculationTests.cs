@@ -13,9 +13,9 @@ using Xunit;
 namespace ObdeLin.Tests.Program
 {
 	/// <summary>
-	/// Jobs 58–61 and 63: outflow boundary, time conditions, save folders, data check, OBNODOR import.
+	/// Outflow boundary, time conditions, save folders, data check, OBNODOR import.
 	/// </summary>
-	public class J6CalculationTests : MainWindowTestBase
+	public class CalculationTests : MainWindowTestBase
 	{
 		private MeshRecord[] Meshes => _main.EditManager.MeshMapData.MeshRecords.Cast<MeshRecord>().ToArray();
 

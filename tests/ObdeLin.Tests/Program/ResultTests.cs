@@ -19,15 +19,15 @@ using Xunit;
 namespace ObdeLin.Tests.Program
 {
 	/// <summary>
-	/// Jobs 64–71: the analysis results on the map (depth, playback, velocity), movies, the sewer graphs and the CAD
+	/// The analysis results on the map (depth, playback, velocity), movies, the sewer graphs and the CAD
 	/// export, from result files written here in the layouts the engines write.
 	/// </summary>
-	public class J7ResultTests : MainWindowTestBase
+	public class ResultTests : MainWindowTestBase
 	{
 		private static readonly DateTime Start = new DateTime(2020, 7, 1, 0, 0, 0);
 		private readonly string _out;
 
-		public J7ResultTests()
+		public ResultTests()
 		{
 			_out = Path.Combine(_dir, "outdata");
 			Directory.CreateDirectory(_out);
