@@ -24,8 +24,7 @@ namespace RenvoZa {
 
 		public override BaseT Current {
 			get {
-				// Upcast from T to BaseT; it cannot fail because of the T : BaseT constraint.
-				return (BaseT)enumerator.Current;
+				return enumerator.Current;
 			}
 		}
 

@@ -42,7 +42,7 @@ namespace ObdeLin.Tests.Program
 
 		private int FeatureCount(string layerName)
 		{
-			return (int)((VectorLayer)_main.MapViewObj.Map.GetLayerByName(layerName)).DataSource.GetFeatureCount();
+			return ((VectorLayer)_main.MapViewObj.Map.GetLayerByName(layerName)).DataSource.GetFeatureCount();
 		}
 
 		private DPoint At(RiverSection section)

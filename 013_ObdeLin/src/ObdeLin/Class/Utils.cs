@@ -298,9 +298,9 @@ namespace ObdeLin.Class
                 // Any failure while reading the table gives null, so callers must check for null
                 // as well as an empty list.
                 if (getEmptyMesh)
-                    return ((MeshDataTable)meshTbl).MeshRecords.Cast<MeshRecord>().OrderBy(record => record.MeshNumber).ToList();
+                    return meshTbl.MeshRecords.Cast<MeshRecord>().OrderBy(record => record.MeshNumber).ToList();
 
-                return ((MeshDataTable)meshTbl).MeshRecords.Cast<MeshRecord>().Where(record => record.MeshType != MeshDataTable.MeshType.Empty).OrderBy(record => record.MeshNumber).ToList();
+                return meshTbl.MeshRecords.Cast<MeshRecord>().Where(record => record.MeshType != MeshDataTable.MeshType.Empty).OrderBy(record => record.MeshNumber).ToList();
             }
             catch (Exception)
             {
@@ -870,7 +870,7 @@ namespace ObdeLin.Class
             TimeSpan outputTimeSpan = currentTime - startTime;
             // The hours are truncated, not rounded, so 2.5 hours shows as 02. Spans over 99 hours
             // print with more than two digits.
-            double hourDouble = Convert.ToDouble(outputTimeSpan.TotalHours).ToRoundDown(0);
+            double hourDouble = outputTimeSpan.TotalHours.ToRoundDown(0);
 
             string timeString = hourDouble.ToString("00") + "-" + outputTimeSpan.Minutes.ToString("00");
 

@@ -56,7 +56,7 @@ namespace ObdeLin.SubForm
         {
             IsPlayMoveFile = IsPlayMoveFileState.Checked;
             // FrameRate is set only on OK; after Cancel it keeps its default of zero.
-            FrameRate = (decimal)this.frameCount / spnPlaytime.Value;
+            FrameRate = this.frameCount / spnPlaytime.Value;
         }
 
 

@@ -305,8 +305,8 @@ namespace ObdeLin.SubForm
             {
                 // Assumes every data row has non-null cells in columns 0 and 1, which
                 // SetCellRowData always writes.
-                string caption01_cell = ((object)grdRiverSectionChar[targetIndex, 0].Value).ToString();
-                string caption02_cell = ((object)grdRiverSectionChar[targetIndex, 1].Value).ToString();
+                string caption01_cell = grdRiverSectionChar[targetIndex, 0].Value.ToString();
+                string caption02_cell = grdRiverSectionChar[targetIndex, 1].Value.ToString();
 
                 if (caption01_cell == caption01
                     && caption02 == caption02_cell)

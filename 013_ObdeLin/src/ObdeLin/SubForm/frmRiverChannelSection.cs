@@ -1476,8 +1476,8 @@ namespace ObdeLin.SubForm
             RiverChannel currentRiverCh = this.editManager.RiverChannelTbl.RiverChannels[currentRiverId];
             // The first and last sections are taken from the list without link points. Inserting
             // above the first or below the last real section is refused.
-            RiverSection tempRsTop = currentRiverCh.RiverSectionsWithOutLinkPoint().ToList().First<RiverSection>() as RiverSection;
-            RiverSection tempRsLast = currentRiverCh.RiverSectionsWithOutLinkPoint().ToList().Last<RiverSection>() as RiverSection;
+            RiverSection tempRsTop = currentRiverCh.RiverSectionsWithOutLinkPoint().ToList().First<RiverSection>();
+            RiverSection tempRsLast = currentRiverCh.RiverSectionsWithOutLinkPoint().ToList().Last<RiverSection>();
             //上書きで、最上行にいるのは設定不可
             if (((DevExpress.XtraEditors.SimpleButton)sender).Tag.ToString() == "0")
             {

@@ -654,7 +654,7 @@ namespace ObdeLin.SubForm
             // and only if it is hidden.
             if (!formManager.FrmSewageEdit.Visible)
             {
-                formManager.FrmSewageEdit.Show((IWin32Window)formManager.ParentInstance);
+                formManager.FrmSewageEdit.Show(formManager.ParentInstance);
                 formManager.FrmSewageEdit.Activate();
             }
         }

@@ -253,7 +253,7 @@ namespace SharpMap.Layers
         {
             // Dispatch is by full type name, so subclasses of these geometry types match no case
             // and draw nothing.
-            string fullname = ((Object)feature).GetType().FullName;
+            string fullname = feature.GetType().FullName;
 
             switch(fullname)
             {

@@ -212,7 +212,7 @@ namespace SharpMap.Layers
         {
             // Matching by full type name means geometry subclasses fall to default and draw
             // nothing.
-            switch (((Object)feature).GetType().FullName)
+            switch (feature.GetType().FullName)
             {
                 case "SharpMap.Geometries.Polygon":
                     if (style.EnableOutline)

@@ -318,7 +318,7 @@ namespace SharpMap.Layers
             // Title sits 4px below the frame top; the row area starts 16px below that, and each
             // row steps 18px (16 row + 2 spacing), matching the height formula.
             legendPoint.Offset(0, 4); 
-            g.DrawString(LegendTitle, legendFont, Brushes.Black, (float)legendPoint.X, (float)legendPoint.Y);
+            g.DrawString(LegendTitle, legendFont, Brushes.Black, legendPoint.X, legendPoint.Y);
             
             // 1行当たりの描画位置
             legendPoint.Offset(0, 16);

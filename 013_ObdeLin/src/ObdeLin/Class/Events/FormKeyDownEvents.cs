@@ -167,7 +167,7 @@ namespace ObdeLin.Class.Events
                     {
                         // With no route from the drawn line, Enter does nothing and the mode is
                         // kept.
-                        var route = this._myInstance.GetRoute() as Creater;
+                        var route = this._myInstance.GetRoute();
                         if (route == null)
                         {
                             return;

@@ -97,26 +97,26 @@ namespace ObdeLin.Class.GisDataParser
                 crossSecSources.Sort(
                     new Comparison<Point3D>(
                         (Point3D src, Point3D desc) =>
-                        { return (int)(((Point)src).X - ((Point)desc).X); }
+                        { return (int)(src.X - desc.X); }
                 ));
                 height.Sort(
                     new Comparison<Point3D>(
                         (Point3D src, Point3D desc) =>
-                        { return (int)(((Point)src).Y - ((Point)desc).Y); }
+                        { return (int)(src.Y - desc.Y); }
                 ));
             }
             // An empty file leaves these lists empty, and indexing them throws
             // ArgumentOutOfRangeException.
-            List<Point3D> orderX = crossSecSources.OrderBy(record => ((Point)record).X).ToList();
+            List<Point3D> orderX = crossSecSources.OrderBy(record => record.X).ToList();
             Point3D maxX = orderX[orderX.Count() - 1];
             Point3D minX = orderX[0];
-            List<Point3D> orderY = height.OrderBy(record => ((Point)record).Y).ToList();
+            List<Point3D> orderY = height.OrderBy(record => record.Y).ToList();
             Point3D minY = orderY[0];
             Point3D maxY = orderY[orderY.Count() - 1];
 
             // Arguments are min X, max Y, max X, min Y. For points (1,5), (3,2) and (2,9) this
             // gives 1, 9, 3, 2.
-            boundary = new BoundingBox(((Point)minX).X, ((Point)maxY).Y, ((Point)maxX).X, ((Point)minY).Y);
+            boundary = new BoundingBox(minX.X, maxY.Y, maxX.X, minY.Y);
 
             return true;
         }

@@ -542,7 +542,7 @@ namespace ObdeLin.Class.LayerMaker
             {
                 readTxt = readTxtAll[0];
                 readTxt2ndLine = readTxtAll[1];
-                depthPondFileHeaderUnit = headEngine.ReadString(readTxt2ndLine) as DepthPondFileHeaderDef[];
+                depthPondFileHeaderUnit = headEngine.ReadString(readTxt2ndLine);
 
             }
             catch (Exception)
@@ -568,7 +568,7 @@ namespace ObdeLin.Class.LayerMaker
 
             try
             {
-                depthPondFileDataUnit = dataEngine.ReadString(sb.ToString()) as DepthPondFileDataDef[];
+                depthPondFileDataUnit = dataEngine.ReadString(sb.ToString());
             }
             catch (Exception)
             {
@@ -605,7 +605,7 @@ namespace ObdeLin.Class.LayerMaker
             DateTime onlyStartDateTime = new DateTime(dataStartTime.Year,dataStartTime.Month,dataStartTime.Day,dataStartTime.Hour,dataStartTime.Minute,dataStartTime.Second);
             Dictionary<Int32, Int32> timeDict = new Dictionary<Int32, Int32>();
             Dictionary<Int32, FloodCalculationResult> writeRecordDict = new Dictionary<Int32, FloodCalculationResult>();
-            Int32 intervalS = ((Int32)timeTable.OutputTimeDistance) * 60;
+            Int32 intervalS = timeTable.OutputTimeDistance * 60;
             // Starts one interval early, because the loop adds the interval before each use, which
             // makes the first frame fall at 0 s.
             Int32 secondForTime = -intervalS;

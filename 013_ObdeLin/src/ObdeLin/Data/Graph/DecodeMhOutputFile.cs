@@ -56,7 +56,7 @@ namespace ObdeLin.Data.Graph
             {
                 ManHoleWaterLvRecord record = new ManHoleWaterLvRecord();
                 record.OututTimeSecond = hole.OututTimeSecond;
-                record.OututTime = dataStartBaseTime.AddSeconds((double)hole.OututTimeSecond);
+                record.OututTime = dataStartBaseTime.AddSeconds(hole.OututTimeSecond);
                 record.DrainWardNumber = hole.DrainWardNumber;
                 record.ManHoleNumber = hole.ManHoleNumber;
                 // A value column that is blank or unparsable becomes 0 instead of failing the
