@@ -615,8 +615,7 @@ namespace Dorlevel.AreaCheckLib
                 {
                     var targetGeometry = featureDataRow.Geometry;
                     var targetGeometryAsNtsGeom = SharpMap.Converters.NTS.GeometryConverter.ToNTSGeometry(targetGeometry, gf);
-                    var ret = testGeometryAsNtsGeom.Intersects(targetGeometryAsNtsGeom);
-                    return ret;
+                    return testGeometryAsNtsGeom.Intersects(targetGeometryAsNtsGeom);
                 };
 
                 //取得sql結果を初期化

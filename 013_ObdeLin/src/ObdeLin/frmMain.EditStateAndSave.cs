@@ -810,9 +810,8 @@ namespace ObdeLin
 				var tmpFileName = fileName + ".tmp";
 				using ( var fs = new FileStream( tmpFileName, FileMode.Create, FileAccess.Write ) )
 				{
-					var o = _editManager;
 					var f = new BinaryFormatter();
-					f.Serialize( fs, o );
+					f.Serialize( fs, _editManager );
 				}
 				if ( File.Exists( fileName ) )
 					File.Replace( tmpFileName, fileName, null );

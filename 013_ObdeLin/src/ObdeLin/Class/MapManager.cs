@@ -42,8 +42,7 @@ namespace ObdeLin.Class
 				return null;
 
 			//”地図”レイヤーを取得
-			var map = (LayerGroup)MapViewCtrl.Map.GetLayerByName(DefaultLayerNameOfMapGrp);
-			return map;
+			return (LayerGroup)MapViewCtrl.Map.GetLayerByName(DefaultLayerNameOfMapGrp);
 		}
 
 		#region 優先表示

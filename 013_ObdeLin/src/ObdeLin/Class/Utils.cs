@@ -343,8 +343,7 @@ namespace ObdeLin.Class
         {
             // Top is the larger Y here (map coordinates grow upward), so the centre is Top minus
             // half the height. Example: Left 0, Top 10, Width 4, Height 6 gives (2, 7).
-            PointD pos = new PointD(rect.Left + rect.Width / 2.0, rect.Top - rect.Height / 2.0);
-            return pos;
+            return new PointD(rect.Left + rect.Width / 2.0, rect.Top - rect.Height / 2.0);
         }
 
         #endregion
@@ -385,8 +384,7 @@ namespace ObdeLin.Class
         public static string GetTempPath()
         {
             string tempDir = Path.GetTempPath();
-            string appTempDir = Path.Combine(tempDir, "quaroMex\\CFV3\\");
-            return appTempDir;
+            return Path.Combine(tempDir, "quaroMex\\CFV3\\");
         }
 
         /// <summary>
@@ -396,8 +394,7 @@ namespace ObdeLin.Class
         public static string GetTempMapPath()
         {
             string tempDir = Path.GetTempPath();
-            string mapTempDir = Path.Combine(tempDir, "quaroMex\\CFV3\\Map\\");
-            return mapTempDir;
+            return Path.Combine(tempDir, "quaroMex\\CFV3\\Map\\");
         }
 
         #endregion
@@ -521,8 +518,7 @@ namespace ObdeLin.Class
         {
             // The result is rounded to whole degrees, so converting back with AngleToRadian does
             // not restore the original radians exactly.
-            double angle = Math.Round(radian * 180.0 / Math.PI, 0);
-            return angle;
+            return Math.Round(radian * 180.0 / Math.PI, 0);
         }
         #endregion
 
@@ -721,8 +717,7 @@ namespace ObdeLin.Class
                 splitIndex = sortList.Count / 2 - 1;
                 List<double> midList = new List<double>() { sortList[splitIndex], sortList[splitIndex + 1] };
 
-                double midVal = midList.Average(t => t);
-                return midVal;
+                return midList.Average(t => t);
             }
 
             splitIndex = sortList.Count / 2;

@@ -160,8 +160,7 @@ namespace ObdeLin.Data
         public string AnsiLeftB(string target, int byteSize)
         {
             // LeftB is MidB from byte 1, so it also throws when byteSize exceeds the byte length.
-            string result = AnsiMidB(target, 1, byteSize);
-            return result;
+            return AnsiMidB(target, 1, byteSize);
         }
 
         /// <summary>
@@ -191,8 +190,7 @@ namespace ObdeLin.Data
         {
             Encoding ansiEncoding = Encoding.GetEncoding(932);
             // Byte length under Shift-JIS; "あA" gives 3.
-            int bytes = ansiEncoding.GetByteCount(target);
-            return bytes;
+            return ansiEncoding.GetByteCount(target);
         }
 
         #endregion

@@ -1514,8 +1514,7 @@ namespace ObdeLin.SubForm
                 return null;
             }
 
-            var currPump = EditBuffer.PumpDataRecords[pumpIndex];
-            return currPump;
+            return EditBuffer.PumpDataRecords[pumpIndex];
         }
 
         /// <summary>

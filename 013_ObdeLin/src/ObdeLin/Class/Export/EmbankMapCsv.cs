@@ -75,8 +75,7 @@ namespace ObdeLin.Class.Export
             _baseMap[endPos.Y][endPos.X] = "E";
 
             //Csv形式でエクスポート
-            var exportCsvData = ExportCsv();
-            return exportCsvData;
+            return ExportCsv();
         }
     }
 }

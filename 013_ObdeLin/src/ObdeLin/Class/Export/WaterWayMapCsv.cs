@@ -62,8 +62,7 @@ namespace ObdeLin.Class.Export
             // check above keeps one cell from getting both.
             _baseMap[startPos.Y][startPos.X] += "S";
             _baseMap[endPos.Y][endPos.X] += "E";
-            string content = ExportCsv();
-            return content;
+            return ExportCsv();
         }
 
         /// <summary>

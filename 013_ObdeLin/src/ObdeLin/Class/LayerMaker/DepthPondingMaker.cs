@@ -84,8 +84,7 @@ namespace ObdeLin.Class.LayerMaker
 
         private DepthPonding GetDepthLayer()
         {
-            DepthPonding depthLayer = _layerMgr.GetLayerByName("DepthPond") as DepthPonding;
-            return depthLayer;
+            return _layerMgr.GetLayerByName("DepthPond") as DepthPonding;
         }
 
         private Color GetDepthColor(Double depthPondWaterLevel)

@@ -819,8 +819,7 @@ namespace ObdeLin.Class.LayerMaker
             BoundingBox meshBB = new BoundingBox(mesh.MapWorldBottomLeft, mesh.MapWorldTopRight);
             sulice = CreateSulicePoints(direction, meshBB);
             var ring = new LinearRing(sulice);
-            var drawPolygon = new Polygon(ring);
-            return drawPolygon;
+            return new Polygon(ring);
         }
         /// <summary>
         /// Makes a band along the given edge that is 15% of the cell deep. Example: a cell 100 high
@@ -972,8 +971,7 @@ namespace ObdeLin.Class.LayerMaker
             {
                 ring.Vertices.Add(new Point(pd.X, pd.Y));
             }
-            var poly = new Polygon(ring);
-            return poly;
+            return new Polygon(ring);
         }
         
         private PointD[] CreateStandAloneLine(WaterWayDataRecord waterWayRecord, bool isSewage, bool isSelected)
@@ -1231,8 +1229,7 @@ namespace ObdeLin.Class.LayerMaker
             {
                 drawRing.Vertices.Add(new Point(ps.X, ps.Y));
             }
-            var p = new Polygon(drawRing);
-            return p;
+            return new Polygon(drawRing);
         }
 
         #endregion
