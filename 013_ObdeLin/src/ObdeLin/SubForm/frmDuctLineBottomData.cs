@@ -173,12 +173,12 @@ namespace ObdeLin.SubForm
                 int removeRange = grdMostBottomLevelEdit.RowsCount - 1;
                 if (removeRange > 0)
                 {
-                    grdMostBottomLevelEdit.Rows.RemoveRange(1, grdMostBottomLevelEdit.RowsCount - 1);
+                    grdMostBottomLevelEdit.Rows.RemoveRange(csMaxHeaderRowCount, grdMostBottomLevelEdit.RowsCount - csMaxHeaderRowCount);
                 }
                 // InsertRange is skipped for an empty series, leaving only the header row.
                 if (record.WaterLevelData.Count > 0)
                 {
-                    grdMostBottomLevelEdit.Rows.InsertRange(1, record.WaterLevelData.Count);
+                    grdMostBottomLevelEdit.Rows.InsertRange(csMaxHeaderRowCount, record.WaterLevelData.Count);
                 }
 
                 #region エディタ用定義

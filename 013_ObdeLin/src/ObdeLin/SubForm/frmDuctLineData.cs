@@ -168,7 +168,7 @@ namespace ObdeLin.SubForm
             var colFocuse = 1;
             var rowCount = grdDuctLine.RowsCount;
 
-            for (var r = 2; r < rowCount; r++)
+            for (var r = MaxHeaderRowCount; r < rowCount; r++)
             {
                 var testDrainageWard = Convert.ToInt32(grdDuctLine[r, 1].Value);
                 var testDuctlineNumber = Convert.ToInt32(grdDuctLine[r, 2].Value);
@@ -233,8 +233,8 @@ namespace ObdeLin.SubForm
             //Gridが使用しているセル数
             grdDuctLine.Rows.Clear();
             grdDuctLine.ColumnsCount = MaxHeaderColCount;
-            grdDuctLine.FixedRows = 2;
-            grdDuctLine.Rows.InsertRange(0, 2);
+            grdDuctLine.FixedRows = MaxHeaderRowCount;
+            grdDuctLine.Rows.InsertRange(0, MaxHeaderRowCount);
 
 
             /* '目的' 2段ヘッダをつくる
@@ -446,7 +446,7 @@ namespace ObdeLin.SubForm
                 DuctLineBottomDataTable bottomZone = dataRootClass.DuctLineBottomData;
                 bottomZone.DuctLineBottomRecords.Clear();
 
-                for (var r = 2; r < rowCount; r++)
+                for (var r = MaxHeaderRowCount; r < rowCount; r++)
                 {
                     colIndex = 0;
                     var newDuctLine = new DuctLineRecord();
@@ -626,17 +626,17 @@ namespace ObdeLin.SubForm
                 //GridDraw以外でのイベントは回避
                 EventStopFlg = true;
 
-                var rowcount = grdDuctLine.RowsCount - 2;
+                var rowcount = grdDuctLine.RowsCount - MaxHeaderRowCount;
                 if (rowcount > 0)
                 {
                     // Only rows from index 2 onward are removed. Rows 0 and 1 are the two-row
                     // header.
-                    grdDuctLine.Rows.RemoveRange(2, grdDuctLine.RowsCount - 2);
+                    grdDuctLine.Rows.RemoveRange(MaxHeaderRowCount, grdDuctLine.RowsCount - MaxHeaderRowCount);
                 }
 
                 if (computingFields.DuctLineRecords.Count == 0) return;
 
-                grdDuctLine.Rows.InsertRange(2, computingFields.DuctLineRecords.Count);
+                grdDuctLine.Rows.InsertRange(MaxHeaderRowCount, computingFields.DuctLineRecords.Count);
 
 
                 #region GridMap_
@@ -675,7 +675,7 @@ namespace ObdeLin.SubForm
 
                 var FixCellEditing = new FixedCellEditing();
 
-                var curRow = 2;
+                var curRow = MaxHeaderRowCount;
                 var MaxCol = 14;
 
                 foreach (var row in computingFields.DuctLineRecords)
@@ -924,7 +924,7 @@ namespace ObdeLin.SubForm
             foreach (var currentData in ParentCallBack.EditManager.DuctLine.DuctLineRecords)
             {
                 var IsExists = false;
-                for (var r = 2; r < grdDuctLine.RowsCount; r++)
+                for (var r = MaxHeaderRowCount; r < grdDuctLine.RowsCount; r++)
                 {
                     var tstHouseIndex = Convert.ToInt32(grdDuctLine[r, 1].Value);
                     var tstAxisIndex = Convert.ToInt32(grdDuctLine[r, 2].Value);
@@ -979,7 +979,7 @@ namespace ObdeLin.SubForm
             var SelectRegion = grdDuctLine.Selection.GetSelectionRegion();
 
             // Without a selection, an insert is only allowed when the grid has no data rows yet.
-            if (SelectRegion.Count == 0 && grdDuctLine.RowsCount - 2 > 0)
+            if (SelectRegion.Count == 0 && grdDuctLine.RowsCount - MaxHeaderRowCount > 0)
             {
                 MessageBox.Show("挿入位置が未選択です。", "行挿入", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -988,18 +988,18 @@ namespace ObdeLin.SubForm
             if (SelectRegion.Count > 0)
                 regionStart = SelectRegion[0].Start.Row;
             else
-                regionStart = 2;
+                regionStart = MaxHeaderRowCount;
 
             int InsertPos //0始まり LineIndex 値を引数に取る
                 ;
-            if (grdDuctLine.RowsCount <= 2)
+            if (grdDuctLine.RowsCount <= MaxHeaderRowCount)
             {
-                InsertPos = 2; //最初の行だよ　　<-追加するとき
+                InsertPos = MaxHeaderRowCount; //最初の行だよ　　<-追加するとき
             }
             else
             {
                 //⇧させたいとき => 同一行
-                if (regionStart < 2)
+                if (regionStart < MaxHeaderRowCount)
                     return; //最初のLineIndex 範囲開始点未満 拒否
                 InsertPos = regionStart;
                 //⇩させたいとき => 次の行
@@ -1025,7 +1025,7 @@ namespace ObdeLin.SubForm
             {
                 // Converts a grid row to a list index. For example, inserting below grid row 3
                 // gives InsertPos 4, so the records go in at list index 2.
-                var startI = InsertPos - 2; //ヘッダ補正
+                var startI = InsertPos - MaxHeaderRowCount; //ヘッダ補正
                 ParentCallBack.EditManager.DuctLine.DuctLineRecords.InsertRange(startI, newRecords);
             }
         }
@@ -1038,7 +1038,7 @@ namespace ObdeLin.SubForm
         /// </summary>
         private void UpdateDuctLength()
         {
-            var rowEnd = grdDuctLine.RowsCount - 2;
+            var rowEnd = grdDuctLine.RowsCount - MaxHeaderRowCount;
             for (var i = 0; i < rowEnd; i++)
             {
                 var rowIndex = i + 2;
@@ -1072,11 +1072,11 @@ namespace ObdeLin.SubForm
         #region MenuItemSelectedEvent
         private void tsmiEdit_AllSelect_Click(object sender, EventArgs e)
         {
-            GridSelectALL(grdDuctLine, 2);
+            GridSelectALL(grdDuctLine, MaxHeaderRowCount);
         }
         private void tsmiEdit_UnAllSelect_Click(object sender, EventArgs e)
         {
-            GridUnSelectALL(grdDuctLine, 2);
+            GridUnSelectALL(grdDuctLine, MaxHeaderRowCount);
             return;
         }
 

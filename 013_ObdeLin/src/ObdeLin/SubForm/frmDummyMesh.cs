@@ -136,7 +136,7 @@ namespace ObdeLin.SubForm
                 this.InitHeader();
                 // Data rows are inserted after the header. For example, 3 records give rows 1 to 3
                 // and 4 rows in total.
-                grdDummyMesh.Rows.InsertRange(1 , iRecordCount); 
+                grdDummyMesh.Rows.InsertRange(csMaxHeaderRowCount , iRecordCount); 
 
                 //表示開始行
                 int iAddHeaterCount = 1 ;

@@ -210,8 +210,8 @@ namespace ObdeLin.SubForm
                     int sptNum = num;
 
                     // 初期化処理
-                    this.grdPumpDisplacement.Rows.InsertRange(1, (1 + num));
-                    this.grdPumpDisplacement.FixedRows = 1;
+                    this.grdPumpDisplacement.Rows.InsertRange(csMaxHeaderRowCount, (1 + num));
+                    this.grdPumpDisplacement.FixedRows = csMaxHeaderRowCount;
 
                     // 前行の日付
                     string bfDate = "x";

@@ -334,7 +334,7 @@ namespace ObdeLin.SubForm
             {
                 // The Obnodor2 station grid has two header rows, so the active grid row is
                 // shifted to a record index.
-                row -= 2;
+                row -= MaxHeaderRowCount;
             }
 
             // A header row is active. Drawing then falls back to the first record, unless there
@@ -557,7 +557,7 @@ namespace ObdeLin.SubForm
             var rowCount = grdWeatherStation.Rows.Count;
             // The search starts after the two header rows. displayIndex below converts the
             // matching grid row back to a record index.
-            for (var index = 2; index < rowCount; index++)
+            for (var index = MaxHeaderRowCount; index < rowCount; index++)
             {
                 var cellLon = Convert.ToDouble(grdWeatherStation[index, 1].Value);
                 var cellLat = Convert.ToDouble(grdWeatherStation[index, 2].Value);

@@ -227,10 +227,10 @@ namespace ObdeLin.SubForm
                 int currentRows = seaTideTbl.Values.Count;
                 // One grid row is made for each stored record, so row n matches record n-1; the
                 // update code relies on this.
-                grdPrecipitation.Rows.InsertRange(1, currentRows);
+                grdPrecipitation.Rows.InsertRange(MaxHeaderRowCount, currentRows);
                 grdPrecipitation.ColumnsCount = 3;
 
-                int rows = 1;
+                int rows = MaxHeaderRowCount;
                 string beforeDate = "x";
 
                 //データを挿入
@@ -298,7 +298,7 @@ namespace ObdeLin.SubForm
             // Row 0 is the header, so grid row n maps to stored record n-1; this assumes the grid
             // rows are still in the same order and count as the stored values, since the record
             // index only advances with the row.
-            for (int rows = 1; rows < allRows; rows++)
+            for (int rows = MaxHeaderRowCount; rows < allRows; rows++)
             {
                 // Records are read and written back by index, so the assignment also works when
                 // the record is a value type; with a class it simply stores the same instance

@@ -146,7 +146,7 @@ namespace ObdeLin.SubForm
                     iStart = 1; //ヘッダー部は残すため1から開始
                     iEnd = AddRowCount;
 
-                    this.grdDrainageDistinctionEdit.Rows.RemoveRange(1, this.grdDrainageDistinctionEdit.RowsCount - 1);
+                    this.grdDrainageDistinctionEdit.Rows.RemoveRange(csMaxHeaderRowCount, this.grdDrainageDistinctionEdit.RowsCount - csMaxHeaderRowCount);
                 }
                 else
                 {
@@ -273,7 +273,7 @@ namespace ObdeLin.SubForm
                 int iRows = grdDrainageDistinctionEdit.RowsCount - 1;
                 // Row 0 is the header and is kept. All ward rows are rebuilt from scratch below
                 // it.
-                if (iRows > 0) this.grdDrainageDistinctionEdit.Rows.RemoveRange(1, grdDrainageDistinctionEdit.RowsCount - 1);
+                if (iRows > 0) this.grdDrainageDistinctionEdit.Rows.RemoveRange(csMaxHeaderRowCount, grdDrainageDistinctionEdit.RowsCount - csMaxHeaderRowCount);
 
                 int iRowNum = 0;
 
@@ -293,7 +293,7 @@ namespace ObdeLin.SubForm
                     // One grid row per ward, in list order, starting at row 1. UpdateFields and
                     // the radio handler depend on this row order matching DrainageWardInfo's
                     // order.
-                    this.grdDrainageDistinctionEdit.Rows.InsertRange(1, iWardCount);
+                    this.grdDrainageDistinctionEdit.Rows.InsertRange(csMaxHeaderRowCount, iWardCount);
 
                     int iInd_i = 0;
                     int iCol_i = 0;

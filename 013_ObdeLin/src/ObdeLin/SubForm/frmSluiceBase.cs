@@ -195,9 +195,9 @@ namespace ObdeLin.SubForm
                     var dataRow = -1;
 
                     //最大行数確定
-                    grdOutsideWaterLevel.Rows.InsertRange(1, dataCount);
+                    grdOutsideWaterLevel.Rows.InsertRange(csMaxHeaderRowCount, dataCount);
                     // This keeps the header row fixed while the data rows scroll.
-                    grdOutsideWaterLevel.FixedRows = 1;
+                    grdOutsideWaterLevel.FixedRows = csMaxHeaderRowCount;
 
                     var beforeDate = "x";
                     var cellDate = new SourceGrid.Cells.Editors.DateTimePicker() ;
