@@ -1041,7 +1041,7 @@ namespace ObdeLin.SubForm
             var rowEnd = grdDuctLine.RowsCount - MaxHeaderRowCount;
             for (var i = 0; i < rowEnd; i++)
             {
-                var rowIndex = i + 2;
+                var rowIndex = i + MaxHeaderRowCount;
                 var areaNumber = Convert.ToInt32(grdDuctLine[rowIndex, 1].Value);
                 var upManNumber = Convert.ToInt32(grdDuctLine[rowIndex, 3].Value);
                 var donwManNumber = Convert.ToInt32(grdDuctLine[rowIndex, 4].Value);

@@ -570,7 +570,7 @@ namespace ObdeLin.SubForm
                     grdWeatherStation.ShowCell(new Position(index, 0), true);
 
 
-                    var displayIndex = index - 2;
+                    var displayIndex = index - MaxHeaderRowCount;
 
                     //入力明細欄の更新
                     DisplayRainGrid(ParentCallBack.EditManager.RainInfo, displayIndex);
@@ -637,7 +637,7 @@ namespace ObdeLin.SubForm
                 grdWeatherStation.FixedRows = MaxHeaderRowCount;
                 // This grid has two fixed header rows. Every station row therefore starts at grid
                 // row MaxHeaderRowCount.
-                grdWeatherStation.Rows.InsertRange(0, 2);
+                grdWeatherStation.Rows.InsertRange(0, MaxHeaderRowCount);
 
                 // The first header cell spans both header rows, and the second spans the two
                 // coordinate columns. Row 1 has headers only in columns 1 and 2.
