@@ -72,7 +72,7 @@ namespace ObdeLin
                 {
                     string workDir;
 
-                    var bf2 = new BinaryFormatter();
+                    var bf2 = new BinaryFormatter { Binder = new Data.ProjectFileBinder() };
                     var dataMgr = bf2.Deserialize(datSt) as Data.DataManager;
 
                     if (dataMgr.EngineClass == Class.AnalyzeEngine.XIxravio)

@@ -106,6 +106,11 @@ namespace ObdeLin.Tests.Program
 			Click("Menu_File_ReNameWrite", DialogWatcher.SaveAs(_dir, "okabe"));
 			var junk = Path.Combine(_dir, "junk.cfp3");
 			File.WriteAllText(junk, "not a project");
+			var other = Path.Combine(_dir, "other.cfp3");
+			using (var file = File.Create(other))
+			{
+				new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(file, new System.Data.DataTable("other"));
+			}
 			_main.EditManager.EngineClass = AnalyzeEngine.XIxravio;
 			Click("Menu_File_OverWrite");
 			_main.EditManager.EngineClass = AnalyzeEngine.Obnodor2;
@@ -113,6 +118,7 @@ namespace ObdeLin.Tests.Program
 
 			OpenProject(Path.Combine(_dir, "okabe.cfp3"), DialogWatcher.Answer("Ver3.x では X-Ixravio Ver2 形式のファイルは読み込むことが出来ません。 " + Environment.NewLine + "氾濫解析 Ver2.x でファイルを読み込んでください。", DialogResult.OK));
 			OpenProject(junk, DialogWatcher.Answer("無効なデータ形式です、ファイルをSerial処理できません。", DialogResult.OK));
+			OpenProject(other, DialogWatcher.Answer("無効なデータ形式です、ファイルをSerial処理できません。", DialogResult.OK));
 			Assert.Same(project, _main.EditManager);
 			Assert.Equal(AnalyzeEngine.Obnodor2, _main.EditManager.EngineClass);
 		}
