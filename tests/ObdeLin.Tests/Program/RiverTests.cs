@@ -367,8 +367,19 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(3.0, reopened.HVDatas[1].WaterLevel);
 			Assert.True(Rivers[0].Sections[0].LinkedRegulatingReservoir.IsEmpty);
 			Item(8).PerformClick();
-			Assert.Equal("1-2", Find<SourceGrid.Grid>(Open<frmControlReservoir>(), "grdRegulatingReservoir")[1, 0].Value);
+			form = Open<frmControlReservoir>();
+			grid = Find<SourceGrid.Grid>(form, "grdRegulatingReservoir");
+			Assert.Equal("1-2", grid[1, 0].Value);
 			Assert.Equal(2, FeatureCount("RegulatingReservoir"));
+
+			// Once its row is removed no basin is current, and a count entered then changes nothing.
+			ClickCell(grid, 1, 2);
+			Press(form, "sbtnRemoveRow");
+			hvCount = Find<TextBox>(form, "txeHvCount");
+			hvCount.Text = "2";
+			enter();
+			Assert.Null(RegulatingReservoir.Empty.HVDatas);
+			Assert.Equal(0, Rivers[0].Sections[2].LinkedRegulatingReservoir.HVCount);
 		}
 	}
 }

@@ -754,23 +754,14 @@ namespace ObdeLin.SubForm
                     }
                     else
                     {
+                        // With no basin current (a fresh form, or after removal) there is no HV
+                        // list to rebuild, and Enter does nothing.
                         if (!currentRegResRecord.IsEmpty)
                         {
                             if (currentRegResRecord.HVCount != newIntValue)
                             {
                                 //リスト再構成
                                 ReBuildHvList(newIntValue);
-                            }
-                        }
-                        else
-                        {
-                            // This branch runs only when no basin is current, and only acts when
-                            // its HV list is null. Otherwise Enter does nothing here.
-                            if (currentRegResRecord.HVDatas == null)
-                            {
-                                currentRegResRecord.HVDatas = new List<HVData>();
-                                ReBuildHvList(newIntValue);
-                                return;
                             }
                         }
                     }
