@@ -135,6 +135,11 @@ namespace ObdeLin.Tests.Program
 			Click("MapSelectItemOfEditDrainManHole");
 			MouseOnMap("OnMouseDown", Lower);
 			Assert.Equal("2", selected.DataSource.GetFeature(0)[0]);
+			// The selection handles stay inside their box at all four corners: nothing red is drawn outside it.
+			var half = ((PointLayer)_main.MapViewObj.Map.GetLayerByName("SelectedMonhole")).Symbol.Width / 2 + 3;
+			var image = (Bitmap)_main.MapViewObj.Image;
+			var around = Enumerable.Range(-half - 8, 2 * half + 17).SelectMany(x => Enumerable.Range(-half - 8, 2 * half + 17).Select(y => new Point(x, y)));
+			Assert.DoesNotContain(around.Where(d => Math.Max(Math.Abs(d.X), Math.Abs(d.Y)) > half + 2), d => image.GetPixel(Lower.X + d.X, Lower.Y + d.Y).ToArgb() == Color.Red.ToArgb());
 			ClickFlowItem("マンホール");
 
 			TypeInto(grid, 1, "DrainageWardNumber", "2");

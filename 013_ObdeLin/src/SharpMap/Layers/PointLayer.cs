@@ -79,14 +79,14 @@ namespace SharpMap.Layers
             float width = Symbol.Size.Width + 6;
             float height = Symbol.Size.Height + 6;
 
-            // Order is top-left, top-right, bottom-left, bottom-right; each corner is drawn with
-            // the next 90 degree turn in the loop below.
+            // Order is top-left, top-right, bottom-right, bottom-left, going round the box; each
+            // corner is drawn with the next 90 degree turn in the loop below.
             PointF[] handels = new PointF[]
             {
                 new PointF(p.X - width / 2.0f, p.Y - height / 2.0f ),
                 new PointF(p.X + width / 2.0f, p.Y - height / 2.0f ),
-                new PointF(p.X - width / 2.0f, p.Y + height / 2.0f ),
                 new PointF(p.X + width / 2.0f, p.Y + height / 2.0f ),
+                new PointF(p.X - width / 2.0f, p.Y + height / 2.0f ),
             };
 
             // Handle arm sizes scale with box width: for a 22 pixel box the short arm is max(5,
