@@ -10,8 +10,8 @@ namespace ObdeLin
     #region 解析結果表示クラス
     /// <summary>
     /// Holds the paths behind the flood-depth map display and keeps them in the INI file named by
-    /// ConfigFilePath. IsSuccess reports whether the last read or write got through without an
-    /// exception.
+    /// ConfigFilePath. IsSuccess reports whether the last read found every key, or the last write
+    /// wrote every key.
     /// </summary>
     [Serializable]
     public sealed class AnalyzeResultPlayerEnv : FileBase
@@ -313,13 +313,12 @@ namespace ObdeLin
                 readQty = GetPrivateProfileString(csSectionName_MeshMake, csKeyName_MakeMesh_Mesh, "",
                                             readBuffer, Convert.ToUInt32(readBuffer.Capacity), ConfigFilePath);
 
-                // A count of 0 covers both a missing key and a key with an empty value. In either
-                // case the property keeps the value it had before this call, which is empty right
-                // after Init.
+                // A count of 0 covers both a missing key and a key with an empty value. Either one
+                // ends the read as a failure, and the keys read before it keep their new values.
                 if (0 < readQty)
                     FullPathOfMakeMesh = readBuffer.ToString();
                 else
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
 
@@ -332,7 +331,7 @@ namespace ObdeLin
                 if (0 < readQty)
                     FullPathOfSaveMesh = readBuffer.ToString();
                 else
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
                 // 出力先ディレクトリの読込み
@@ -344,7 +343,7 @@ namespace ObdeLin
                 if (0 < readQty)
                     FullPathOfOutputPath = readBuffer.ToString();
                 else
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
 
@@ -357,7 +356,7 @@ namespace ObdeLin
                 if (0 < readQty)
                     FullPathOfMesh = readBuffer.ToString();
                 else
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
 
@@ -371,7 +370,7 @@ namespace ObdeLin
                 if (0 < readQty)
                     FullPathOfDummyMesh = readBuffer.ToString();
                 else
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
 
@@ -384,7 +383,7 @@ namespace ObdeLin
                 if (0 < readQty)
                     FullPathOfTime = readBuffer.ToString();
                 else
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
 
@@ -398,7 +397,7 @@ namespace ObdeLin
                 if (0 < readQty)
                     FullPathOfRainData = readBuffer.ToString();
                 else
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
 
@@ -411,7 +410,7 @@ namespace ObdeLin
                 if (0 < readQty)
                     FullPathOfInputOrder = readBuffer.ToString();
                 else
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
 
@@ -423,7 +422,7 @@ namespace ObdeLin
                 if (0 < readQty)
                     FullPathOfDuctLine = readBuffer.ToString();
                 else
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
 
@@ -435,7 +434,7 @@ namespace ObdeLin
                 if (0 < readQty)
                     FullPathOfManhole = readBuffer.ToString();
                 else
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
                 // 河川区間
                 readBuffer = new StringBuilder(ReadBufferSize);
@@ -445,10 +444,9 @@ namespace ObdeLin
                 if (0 < readQty)
                     FullPathOfRiverSplit = readBuffer.ToString();
                 else
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
-                // This line is reached only when none of the reads above raised an exception. A
-                // key that was absent does not clear the flag.
+                // This line is reached only when every key above was read.
                 IsSuccess = true;
 
             }
@@ -479,81 +477,79 @@ namespace ObdeLin
                 //	地表面メッシュファイル名
                 retValue = WritePrivateProfileString(csSectionName_MeshMake, csKeyName_MakeMesh_Mesh, FullPathOfMakeMesh, ConfigFilePath);
 
-                // A zero return is tested for each key in turn. The loop of writes carries on to
-                // the next key after a zero return.
+                // A zero return is tested for each key in turn, and ends the writes as a failure.
                 if (retValue == 0)
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
                 //	ダミーメッシュファイル名
                 retValue = WritePrivateProfileString(csSectionName_MeshMake, csKeyName_MakeMesh_SaveMesh, FullPathOfSaveMesh, ConfigFilePath);
 
                 if (retValue == 0)
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
                 // 出力先ディレクトリの保存
                 retValue = WritePrivateProfileString(csSectionName_DisplayResult, csKeyName_ResultDisp_ResultPath, FullPathOfOutputPath, ConfigFilePath);
 
                 if (retValue == 0)
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
                 //	選択したメッシュの設定
                 retValue = WritePrivateProfileString(csSectionName_DisplayResult, csKeyName_ResultDisp_Mesh, FullPathOfMesh, ConfigFilePath);
 
                 if (retValue == 0)
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
                 //	ダミーメッシュ構成設定
                 retValue = WritePrivateProfileString(csSectionName_DisplayResult, csKeyName_ResultDisp_DummyMesh, FullPathOfDummyMesh, ConfigFilePath);
 
                 if (retValue == 0)
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
                 //	アニメーション出力時刻設定
                 retValue = WritePrivateProfileString(csSectionName_DisplayResult, csKeyName_ResultDisp_Time, FullPathOfTime, ConfigFilePath);
 
                 if (retValue == 0)
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
                 //	雨量データの設定
                 retValue = WritePrivateProfileString(csSectionName_DisplayResult, csKeyName_ResultDisp_Rain, FullPathOfRainData, ConfigFilePath);
 
                 if (retValue == 0)
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
                 //	雨量流域入力順序
                 retValue = WritePrivateProfileString(csSectionName_DisplayResult, csKeyName_ResultDisp_InputOrder, FullPathOfInputOrder, ConfigFilePath);
 
                 if (retValue == 0)
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
                 //	管路
                 retValue = WritePrivateProfileString(csSectionName_DisplayResult, csKeyName_ResultDisp_DuctLine, FullPathOfDuctLine, ConfigFilePath);
 
                 if (retValue == 0)
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
 
                 // マンホール
                 retValue = WritePrivateProfileString(csSectionName_DisplayResult, csKeyName_ResultDisp_Manhole, FullPathOfManhole, ConfigFilePath);
 
                 if (retValue == 0)
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
                 // 河川区間
                 retValue = WritePrivateProfileString(csSectionName_DisplayResult, csKeyName_ResultDisp_RiverSplit, FullPathOfRiverSplit, ConfigFilePath);
 
                 if (retValue == 0)
-                    new InvalidOperationException();
+                    throw new InvalidOperationException();
 
-                // This line is reached only when none of the writes raised an exception. A zero
-                // return from a write does not clear the flag.
+                // This line is reached only when every write above succeeded.
                 IsSuccess = true;
 
             }
