@@ -26,9 +26,9 @@ namespace PseudoFlow
                 case PhaseItem.基本データ計算対象エリア:
                     return 5;
                 case PhaseItem.基本データ時系列データ:
-                    return 6;
-                case PhaseItem.基本データ次ステージ:
                     return 7;
+                case PhaseItem.基本データ次ステージ:
+                    return 8;
                 case PhaseItem.河道河道網:
                     return 100;
                 case PhaseItem.河道破堤地点:
@@ -38,27 +38,27 @@ namespace PseudoFlow
                 case PhaseItem.河道次ステージ:
                     return 103;
                 case PhaseItem.氾濫原地盤高:
-                    return 200;
-                case PhaseItem.氾濫原底面粗度係数:
                     return 201;
-                case PhaseItem.氾濫原建物占有率:
+                case PhaseItem.氾濫原底面粗度係数:
                     return 202;
-                case PhaseItem.氾濫原不浸透面積率:
+                case PhaseItem.氾濫原建物占有率:
                     return 203;
-                case PhaseItem.氾濫原降雨データ:
+                case PhaseItem.氾濫原不浸透面積率:
                     return 204;
-                case PhaseItem.氾濫原盛土:
+                case PhaseItem.氾濫原降雨データ:
                     return 205;
-                case PhaseItem.氾濫原水路データ:
+                case PhaseItem.氾濫原盛土:
                     return 206;
-                case PhaseItem.氾濫原ポンプデータ:
+                case PhaseItem.氾濫原水路データ:
                     return 207;
-                case PhaseItem.氾濫原潮位:
+                case PhaseItem.氾濫原ポンプデータ:
                     return 208;
-                case PhaseItem.氾濫原ダミーメッシュ:
+                case PhaseItem.氾濫原潮位:
                     return 209;
-                case PhaseItem.氾濫原次ステージ:
+                case PhaseItem.氾濫原ダミーメッシュ:
                     return 210;
+                case PhaseItem.氾濫原次ステージ:
+                    return 211;
                 case PhaseItem.下水道マンホール:
                     return 300;
                 case PhaseItem.下水道メッシュ排水区:

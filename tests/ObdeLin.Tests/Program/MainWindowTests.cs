@@ -26,6 +26,8 @@ namespace ObdeLin.Tests.Program
 			Assert.Equal(frmMain.EditMode.MeshRectangularDragStart, _main.EditState);
 			Assert.True(_main.ToolBarDict["tsToolMenuBar"].Visible);
 			Assert.Equal("OBNODOR2", Control<ToolStripItem>("ToolBarEngineClassTitle").Text);
+			// Each flow chart phase converts to the number it declares.
+			Assert.All(Enum.GetValues(typeof(PseudoFlow.PhaseItem)).Cast<PseudoFlow.PhaseItem>(), phase => Assert.Equal((int)phase, PseudoFlow.PhaseItemClassification.ToIntValue(phase)));
 		}
 
 		/// <summary>Where a control is on the screen.</summary>
