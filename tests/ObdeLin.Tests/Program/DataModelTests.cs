@@ -12,6 +12,22 @@ namespace ObdeLin.Tests.Program
 	/// </summary>
 	public class DataModelTests
 	{
+		/// <summary>Water level lists whose records are dropped at once.</summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private static System.Collections.Generic.List<double>[] LevelsOfDroppedRecords()
+		{
+			return Enumerable.Range(0, 100).Select(i => new DuctLineBottomDataRecord(3).WaterLevelData).ToArray();
+		}
+
+		[Fact]
+		public void PipeOutletLevelsKeptByTheirUserOutliveTheirRecord()
+		{
+			var levels = LevelsOfDroppedRecords();
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			Assert.All(levels, list => Assert.Equal(3, list.Count));
+		}
+
 		[Fact]
 		public void ProjectWithMeshesRiversWaterwaysAndPumpsSurvivesTheSaveFormat()
 		{

@@ -27,11 +27,11 @@ namespace ObdeLin.Data {
 
         ~DuctLineBottomDataRecord()
         {
-            // The finalizer only empties the list. The null check allows for a record whose list
-            // was never set.
+            // The finalizer only drops the reference; the list stays whole for any other code that
+            // still holds it. The null check allows for a record whose list was never set.
             if (WaterLevelData != null)
             {
-                this.WaterLevelData.Clear();
+                this.WaterLevelData = null;
             }
         }
 
