@@ -56,7 +56,7 @@ namespace ObdeLin.Tests.Program
 			{
 				new BinaryFormatter().Serialize(stream, data);
 				stream.Position = 0;
-				copy = new BinaryFormatter().Deserialize(stream) as DataManager;
+				copy = new BinaryFormatter { Binder = new ProjectFileBinder() }.Deserialize(stream) as DataManager;
 			}
 
 			MeshRecord found;
