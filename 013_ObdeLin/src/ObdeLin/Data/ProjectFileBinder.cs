@@ -7,7 +7,7 @@ namespace ObdeLin.Data
     /// <summary>
     /// プロジェクトファイルを読む時に、型を限定するバインダー
     /// A project file holds the program's own data classes, the framework's plain values and
-    /// generic collections, and System.Drawing's colours and points; any other type is refused
+    /// generic collections, and System.Drawing's value types (colours, points); any other type is refused
     /// with a SerializationException before it is created.
     /// </summary>
     public sealed class ProjectFileBinder : SerializationBinder
